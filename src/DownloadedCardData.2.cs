@@ -357,7 +357,7 @@ namespace SmartCardCleaner
         void WritePDFHeader(PdfPage pdfPage, XGraphics gfx, int pageNumber, string pageName)
         {
             // The font is built anew on every call, once per page.
-            XFont font2 = new XFont("Palatino LinoType", 8, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont font2 = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
             gfx.DrawString(DateTime.Now.ToString("dd/MM/yyyy HH:mm"), font2, XBrushes.Gray,
                                   new XRect(520, 15, pdfPage.Width, pdfPage.Height),
                                   XStringFormats.TopLeft);
@@ -421,9 +421,9 @@ namespace SmartCardCleaner
         {
             string data = "";
 
-            XFont fontLvl1 = new XFont("Palatino LinoType", 10, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
-            XFont fontLvl2 = new XFont("Palatino LinoType", 8, XFontStyle.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
-            XFont fontLvl3 = new XFont("Palatino LinoType", 8, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont fontLvl1 = new XFont("Palatino LinoType", 10, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont fontLvl2 = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont fontLvl3 = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
             gfx.DrawString(LanguagePDF.pdfICC.pdfICC_cardIccIdentification, fontLvl1, XBrushes.CadetBlue,
     new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height),
     XStringFormats.TopLeft);
@@ -549,9 +549,9 @@ namespace SmartCardCleaner
         {
             string data = "";
 
-            XFont fontLvl1 = new XFont("Palatino LinoType", 10, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
-            XFont fontLvl2 = new XFont("Palatino LinoType", 8, XFontStyle.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
-            XFont fontLvl3 = new XFont("Palatino LinoType", 8, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont fontLvl1 = new XFont("Palatino LinoType", 10, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont fontLvl2 = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont fontLvl3 = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
             gfx.DrawString(LanguagePDF.pdfIC.pdfIC_cardChipIdentification, fontLvl1, XBrushes.CadetBlue,
     new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height),
     XStringFormats.TopLeft);

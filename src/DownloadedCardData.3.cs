@@ -20,9 +20,9 @@ namespace SmartCardCleaner
             // Fonts are created for each call. All three use Unicode encoding so that translated
             // labels from Language.pdf render outside the ANSI range. The heading is 10 pt, labels
             // are 8 pt bold and values are 8 pt regular.
-            XFont manheimFont = new XFont("Palatino LinoType", 10, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
-            XFont titleFont = new XFont("Palatino LinoType", 8, XFontStyle.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
-            XFont paragraphFont = new XFont("Palatino LinoType", 8, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont manheimFont = new XFont("Palatino LinoType", 10, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont titleFont = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont paragraphFont = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
             // The layout rectangle spans the whole page size from the start point, so with TopLeft
             // alignment the text anchors at the start point and is never clipped. Long text can
@@ -99,9 +99,9 @@ namespace SmartCardCleaner
         private void WritePDFApplicationIdentificationWorkshop(PdfPage pdfPage, XGraphics gfx, int startIndexX, int startIndexY)
         {
             String str;
-            XFont manheimFont = new XFont("Palatino LinoType", 10, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
-            XFont titleFont = new XFont("Palatino LinoType", 8, XFontStyle.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
-            XFont paragraphFont = new XFont("Palatino LinoType", 8, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont manheimFont = new XFont("Palatino LinoType", 10, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont titleFont = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont paragraphFont = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
             gfx.DrawString(Language.pdf.pdfAI_workshopCardApplicationIdentification, manheimFont, XBrushes.CadetBlue, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY = startIndexY + 15;
@@ -174,9 +174,9 @@ namespace SmartCardCleaner
         private void WritePDFCardIdentification(PdfPage pdfPage, XGraphics gfx, int startIndexX, int startIndexY)
         {
             String str;
-            XFont manheimFont = new XFont("Palatino LinoType", 10, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
-            XFont titleFont = new XFont("Palatino LinoType", 8, XFontStyle.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
-            XFont paragraphFont = new XFont("Palatino LinoType", 8, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont manheimFont = new XFont("Palatino LinoType", 10, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont titleFont = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont paragraphFont = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
             gfx.DrawString(Language.pdf.pdfId_cardIdentification, manheimFont, XBrushes.CadetBlue, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY = startIndexY + 15;

@@ -21,9 +21,9 @@ namespace SmartCardCleaner
             // end at startIndexY + 36. Adding or removing a row means changing that length.
             string strBuffer = "";
 
-            XFont font_1_2 = new XFont("Palatino LinoType", 10, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
-            XFont font_2_2_title = new XFont("Palatino LinoType", 8, XFontStyle.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
-            XFont font_2_2_value = new XFont("Palatino LinoType", 8, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont font_1_2 = new XFont("Palatino LinoType", 10, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont font_2_2_title = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont font_2_2_value = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
             // XStringFormats.TopLeft anchors the text at the rectangle's top-left corner. The
             // page-sized width and height only leave room for the text and do not clip it to a
@@ -110,9 +110,9 @@ namespace SmartCardCleaner
 
             // With PdfFontEncoding.Unicode, names and addresses in non-Latin scripts are written
             // as Unicode glyphs and not through a single-byte encoding.
-            XFont font_1_2 = new XFont("Palatino LinoType", 10, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
-            XFont font_2_2_title = new XFont("Palatino LinoType", 8, XFontStyle.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
-            XFont font_2_2_value = new XFont("Palatino LinoType", 8, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont font_1_2 = new XFont("Palatino LinoType", 10, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont font_2_2_title = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont font_2_2_value = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
             gfx.DrawString(Language.pdf.pdfId_workshopCardHolderIdentification, font_1_2, XBrushes.CadetBlue,
                 new XRect(startIndexX, startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
@@ -202,9 +202,9 @@ namespace SmartCardCleaner
             // long and ends at the one tick.
             string strBuffer = "";
 
-            XFont font_1_2 = new XFont("Palatino LinoType", 10, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
-            XFont font_2_2_title = new XFont("Palatino LinoType", 8, XFontStyle.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
-            XFont font_2_2_value = new XFont("Palatino LinoType", 8, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont font_1_2 = new XFont("Palatino LinoType", 10, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont font_2_2_title = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont font_2_2_value = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
             gfx.DrawString(Language.pdf.pdfCD, font_1_2, XBrushes.CadetBlue,
                 new XRect(startIndexX, startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
@@ -239,9 +239,9 @@ namespace SmartCardCleaner
             // text is the same. Only the value shown differs.
             string strBuffer = "";
 
-            XFont font_1_2 = new XFont("Palatino LinoType", 10, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
-            XFont font_2_2_title = new XFont("Palatino LinoType", 8, XFontStyle.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
-            XFont font_2_2_value = new XFont("Palatino LinoType", 8, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont font_1_2 = new XFont("Palatino LinoType", 10, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont font_2_2_title = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont font_2_2_value = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
             gfx.DrawString(Language.pdf.pdfCD, font_1_2, XBrushes.CadetBlue,
                 new XRect(startIndexX, startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
@@ -276,9 +276,9 @@ namespace SmartCardCleaner
             // which matches the 26-point vertical bar.
             string strBuffer = "";
 
-            XFont font_1_2 = new XFont("Palatino LinoType", 10, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
-            XFont font_2_2_title = new XFont("Palatino LinoType", 8, XFontStyle.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
-            XFont font_2_2_value = new XFont("Palatino LinoType", 8, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont font_1_2 = new XFont("Palatino LinoType", 10, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont font_2_2_title = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont font_2_2_value = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
             gfx.DrawString(Language.pdf.pdfDLI, font_1_2, XBrushes.CadetBlue,
                 new XRect(startIndexX, startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
@@ -343,7 +343,7 @@ namespace SmartCardCleaner
             // The column borders here use fixed page x positions and ignore startIndexX.
             // WritePDFEventsData must use exactly the same x values or the header and data cells
             // will not line up.
-            var font_2_2_title = new XFont("Palatino LinoType", 8, XFontStyle.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            var font_2_2_title = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
             // The column widths follow from the border positions. The number column runs from 8 to
             // 24 (16 points), event type from 24 to 224 (200), begin time from 224 to 299 (75),
@@ -392,7 +392,7 @@ namespace SmartCardCleaner
             // caller.
             string strBuffer = "";
 
-            var font_2_2_value = new XFont("Palatino LinoType", 8, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            var font_2_2_value = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
             gfx.DrawLine(XPens.DarkGray, (8), (startIndexY), (8), (startIndexY + 10));
             // number is the zero-based position of the event, and it is shown one-based. For

@@ -7,10 +7,6 @@ using PdfSharp.Drawing;
 using SmartCardCleaner.DataTypes_;
 
 using System.Data.SQLite;
-using SmartCardCleaner.AppTheme_;
-using SmartCardCleaner.Init_;
-using SmartCardCleaner.TachoFile_;
-using SmartCardCleaner.File_;
 namespace SmartCardCleaner {
     partial class DownloadedCardData {
 
@@ -26,7 +22,7 @@ namespace SmartCardCleaner {
         private void WritePDFFaultsHeader(PdfPage pdfPage, XGraphics gfx, int startIndexX, int startIndexY) {
 
             // Create a new XFonts
-            XFont xFont = new XFont("Palatino LinoType", 8, XFontStyle.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Always));
+            XFont xFont = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Always));
 
 
             // Create  lines for the header 
@@ -235,7 +231,7 @@ namespace SmartCardCleaner {
         private void WritePDFVehiclesUsedHeader(PdfPage pdfPage, XGraphics gfx, int startIndexX, int startIndexY) {
             // A new font object is built on every call, embedded with Unicode encoding so
             // translated heading text renders.
-            XFont xFont = new XFont("Palatino LinoType", 8, XFontStyle.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Always));
+            XFont xFont = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Always));
 
             gfx.DrawLine(XPens.DarkGray, 8, startIndexY, 590, startIndexY);
 
@@ -384,7 +380,7 @@ namespace SmartCardCleaner {
         private void WritePDFPlacesHeader(PdfPage pdfPage, XGraphics gfx, int startIndexX, int startIndexY) {
 
             // Create a new XFonts
-            XFont xFont = new XFont("Palatino LinoType", 8, XFontStyle.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Always));
+            XFont xFont = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Always));
 
 
             // Create  lines for the header 

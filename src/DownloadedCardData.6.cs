@@ -62,9 +62,9 @@ namespace SmartCardCleaner
             // The fonts are built on every call rather than shared with font3. Unicode encoding
             // lets the localized labels and formatted values print characters outside the standard
             // PDF encodings.
-            XFont fontHeader = new XFont("Palatino LinoType", 10, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
-            XFont fontTitle = new XFont("Palatino LinoType", 8, XFontStyle.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
-            XFont fontText = new XFont("Palatino LinoType", 8, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont fontHeader = new XFont("Palatino LinoType", 10, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont fontTitle = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont fontText = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
             gfx.DrawString(SmartCardCleaner.Language.pdf.pdfCU, fontHeader, XBrushes.CadetBlue, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
 
@@ -119,9 +119,9 @@ namespace SmartCardCleaner
         {
             String formatedText = "";
 
-            XFont fontHeader = new XFont("Palatino LinoType", 10, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
-            XFont fontTitle = new XFont("Palatino LinoType", 8, XFontStyle.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
-            XFont fontText = new XFont("Palatino LinoType", 8, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont fontHeader = new XFont("Palatino LinoType", 10, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont fontTitle = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont fontText = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
             gfx.DrawString(SmartCardCleaner.Language.pdf.pdfCAD, fontHeader, XBrushes.CadetBlue, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
 
@@ -216,7 +216,7 @@ namespace SmartCardCleaner
         /// </summary>
         private void WritePDFSpecificConditionsHeader(PdfPage pdfPage, XGraphics gfx, Int32 startIndexX, Int32 startIndexY)
         {
-            XFont fontTitle = new XFont("Palatino LinoType", 8, XFontStyle.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont fontTitle = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
             // startIndexX is not used. This table always spans the fixed page columns from 8 to
             // 590.

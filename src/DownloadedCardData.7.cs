@@ -28,7 +28,7 @@ namespace SmartCardCleaner
             // Bold label font, embedded with Unicode encoding so localized label text from the
             // language resources renders in the PDF. The value rows and some labels use font2
             // instead.
-            XFont font1 = new XFont("Palatino LinoType", 8, XFontStyle.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Always));
+            XFont font1 = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Always));
 
             //nuber
             gfx.DrawString(SmartCardCleaner.Language.pdf.pdfC_number, font1, XBrushes.Red, new XRect(startIndexX, startIndexY, (double)pdfPage.Width, (double)pdfPage.Height), XStringFormats.TopLeft);

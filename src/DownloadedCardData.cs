@@ -64,9 +64,9 @@ namespace SmartCardCleaner
 
 
 
-        XFont font = new XFont("Verdana", 20, XFontStyle.Bold, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Default));
-        XFont font2 = new XFont("Palatino LinoType", 6, XFontStyle.Bold, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Default));
-        XFont font3 = new XFont("Palatino LinoType", 6, XFontStyle.Regular, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Default));
+        XFont font = new XFont("Verdana", 20, XFontStyleEx.Bold, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Default));
+        XFont font2 = new XFont("Palatino LinoType", 6, XFontStyleEx.Bold, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Default));
+        XFont font3 = new XFont("Palatino LinoType", 6, XFontStyleEx.Regular, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Default));
 
 
 

@@ -1,7 +1,4 @@
-using SmartCardCleaner.BitLevel;
-using SmartCardCleaner.Charts;
 using SmartCardCleaner.DisplayVU;
-using SmartCardCleaner.ExportVU;
 using System;
 using System.Linq;
 using System.Windows.Forms;

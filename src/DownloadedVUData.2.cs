@@ -390,7 +390,7 @@ namespace SmartCardCleaner
         {
             //Drawing the date.
             XFont dateFont = new XFont("Palatino LinoType", 8,
-                                       XFontStyle.Regular,
+                                       XFontStyleEx.Regular,
                                        new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Always));
             // The timestamp is when the report is generated, not when the data was downloaded. It
             // sits at the top right of every page.
@@ -448,7 +448,7 @@ namespace SmartCardCleaner
         {
             //Drawing the date.
             XFont dateFont = new XFont("Palatino LinoType", 8,
-                                       XFontStyle.Regular,
+                                       XFontStyleEx.Regular,
                                        new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Always));
             // This overload matches the one above, except for the extra pageInfo line.
             gfx.DrawString(DateTime.Now.ToString("dd/MM/yyyy HH:mm"),

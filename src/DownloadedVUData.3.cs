@@ -20,9 +20,9 @@ namespace SmartCardCleaner
 
             // Despite the name, this title font is 10 point; every font embeds with WinAnsi
             // encoding, so characters outside that code page will not print as written.
-            XFont _font_08_r = new XFont("Palatino LinoType", 10, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.WinAnsi, PdfFontEmbedding.Always));
-            XFont _font_08 = new XFont("Palatino LinoType", 8, XFontStyle.Bold, new XPdfFontOptions(PdfFontEncoding.WinAnsi, PdfFontEmbedding.Always));
-            XFont _font_08_0 = new XFont("Palatino LinoType", 8, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.WinAnsi, PdfFontEmbedding.Always));
+            XFont _font_08_r = new XFont("Palatino LinoType", 10, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.WinAnsi, PdfFontEmbedding.Always));
+            XFont _font_08 = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.WinAnsi, PdfFontEmbedding.Always));
+            XFont _font_08_0 = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.WinAnsi, PdfFontEmbedding.Always));
             gfx.DrawString(LanguagePDF.pdfOverview.pdfO, _font_08_r, XBrushes.CadetBlue, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY += 15;
             // The vertical tree line is drawn ahead of its rows with a fixed length of 96, which
@@ -128,7 +128,7 @@ namespace SmartCardCleaner
         /// </summary>
         private void WritePDFCompanyLocksHeader(PdfPage pdfPage, XGraphics gfx, int startIndexX, int startIndexY)
         {
-            XFont _font_08 = new XFont("Palatino LinoType", 8, XFontStyle.Bold, new XPdfFontOptions(PdfFontEncoding.WinAnsi, PdfFontEmbedding.Always));
+            XFont _font_08 = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.WinAnsi, PdfFontEmbedding.Always));
             // The top rule is drawn at the incoming Y, and the bottom rule at Y+40 closes the
             // header, so the first data row should start at Y+40 to share that line and not draw a
             // double rule.
@@ -167,7 +167,7 @@ namespace SmartCardCleaner
         private void WritePDFCompanyLocksData(PdfPage pdfPage, XGraphics gfx, DataTypes_.CompanyLock_ companyLock, int number, int startIndexY)
         {
             string str = "";
-            XFont _font_08_0 = new XFont("Palatino LinoType", 8, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.WinAnsi, PdfFontEmbedding.Always));
+            XFont _font_08_0 = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.WinAnsi, PdfFontEmbedding.Always));
             // No top rule is drawn; the row relies on the bottom rule of the header or of the row
             // before it to close it off.
             gfx.DrawLine(XPens.DarkGray, 8, startIndexY, 8, startIndexY + 30);

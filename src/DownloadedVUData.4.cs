@@ -23,7 +23,7 @@ namespace SmartCardCleaner
         /// </summary>
         private void WritePDFControlActivitiesHeader(PdfPage pdfPage, XGraphics gfx,  int startIndexX, int startIndexY)
         {
-            XFont normal = new XFont("Palatino LinoType", 8, XFontStyle.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont normal = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
             gfx.DrawLine(XPens.DarkGray, 8, startIndexY, 590, startIndexY);
 
@@ -63,7 +63,7 @@ namespace SmartCardCleaner
         private void WritePDFControlActivitiesData(PdfPage pdfPage, XGraphics gfx, VUControlActivity_ controlActivity, int number, int startIndexY)
         {
             string temp = "";
-            XFont normal = new XFont("Palatino LinoType", 8, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont normal = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
             gfx.DrawLine(XPens.DarkGray, 8, startIndexY, 8, startIndexY + 30);
             gfx.DrawString((number + 1).ToString(), normal, XBrushes.Black, new XRect(9, startIndexY + 10, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);

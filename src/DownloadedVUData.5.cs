@@ -6,9 +6,6 @@ namespace SmartCardCleaner
 {
     partial class DownloadedVUData
     {
-        Functions f;
-
-        XFont font3;
 
         /// <summary>
         /// Draws one card insertion/withdrawal record as an indented tree: a title line, then 18
@@ -21,8 +18,8 @@ namespace SmartCardCleaner
         private void WritePDFCardIWData(PdfSharp.Pdf.PdfPage pdfPage, PdfSharp.Drawing.XGraphics gfx, SmartCardCleaner.DataTypes_.VUCardIWData_ cardIW, int number, int startIndexX, int startIndexY)
         {
             string str = "";
-            XFont font1 = new XFont("Palatino LinoType", 8, XFontStyle.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
-            XFont font2 = new XFont("Palatino LinoType", 8, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont font1 = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont font2 = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
             // number is zero-based, so the first record is shown as "1.".
             str = (number + 1).ToString() + ". " + LanguagePDF.pdfActivities.pdfCardIW;
@@ -207,7 +204,7 @@ namespace SmartCardCleaner
         /// </summary>
         private void WritePDFDailyActivitiesHeader(PdfSharp.Pdf.PdfPage pdfPage, PdfSharp.Drawing.XGraphics gfx, int startIndexX, int startIndexY)
         {
-            XFont font1 = new XFont("Palatino LinoType", 8, XFontStyle.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont font1 = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
             // Top border of the header. Data rows draw only their bottom border, so the table's
             // top edge exists only if this header is drawn first.
@@ -252,7 +249,7 @@ namespace SmartCardCleaner
         /// </summary>
         private void WritePDFDailyActivitiesData(PdfSharp.Pdf.PdfPage pdfPage, PdfSharp.Drawing.XGraphics gfx, SmartCardCleaner.DataTypes_.VUActivityDailyData_ dailyActivity, int number, int startIndexY)
         {
-            XFont font1 = new XFont("Palatino LinoType", 8, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont font1 = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
             // The result must have at least five entries, one for each column from slot status to
             // time of change. A shorter array throws at the first missing index.
             string[] strA = f.ActivityChangeInfoForVU(dailyActivity.activityChangeInfo);

@@ -3,9 +3,7 @@ using PdfSharp;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using SmartCardCleaner.DataTypes_;
-using SmartCardCleaner.Language_;
 using SmartCardCleaner.LanguagePDF;
-using SmartCardCleaner.MainFunctions;
 
 namespace SmartCardCleaner
 {
@@ -21,7 +19,7 @@ namespace SmartCardCleaner
         /// </summary>
         private void WritePDFPlaceDailyWorkPeriodsHeader(PdfPage pdfPage, XGraphics gfx, int startIndexX, int startIndexY)
         {
-            XFont xFontPageHeader = new XFont("Palatino LinoType", 8, XFontStyle.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont xFontPageHeader = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
             // Top rule spans the whole table width from 8 to 590; the left-hand 8 to 24 strip is
             // left blank here and holds the row number in data rows.
@@ -66,7 +64,7 @@ namespace SmartCardCleaner
         private void WritePDFPlaceDailyWorkPeriodsData(PdfPage pdfPage, XGraphics gfx, VUPlaceDailyWorkPeriodData_ place, int number, int startIndexY)
         {
             string tempString = "";
-            XFont xFontData = new XFont("Palatino LinoType", 8, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont xFontData = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
             gfx.DrawLine(XPens.DarkGray, 8, startIndexY, 8, startIndexY + 30);
             // Row number sits at +10, the middle of the three 10-unit lines, so it lines up with
@@ -114,7 +112,7 @@ namespace SmartCardCleaner
         /// </summary>
         private void WritePDFSpecificConditionsHeader(PdfPage pdfPage, XGraphics gfx, int startIndexX, int startIndexY)
         {
-            XFont xFontPageHeader = new XFont("Palatino LinoType", 8, XFontStyle.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont xFontPageHeader = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
             gfx.DrawLine(XPens.DarkGray, 8, startIndexY, 590, startIndexY);
             gfx.DrawLine(XPens.DarkGray, 8, startIndexY, 8, startIndexY + 10);
@@ -138,7 +136,7 @@ namespace SmartCardCleaner
         private void WritePDFSpecificConditionsData(PdfPage pdfPage, XGraphics gfx, SpecificConditions_ specificCondition, int number, int startIndexY)
         {
             string tempString = "";
-            XFont xFontData = new XFont("Palatino LinoType", 8, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont xFontData = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
             gfx.DrawLine(XPens.DarkGray, 8, startIndexY, 8, startIndexY + 10);
             gfx.DrawString((number + 1).ToString(), xFontData, XBrushes.Black, new XRect(9, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
@@ -160,7 +158,7 @@ namespace SmartCardCleaner
         /// </summary>
         private void WritePDFFaultsHeader(PdfPage pdfPage, XGraphics gfx, int startIndexX, int startIndexY)
         {
-            XFont xFontPageHeader = new XFont("Palatino LinoType", 8, XFontStyle.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont xFontPageHeader = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
             gfx.DrawLine(XPens.DarkGray, 8, startIndexY, 590, startIndexY);
             gfx.DrawLine(XPens.DarkGray, 8, startIndexY, 8, startIndexY + 50);

@@ -18,7 +18,7 @@ namespace SmartCardCleaner {
             string data = "";
             // A 6-point regular font, smaller than the 8-point bold header, so four 10-point lines
             // fit inside the 40-point row.
-            XFont font = new XFont ("Palatino LinoType", 6, XFontStyle.Regular, new XPdfFontOptions (PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Default));
+            XFont font = new XFont ("Palatino LinoType", 6, XFontStyleEx.Regular, new XPdfFontOptions (PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Default));
 
             //    Structure
 
@@ -96,7 +96,7 @@ namespace SmartCardCleaner {
         private void WritePDFEventsHeader (PdfSharp.Pdf.PdfPage pdfPage, XGraphics gfx, int startIndexX, int startIndexY) {
             // The header uses an 8-point bold font in red, while data rows use 6-point regular in
             // black.
-            XFont font = new XFont ("Palatino LinoType", 8, XFontStyle.Bold, new XPdfFontOptions (PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Default));
+            XFont font = new XFont ("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions (PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Default));
 
             //    Structure
 
@@ -163,7 +163,7 @@ namespace SmartCardCleaner {
         /// </summary>
         private void WritePDFEventsData (PdfSharp.Pdf.PdfPage pdfPage, XGraphics gfx, VUEventData_ eventData, int number, int startIndexY) {
             string data = "";
-            XFont font = new XFont ("Palatino LinoType", 6, XFontStyle.Regular, new XPdfFontOptions (PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Default));
+            XFont font = new XFont ("Palatino LinoType", 6, XFontStyleEx.Regular, new XPdfFontOptions (PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Default));
 
             //    Structure
 

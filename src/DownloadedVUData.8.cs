@@ -10,8 +10,8 @@ namespace SmartCardCleaner
         /// </summary>
         private void WritePDFOverspeedsHeader(PdfSharp.Pdf.PdfPage pdfPage, PdfSharp.Drawing.XGraphics gfx, int startIndexX, int startIndexY)
         {
-            PdfSharp.Drawing.XFont font = new PdfSharp.Drawing.XFont("Palatino LinoType", 8, PdfSharp.Drawing.XFontStyle.Bold, new PdfSharp.Drawing.XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.WinAnsi, PdfSharp.Pdf.PdfFontEmbedding.Always));
-            PdfSharp.Drawing.XFont fontText = new PdfSharp.Drawing.XFont("Palatino LinoType", 8, PdfSharp.Drawing.XFontStyle.Regular, new PdfSharp.Drawing.XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.WinAnsi, PdfSharp.Pdf.PdfFontEmbedding.Always));
+            PdfSharp.Drawing.XFont font = new PdfSharp.Drawing.XFont("Palatino LinoType", 8, PdfSharp.Drawing.XFontStyleEx.Bold, new PdfSharp.Drawing.XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.WinAnsi, PdfSharp.Pdf.PdfFontEmbedding.Always));
+            PdfSharp.Drawing.XFont fontText = new PdfSharp.Drawing.XFont("Palatino LinoType", 8, PdfSharp.Drawing.XFontStyleEx.Regular, new PdfSharp.Drawing.XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.WinAnsi, PdfSharp.Pdf.PdfFontEmbedding.Always));
             string textToBeDraw;
             // The summary values start at startIndexX + 200 while their labels are fixed at x =
             // 25, so a caller that passes a non-zero startIndexX shifts only the values, not the
@@ -74,10 +74,10 @@ namespace SmartCardCleaner
         /// must advance its own Y by 50 for each row, because the parameter is changed only
         /// locally. `number` is zero-based and is shown one-based.
         /// </summary>
-        private void WritePDFOverspeedsData(PdfSharp.Pdf.PdfPage pdfPage, PdfSharp.Drawing.XGraphics gfx, DataTypes.VUOverSpeedingEventsData overSpeed, int number, int startIndexY)
+        private void WritePDFOverspeedsData(PdfSharp.Pdf.PdfPage pdfPage, PdfSharp.Drawing.XGraphics gfx, DataTypes_.VUOverSpeedingEventsData_ overSpeed, int number, int startIndexY)
         {
             string textToBeDraw = "";
-            PdfSharp.Drawing.XFont font = new PdfSharp.Drawing.XFont("Palatino LinoType", 8, PdfSharp.Drawing.XFontStyle.Regular, new PdfSharp.Drawing.XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.WinAnsi, PdfSharp.Pdf.PdfFontEmbedding.Always));
+            PdfSharp.Drawing.XFont font = new PdfSharp.Drawing.XFont("Palatino LinoType", 8, PdfSharp.Drawing.XFontStyleEx.Regular, new PdfSharp.Drawing.XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.WinAnsi, PdfSharp.Pdf.PdfFontEmbedding.Always));
             gfx.DrawLine(PdfSharp.Drawing.XPens.DarkGray, 8, startIndexY, 8, startIndexY + 50);
             // The row number is drawn at +20, which centres it vertically in the 50-unit row.
             gfx.DrawString((number + 1).ToString(), font, PdfSharp.Drawing.XBrushes.Black, new PdfSharp.Drawing.XRect(9, startIndexY + 20, pdfPage.Width, pdfPage.Height), PdfSharp.Drawing.XStringFormats.TopLeft);
@@ -132,7 +132,7 @@ namespace SmartCardCleaner
         /// </summary>
         private void WritePDFTimeAdjustmentsHeader(PdfSharp.Pdf.PdfPage pdfPage, PdfSharp.Drawing.XGraphics gfx, int startIndexX, int startIndexY)
         {
-            PdfSharp.Drawing.XFont font = new PdfSharp.Drawing.XFont("Palatino LinoType", 8, PdfSharp.Drawing.XFontStyle.Bold, new PdfSharp.Drawing.XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.WinAnsi, PdfSharp.Pdf.PdfFontEmbedding.Always));
+            PdfSharp.Drawing.XFont font = new PdfSharp.Drawing.XFont("Palatino LinoType", 8, PdfSharp.Drawing.XFontStyleEx.Bold, new PdfSharp.Drawing.XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.WinAnsi, PdfSharp.Pdf.PdfFontEmbedding.Always));
             gfx.DrawLine(PdfSharp.Drawing.XPens.DarkGray, 8, startIndexY, 590, startIndexY);
 
             gfx.DrawLine(PdfSharp.Drawing.XPens.DarkGray, 8, startIndexY, 8, startIndexY + 40);
@@ -167,10 +167,10 @@ namespace SmartCardCleaner
         /// Draws one clock adjustment as a 30-unit row, with the same ownership rules as the
         /// overspeed rows: the caller advances Y by 30, and `number` is zero-based.
         /// </summary>
-        private void WritePDFTimeAdjustmentsData(PdfSharp.Pdf.PdfPage pdfPage, PdfSharp.Drawing.XGraphics gfx, DataTypes.VUTimeAdjustmentData timeAdjustment, int number, int startIndexY)
+        private void WritePDFTimeAdjustmentsData(PdfSharp.Pdf.PdfPage pdfPage, PdfSharp.Drawing.XGraphics gfx, DataTypes_.VUTimeAdjustmentData_ timeAdjustment, int number, int startIndexY)
         {
             string textToBeDraw = "";
-            PdfSharp.Drawing.XFont font = new PdfSharp.Drawing.XFont("Palatino LinoType", 8, PdfSharp.Drawing.XFontStyle.Regular, new PdfSharp.Drawing.XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.WinAnsi, PdfSharp.Pdf.PdfFontEmbedding.Always));
+            PdfSharp.Drawing.XFont font = new PdfSharp.Drawing.XFont("Palatino LinoType", 8, PdfSharp.Drawing.XFontStyleEx.Regular, new PdfSharp.Drawing.XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.WinAnsi, PdfSharp.Pdf.PdfFontEmbedding.Always));
             gfx.DrawLine(PdfSharp.Drawing.XPens.DarkGray, 8, startIndexY, 8, startIndexY + 30);
             // Unlike the overspeed rows, the row number is drawn at the top of the row, not
             // vertically centred.

@@ -19,8 +19,8 @@ namespace SmartCardCleaner
         private void WritePDFCalibrationsData(PdfSharp.Pdf.PdfPage pdfPage, XGraphics gfx, DataTypes_.VUCalibrationData_ calibration, int number, int startIndexX, int startIndexY)
         {
             String text = "";
-            XFont f1 = new XFont("Palatino LinoType", 8, XFontStyle.BoldItalic, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Always));
-            XFont f2 = new XFont("Palatino LinoType", 8, XFontStyle.Italic, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Always));
+            XFont f1 = new XFont("Palatino LinoType", 8, XFontStyleEx.BoldItalic, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Always));
+            XFont f2 = new XFont("Palatino LinoType", 8, XFontStyleEx.Italic, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Always));
 
             // The number parameter is zero-based, so the first record is titled "1.".
             text = (number + 1).ToString() + ". " + LanguagePDF.pdfTechnical.pdfC_calibration;
@@ -169,7 +169,7 @@ namespace SmartCardCleaner
         private void WritePDFDetailedSpeedHeader(PdfSharp.Pdf.PdfPage pdfPage, XGraphics gfx, uint time)
         {
             String text = "";
-            XFont f1 = new XFont("Palatino LinoType", 6, XFontStyle.BoldItalic, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Always));
+            XFont f1 = new XFont("Palatino LinoType", 6, XFontStyleEx.BoldItalic, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Always));
 
             //belső vonalak, méret jelzés.
 

@@ -51,8 +51,8 @@ namespace SmartCardCleaner
         /// <summary>
         /// Unicode encoding with automatic embedding lets localized text render in the PDF.
         /// </summary>
-        PdfSharp.Drawing.XFont font = new PdfSharp.Drawing.XFont("Verdana", 20, PdfSharp.Drawing.XFontStyle.Bold, new PdfSharp.Drawing.XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Automatic));
-        PdfSharp.Drawing.XFont font3 = new PdfSharp.Drawing.XFont("Palatino LinoType", 6, PdfSharp.Drawing.XFontStyle.Regular, new PdfSharp.Drawing.XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Automatic));
+        PdfSharp.Drawing.XFont font = new PdfSharp.Drawing.XFont("Verdana", 20, PdfSharp.Drawing.XFontStyleEx.Bold, new PdfSharp.Drawing.XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Automatic));
+        PdfSharp.Drawing.XFont font3 = new PdfSharp.Drawing.XFont("Palatino LinoType", 6, PdfSharp.Drawing.XFontStyleEx.Regular, new PdfSharp.Drawing.XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Automatic));
 
         public byte[] lastOverSpeedControlTime = new byte[4];
         public byte[] firstOverSpeedSince = new byte[4];
@@ -406,7 +406,7 @@ namespace SmartCardCleaner
 
         private void detailedSpeedsStrip_Click(object sender, EventArgs e)
         {
-            PdfSharp.Drawing.XFont xFont = new PdfSharp.Drawing.XFont("Palatino LinoType", 6, PdfSharp.Drawing.XFontStyle.Bold, new PdfSharp.Drawing.XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Automatic));
+            PdfSharp.Drawing.XFont xFont = new PdfSharp.Drawing.XFont("Palatino LinoType", 6, PdfSharp.Drawing.XFontStyleEx.Bold, new PdfSharp.Drawing.XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Automatic));
 
             PdfDocument document = new PdfDocument();
             document.Info.Author = Language.pdf.pdfAuthor;

@@ -524,7 +524,7 @@ namespace SmartCardCleaner
         /// The byte parameters cap the grid at 255 columns and 255 rows. The panel fills its parent
         /// and grows to fit its content.
         /// </summary>
-        public TableLayoutPanel GetTableLayout(byte noOfColumns, byte noOfRows, float[] columnPercentage)
+        public TableLayoutPanel GetTableLayout(byte noOfColumns, byte noOfRows, params float[] columnPercentage)
         {
             TableLayoutPanel tlp = new TableLayoutPanel();
             createTableLayout(tlp, noOfColumns, noOfRows, columnPercentage);

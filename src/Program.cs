@@ -14,6 +14,8 @@ namespace SmartCardCleaner
             Application.EnableVisualStyles();
             // This must run before the first window is created.
             Application.SetCompatibleTextRenderingDefault(false);
+            // PDFsharp has no font resolver of its own outside Windows.
+            PdfSharp.Fonts.GlobalFontSettings.FallbackFontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
             Application.Run(new Form1());
         }
     }

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using Garnevio_VUDataAnalyser;
 
 namespace SmartCardCleaner.DisplayVU
 {
