@@ -65,8 +65,12 @@ namespace SmartCardCleaner
         }
 
         //The user has clicked the 'Create PDF' button on the toolStrip.
-        //Has to make a PDF document with all the data.
         private void toolStripPDF_Click(object sender, EventArgs e)
+        {
+            SaveFile(CreatePDF());
+        }
+        //Has to make a PDF document with all the data.
+        private PdfDocument CreatePDF()
         {
             //Create new pdf document.
             PdfDocument pdfDocument = new PdfDocument();
@@ -382,8 +386,7 @@ namespace SmartCardCleaner
                 }
             }
 
-            //Save pdf file.
-            SaveFile(pdfDocument);
+            return pdfDocument;
         }
         //Writes all stiff that needs to be on the header.
         private void WritePDFHeader(PdfPage pdfPage, XGraphics gfx, int pageNumber, String pageName)
@@ -437,7 +440,7 @@ namespace SmartCardCleaner
                                      pdfPage.Width, pdfPage.Height),
                            XStringFormats.TopLeft);
             //Draw logo.
-            XImage image = Resources.transparentLogo;
+            XImage image = f.XImageFromBitmap(Resources.transparentLogo);
             // The logo is placed in the footer at the bottom right, level with the first footer
             // text line.
             gfx.DrawImage(image, 520, 800);
@@ -499,7 +502,7 @@ namespace SmartCardCleaner
                                      pdfPage.Width, pdfPage.Height),
                            XStringFormats.TopLeft);
             //Draw logo.
-            XImage image = Resources.transparentLogo;
+            XImage image = f.XImageFromBitmap(Resources.transparentLogo);
             // The logo is drawn last, so it sits on top of any footer text that overlaps it.
             gfx.DrawImage(image, 520, 800);
         }

@@ -1512,4 +1512,15 @@ class Functions
                 return 2;
         }
     }
+
+    /// <summary>
+    /// PDFsharp 6 no longer turns a Bitmap into an XImage by itself, so the bitmap is handed over
+    /// as a PNG stream.
+    /// </summary>
+    public PdfSharp.Drawing.XImage XImageFromBitmap(System.Drawing.Bitmap bitmap)
+    {
+        System.IO.MemoryStream stream = new System.IO.MemoryStream();
+        bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+        return PdfSharp.Drawing.XImage.FromStream(stream);
+    }
 }
