@@ -95,6 +95,33 @@ namespace SmartCardCleaner
 
             // Each list section always starts on a fresh page because i % 70 is 0 for the first
             // item.
+            pageNumber = WritePDFEventsPages(document, pageNumber);
+            pageNumber = WritePDFFaultsPages(document, pageNumber);
+            pageNumber = WritePDFDriverActivityPages(document, pageNumber);
+            pageNumber = WritePDFVehiclesUsedPages(document, pageNumber);
+            pageNumber = WritePDFPlacesPages(document, pageNumber);
+            pageNumber = WritePDFSpecificConditionsPages(document, pageNumber);
+            WritePDFCalibrationsPages(document, pageNumber);
+
+
+
+
+
+
+            // Saving comes before Process.Start because the file must exist before the default PDF
+            // viewer opens it.
+            document.Save(fileName);
+            Process.Start(fileName);
+        }
+
+        /// <summary>
+        /// Writes the events pages after page pageNumber and returns the last page number;
+        /// CreatePDF and the card's "selected" PDF items both use it.
+        /// </summary>
+        int WritePDFEventsPages(PdfDocument document, int pageNumber)
+        {
+            PdfPage page = null;
+            XGraphics gfx = null;
             if (events != null && events.Count != 0)
             {
                 for (int i = 0; i < events.Count; i++)
@@ -114,7 +141,17 @@ namespace SmartCardCleaner
 
                 }
             }
+            return pageNumber;
+        }
 
+        /// <summary>
+        /// Writes the faults pages after page pageNumber and returns the last page number;
+        /// CreatePDF and the card's "selected" PDF items both use it.
+        /// </summary>
+        int WritePDFFaultsPages(PdfDocument document, int pageNumber)
+        {
+            PdfPage page = null;
+            XGraphics gfx = null;
             if (faults != null && faults.Count != 0)
             {
                 for (int i = 0; i < faults.Count; i++)
@@ -130,7 +167,18 @@ namespace SmartCardCleaner
 
                 }
             }
+            return pageNumber;
+        }
 
+        /// <summary>
+        /// Writes the driver activity pages after page pageNumber and returns the last page number;
+        /// CreatePDF and the card's "selected" PDF items both use it.
+        /// </summary>
+        int WritePDFDriverActivityPages(PdfDocument document, int pageNumber)
+        {
+            PdfPage page = null;
+            XGraphics gfx = null;
+            int index;
             if (driverActivity != null)
             {
                 int driverActivityLength = driverActivity.Length - 4;
@@ -144,8 +192,7 @@ namespace SmartCardCleaner
 
                 string currDate = "";
 
-                // index is reused here as the row position; the values it collected for the
-                // overview page are no longer needed.
+                // index is the row position on the activity pages.
                 index = 0;
                 // Only records of at least 12 bytes are walked, so the loop stops at the first
                 // shorter one, and an empty ring draws no activity pages.
@@ -267,7 +314,17 @@ namespace SmartCardCleaner
                 }
 
             }
+            return pageNumber;
+        }
 
+        /// <summary>
+        /// Writes the vehicles used pages after page pageNumber and returns the last page number;
+        /// CreatePDF and the card's "selected" PDF items both use it.
+        /// </summary>
+        int WritePDFVehiclesUsedPages(PdfDocument document, int pageNumber)
+        {
+            PdfPage page = null;
+            XGraphics gfx = null;
             if (vehiclesUsed != null && vehiclesUsed.Count != 0)
             {
                 for (int i = 0; i < vehiclesUsed.Count; i++)
@@ -285,7 +342,17 @@ namespace SmartCardCleaner
 
                 }
             }
+            return pageNumber;
+        }
 
+        /// <summary>
+        /// Writes the places pages after page pageNumber and returns the last page number;
+        /// CreatePDF and the card's "selected" PDF items both use it.
+        /// </summary>
+        int WritePDFPlacesPages(PdfDocument document, int pageNumber)
+        {
+            PdfPage page = null;
+            XGraphics gfx = null;
             if (places != null && places.Count != 0)
             {
                 for (int i = 0; i < places.Count; i++)
@@ -301,7 +368,17 @@ namespace SmartCardCleaner
 
                 }
             }
+            return pageNumber;
+        }
 
+        /// <summary>
+        /// Writes the specific conditions pages after page pageNumber and returns the last page number;
+        /// CreatePDF and the card's "selected" PDF items both use it.
+        /// </summary>
+        int WritePDFSpecificConditionsPages(PdfDocument document, int pageNumber)
+        {
+            PdfPage page = null;
+            XGraphics gfx = null;
             if (specificConditions != null && specificConditions.Count != 0)
             {
                 for (int i = 0; i < specificConditions.Count; i++)
@@ -317,7 +394,17 @@ namespace SmartCardCleaner
 
                 }
             }
+            return pageNumber;
+        }
 
+        /// <summary>
+        /// Writes the calibrations pages after page pageNumber and returns the last page number;
+        /// CreatePDF and the card's "selected" PDF items both use it.
+        /// </summary>
+        int WritePDFCalibrationsPages(PdfDocument document, int pageNumber)
+        {
+            PdfPage page = null;
+            XGraphics gfx = null;
             if (calibrations != null && calibrations.Count != 0)
             {
                 for (int i = 0; i < calibrations.Count; i++)
@@ -338,16 +425,7 @@ namespace SmartCardCleaner
 
                 }
             }
-
-
-
-
-
-
-            // Saving comes before Process.Start because the file must exist before the default PDF
-            // viewer opens it.
-            document.Save(fileName);
-            Process.Start(fileName);
+            return pageNumber;
         }
 
         /// <summary>
@@ -405,7 +483,7 @@ namespace SmartCardCleaner
                                   XStringFormats.TopLeft);
 
 
-            XImage image = SmartCardCleaner.Properties.Resources.transparentLogo;
+            XImage image = f.XImageFromBitmap(SmartCardCleaner.Properties.Resources.transparentLogo);
 
 
 
