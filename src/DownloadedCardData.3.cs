@@ -92,7 +92,7 @@ namespace SmartCardCleaner
 
         /// <summary>
         /// Workshop card version of the application identification block, drawn the same way with
-        /// more rows. The height below startIndexY is 15 + 9 * 10 = 105 points, and the caller must
+        /// more rows. The height below startIndexY is 15 + 8 * 10 = 95 points, and the caller must
         /// reserve it because the advanced Y is not returned. applicationIdentificationWorkshop
         /// must be non-null.
         /// </summary>
@@ -106,9 +106,9 @@ namespace SmartCardCleaner
             gfx.DrawString(Language.pdf.pdfAI_workshopCardApplicationIdentification, manheimFont, XBrushes.CadetBlue, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY = startIndexY + 15;
 
-            // The spine length must match the number of rows below. Nine rows 10 points apart put
-            // the last tick at 8 * 10 + 6 = 86, so a change in row count needs a new length here.
-            gfx.DrawLine(XPens.CadetBlue, startIndexX+4, startIndexY, startIndexX + 4, startIndexY + 86);
+            // The spine length must match the number of rows below. Eight rows 10 points apart put
+            // the last tick at 7 * 10 + 6 = 76, so a change in row count needs a new length here.
+            gfx.DrawLine(XPens.CadetBlue, startIndexX+4, startIndexY, startIndexX + 4, startIndexY + 76);
             gfx.DrawLine(XPens.CadetBlue, startIndexX+4, startIndexY + 6, startIndexX + 8, startIndexY + 6);
             str = ": " + f.EquipmentType(applicationIdentificationWorkshop.typeOfTachographCardId);
             gfx.DrawString(Language.pdf.pdfAI_typeOfTachographCardId, titleFont, XBrushes.Red, new XRect(startIndexX + 10, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
@@ -142,12 +142,6 @@ namespace SmartCardCleaner
             gfx.DrawLine(XPens.CadetBlue, startIndexX+4, startIndexY + 6, startIndexX + 8, startIndexY + 6);
             str = ": " + f.Byte2Int(applicationIdentificationWorkshop.noOfCardVehicleRecords);
             gfx.DrawString(Language.pdf.pdfAI_noOfCardVehicleRecords, titleFont, XBrushes.Red, new XRect(startIndexX + 10, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
-            gfx.DrawString(str, paragraphFont, XBrushes.Black, new XRect(startIndexX + 200, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
-            startIndexY = startIndexY + 10;
-
-            gfx.DrawLine(XPens.CadetBlue, startIndexX+4, startIndexY + 6, startIndexX + 8, startIndexY + 6);
-            str = ": " + applicationIdentificationWorkshop.noOfCardPlaceRecords.ToString();
-            gfx.DrawString(Language.pdf.pdfAI_noOfCardPlaceRecords, titleFont, XBrushes.Red, new XRect(startIndexX + 10, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             gfx.DrawString(str, paragraphFont, XBrushes.Black, new XRect(startIndexX + 200, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY = startIndexY + 10;
 

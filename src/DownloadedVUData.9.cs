@@ -139,7 +139,7 @@ namespace SmartCardCleaner
             gfx.DrawLine(XPens.CadetBlue, startIndexX + 5, startIndexY + 6, startIndexX + 9, startIndexY + 6);
             text = ": " + f.OdometerShort(calibration.newOdometerValue);
             gfx.DrawString(text, f2, XBrushes.Black, new XRect(startIndexX + 150, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
-            gfx.DrawString(LanguagePDF.pdfTechnical.pdfC_oldOdometerValue, f1, XBrushes.Red, new XRect(startIndexX + 10, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(LanguagePDF.pdfTechnical.pdfC_newOdometerValue, f1, XBrushes.Red, new XRect(startIndexX + 10, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY += 10;
             gfx.DrawLine(XPens.CadetBlue, startIndexX + 5, startIndexY + 6, startIndexX + 9, startIndexY + 6);
             text = ": " + f.TimeReal(calibration.oldTimeValue);

@@ -467,7 +467,7 @@ namespace SmartCardCleaner
             // ends.
             for (int j = 0; j < toDisplay.Length - 1; j++)
             {
-                gfx.DrawLine(PdfSharp.Drawing.XPens.Red, 540 - toDisplay[j], 780 - j, 540 - toDisplay[j + 1], 780 - j - 1);
+                gfx.DrawLine(PdfSharp.Drawing.XPens.Red, 540 - toDisplay[j] * 2, 780 - j, 540 - toDisplay[j + 1] * 2, 780 - j - 1);
             }
 
             SaveFile(document);
