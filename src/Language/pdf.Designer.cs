@@ -375,7 +375,7 @@ namespace SmartCardCleaner.Language {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Control activity data.
+        ///   Looks up a localized string similar to Card download.
         /// </summary>
         internal static string pdfCAD {
             get {
@@ -528,7 +528,7 @@ namespace SmartCardCleaner.Language {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Current usage.
+        ///   Looks up a localized string similar to Control activity.
         /// </summary>
         internal static string pdfCU {
             get {
@@ -1014,7 +1014,7 @@ namespace SmartCardCleaner.Language {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Places data.
+        ///   Looks up a localized string similar to Personal data.
         /// </summary>
         internal static string pdfP {
             get {
@@ -1068,7 +1068,7 @@ namespace SmartCardCleaner.Language {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Specific conditions.
+        ///   Looks up a localized string similar to Places data.
         /// </summary>
         internal static string pdfSC {
             get {
