@@ -278,6 +278,9 @@ namespace SmartCardCleaner
                     //New Updated Data
                     reader.Read();
                     string id = reader["id"].ToString();
+                    // A reader left open keeps its read lock after the connection is closed, and the
+                    // next download of this vehicle could then not write.
+                    reader.Close();
                     temp = "update parsAnalyserMassTable set";
                     temp += " downloadDate = @downloadDate,";
                     temp += " date = @date";
