@@ -108,10 +108,10 @@ namespace SmartCardCleaner
 
 
 
-            // Saving comes before Process.Start because the file must exist before the default PDF
+            // Saving comes before ShowFile because the file must exist before the default PDF
             // viewer opens it.
             document.Save(fileName);
-            Process.Start(fileName);
+            f.ShowFile(fileName);
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using PdfSharp.Drawing;
@@ -41,7 +40,7 @@ namespace SmartCardCleaner
             document.Info.Title = Language.pdf.pdfTitle;
             writeSection(document, 0);
             document.Save(fileName);
-            Process.Start(fileName);
+            f.ShowFile(fileName);
         }
 
         /// <summary>

@@ -671,7 +671,7 @@ namespace SmartCardCleaner
                 // with the default program for PDF files. If the dialog is cancelled, nothing is
                 // written and the document is dropped.
                 pdfDocument.Save(saveFileDialog1.FileName + ".pdf");
-                System.Diagnostics.Process.Start(saveFileDialog1.FileName + ".pdf");
+                f.ShowFile(saveFileDialog1.FileName + ".pdf");
             }
         }
     }

@@ -1523,4 +1523,16 @@ class Functions
         bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
         return PdfSharp.Drawing.XImage.FromStream(stream);
     }
+
+    /// <summary>
+    /// Asks the desktop to show a saved file in its default program. Mono's shell execute never
+    /// hands a document to xdg-open, so under Mono xdg-open is started directly.
+    /// </summary>
+    public void ShowFile(string fileName)
+    {
+        if (Type.GetType("Mono.Runtime") != null)
+            System.Diagnostics.Process.Start("xdg-open", "\"" + fileName + "\"");
+        else
+            System.Diagnostics.Process.Start(fileName);
+    }
 }

@@ -1,4 +1,3 @@
-using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
@@ -14,17 +13,21 @@ namespace SmartCardCleaner.Tests
     {
         static object Call(object target, string method, params object[] arguments)
         {
-            try
-            {
-                return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null,
-                    System.Array.ConvertAll(arguments, a => a.GetType()), null).Invoke(target, arguments);
-            }
-            catch (TargetInvocationException e) when (e.InnerException is Win32Exception)
-            {
-                // The PDF is saved before it is handed to the desktop's viewer, which Mono 6.8
-                // cannot start for a document.
-                return null;
-            }
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null,
+                System.Array.ConvertAll(arguments, a => a.GetType()), null).Invoke(target, arguments);
+        }
+
+        /// <summary>
+        /// Puts an xdg-open first on the PATH that only writes down the file it was asked to show,
+        /// in place of the desktop's viewer.
+        /// </summary>
+        static string RecordViewer(string folder)
+        {
+            string script = Path.Combine(folder, "xdg-open");
+            File.WriteAllText(script, "#!/bin/sh\necho \"$1\" > \"" + folder + "/shown\"\n");
+            Process.Start("chmod", "+x \"" + script + "\"").WaitForExit();
+            System.Environment.SetEnvironmentVariable("PATH", folder + ":" + System.Environment.GetEnvironmentVariable("PATH"));
+            return Path.Combine(folder, "shown");
         }
 
         static string Text(string pdf)
@@ -39,13 +42,18 @@ namespace SmartCardCleaner.Tests
         [Fact]
         public void CardPdfHoldsTheHolder()
         {
-            string pdf = Path.Combine(TestFiles.NewWorkingFolder(), "card.pdf");
+            string folder = TestFiles.NewWorkingFolder();
+            string pdf = Path.Combine(folder, "card.pdf");
+            string shown = RecordViewer(folder);
             DownloadedCardData card = new DownloadedCardData(new Form1());
             card.ReadVUDownloadedData(TestFiles.Data("driver_card.ddd"));
 
             Call(card, "CreatePDF", pdf);
 
             Assert.Contains("KOVACS", Text(pdf));
+            for (int i = 0; i < 50 && !File.Exists(shown); i++)
+                System.Threading.Thread.Sleep(100);
+            Assert.Equal(pdf, File.ReadAllText(shown).Trim());
         }
 
         [Fact]
