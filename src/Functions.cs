@@ -308,6 +308,12 @@ class Functions
     }
 
     /// <summary>
+    /// Code page 16, ISO/IEC 8859-16, from 0xA0 up; below that it is the same as Latin-1. Neither
+    /// .NET Framework nor Mono has an Encoding for it.
+    /// </summary>
+    private const string iso8859_16 = "\u00A0ĄąŁ€„Š§š©Ș«Ź\u00ADźŻ°±ČłŽ”¶·žčș»ŒœŸżÀÁÂĂÄĆÆÇÈÉÊËÌÍÎÏĐŃÒÓÔŐÖŚŰÙÚÛÜĘȚßàáâăäćæçèéêëìíîïđńòóôőöśűùúûüęțÿ";
+
+    /// <summary>
     /// Byte 0 selects the code page and the next 35 bytes hold the text, so at least 36 bytes are
     /// needed. Element 0 is the code-page name and element 1 is the decoded text.
     /// </summary>
@@ -333,6 +339,9 @@ class Functions
             case 0x07:
                 encoding = Encoding.GetEncoding("ISO-8859-7");
                 break;
+            case 0x09:
+                encoding = Encoding.GetEncoding("ISO-8859-9");
+                break;
             case 0x0d:
                 encoding = Encoding.GetEncoding("ISO-8859-13");
                 break;
@@ -340,21 +349,22 @@ class Functions
                 encoding = Encoding.GetEncoding("ISO-8859-15");
                 break;
             case 0x10:
-                encoding = Encoding.GetEncoding("ISO-8859-5");
+                encoding = Encoding.GetEncoding("Latin1");
                 break;
             case 0x50:
-                encoding = Encoding.GetEncoding("ISO-8859-5");
+                encoding = Encoding.GetEncoding("KOI8-R");
                 break;
             case 0x55:
-                encoding = Encoding.GetEncoding("ISO-8859-5");
+                encoding = Encoding.GetEncoding("KOI8-U");
                 break;
-            // Code pages without a case here, including ones that CodePage names, are decoded as
-            // Latin-1.
+            // Code pages without a case here are decoded as Latin-1.
             default:
                 encoding = Encoding.GetEncoding("Latin1");
                 break;
         }
         array[1] = encoding.GetString(name.Skip(1).Take(35).ToArray());
+        if (name[0] == 0x10)
+            array[1] = new string(array[1].Select(c => c < 0xA0 ? c : iso8859_16[c - 0xA0]).ToArray());
         return array;
     }
 
@@ -735,6 +745,9 @@ class Functions
             case 0x07:
                 encoding = Encoding.GetEncoding("ISO-8859-7");
                 break;
+            case 0x09:
+                encoding = Encoding.GetEncoding("ISO-8859-9");
+                break;
             case 0x0d:
                 encoding = Encoding.GetEncoding("ISO-8859-13");
                 break;
@@ -742,19 +755,21 @@ class Functions
                 encoding = Encoding.GetEncoding("ISO-8859-15");
                 break;
             case 0x10:
-                encoding = Encoding.GetEncoding("ISO-8859-5");
+                encoding = Encoding.GetEncoding("Latin1");
                 break;
             case 0x50:
-                encoding = Encoding.GetEncoding("ISO-8859-5");
+                encoding = Encoding.GetEncoding("KOI8-R");
                 break;
             case 0x55:
-                encoding = Encoding.GetEncoding("ISO-8859-5");
+                encoding = Encoding.GetEncoding("KOI8-U");
                 break;
             default:
                 encoding = Encoding.GetEncoding("Latin1");
                 break;
         }
         array[1] = encoding.GetString(registrationNumber.Skip(1).Take(13).ToArray());
+        if (registrationNumber[0] == 0x10)
+            array[1] = new string(array[1].Select(c => c < 0xA0 ? c : iso8859_16[c - 0xA0]).ToArray());
         return array;
     }
 

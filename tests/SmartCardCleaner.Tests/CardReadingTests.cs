@@ -47,5 +47,16 @@ namespace SmartCardCleaner.Tests
             Assert.Equal(4, card.places.Count);
             Assert.Empty(card.specificConditions);
         }
+
+        [Theory]
+        [InlineData(new byte[] { 0x09, 0xDD, 0x4C, 0xDE, 0x45, 0xD0 }, "İLŞEĞ")]
+        [InlineData(new byte[] { 0x10, 0xAA, 0x54, 0x45, 0xC3, 0xDE }, "ȘTEĂȚ")]
+        [InlineData(new byte[] { 0x50, 0xE9, 0xF7, 0xE1, 0xEE }, "ИВАН")]
+        [InlineData(new byte[] { 0x55, 0xE9, 0xF7, 0xA6, 0xEE }, "ИВіН")]
+        public void ANameIsDecodedInItsCodePage(byte[] name, string text)
+        {
+            Assert.Equal(text, new Functions().Name(name)[1]);
+            Assert.Equal(text, new Functions().VehicleRgistrationNumber(name)[1]);
+        }
     }
 }
