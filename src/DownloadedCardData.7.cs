@@ -659,8 +659,11 @@ namespace SmartCardCleaner
             DisplayDriverActivityData displayDriverActivityData = new DisplayDriverActivityData(parentForm);
 
             // The raw driverActivity bytes are handed over for parsing before the screen is
-            // created, so the parsing has to run first.
-            displayDriverActivityData.ReadDriverActivityData(driverActivity);
+            // created, so the parsing has to run first. Without them the day list stays empty.
+            if (driverActivity != null)
+            {
+                displayDriverActivityData.ReadDriverActivityData(driverActivity);
+            }
             displayDriverActivityData.CreateDriverActivitydataScreen();
         }
 
@@ -723,7 +726,11 @@ namespace SmartCardCleaner
             DisplayDriverCardHolderIdentification displayHolderIdentification = new DisplayDriverCardHolderIdentification(parentForm, vuDownloadColor, typeOfTachographCardId);
 
             displayHolderIdentification.CreateHolderIdentificationScreen();
-            displayHolderIdentification.WriteHolderIdentification(this);
+            // A file that ends before its identification block leaves the screen empty.
+            if (driverCardHolder != null || workshopCardHolder != null)
+            {
+                displayHolderIdentification.WriteHolderIdentification(this);
+            }
         }
 
         /// <summary>
@@ -734,7 +741,10 @@ namespace SmartCardCleaner
             DisplayCardIdentification displayIdentificationData = new DisplayCardIdentification(parentForm, vuDownloadColor, typeOfTachographCardId);
 
             displayIdentificationData.CreateCardIdentificationScreen();
-            displayIdentificationData.WriteCardIdentification(this);
+            if (cardIdentification != null)
+            {
+                displayIdentificationData.WriteCardIdentification(this);
+            }
             
         }
 

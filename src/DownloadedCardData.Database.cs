@@ -8,11 +8,11 @@ namespace SmartCardCleaner
         /// The card's twin of DownloadedVUData.Add2Database: stores the driver card's last download
         /// in parsAnalyserCardTable, one row per card number. A stored row only moves forward, so
         /// reading an older file does not roll its date back. Without a card download block
-        /// (workshop cards, or a file without it) nothing is stored.
+        /// (workshop cards, or a file without it) or a driver holder nothing is stored.
         /// </summary>
         private void Add2Database()
         {
-            if (cardDownload == null)
+            if (cardDownload == null || driverCardHolder == null)
                 return;
 
             string cardNumber = f.CardNumber(cardIdentification.cardNumber, 1);

@@ -92,8 +92,8 @@ namespace SmartCardCleaner
         /// <summary>
         /// Walks the file as a chain of blocks, each a 3-byte tag, a 2-byte big-endian length and
         /// then that many data bytes, so the next tag starts at i + 5 + length. A tag that matches
-        /// no branch ends the walk, and whatever was stored up to that point is still shown and
-        /// saved.
+        /// no branch, or a block that the end of the file cuts off, ends the walk, and whatever was
+        /// stored up to that point is still shown and saved.
         /// </summary>
         public void ReadVUDownloadedData(string fileName)
         {
@@ -105,7 +105,7 @@ namespace SmartCardCleaner
 
             // When the file starts with these two bytes they are a prefix and not a block, so the
             // walk starts after them. Any other file is taken to start directly with a tag.
-            if (tempCardData[0] == 0x76 && tempCardData[1] == 0x06)
+            if (tempCardData.Length > 1 && tempCardData[0] == 0x76 && tempCardData[1] == 0x06)
             {
                 i = 2;
             }
@@ -117,7 +117,7 @@ namespace SmartCardCleaner
 
 
 
-            while (i < tempCardData.Length)
+            while (i + 5 <= tempCardData.Length && i + 5 + tempCardData[i + 3] * 256 + tempCardData[i + 4] <= tempCardData.Length)
             {
 
                 // In every pair of branches, the one whose third tag byte is 0x00 is parsed. The
@@ -464,12 +464,12 @@ namespace SmartCardCleaner
         /// <summary>
         /// Shows the holder in the status bar. For a driver card it shows "first names surname /
         /// card number", and for a workshop card it shows "workshop name card number". Element [1]
-        /// of what f.Name returns is used as the text. For any other card kind the label is left
-        /// unchanged.
+        /// of what f.Name returns is used as the text. For any other card kind, or when the file
+        /// held no holder of its kind, the label is left unchanged.
         /// </summary>
         void DriverInfo()
         {
-            if (typeOfTachographCardId == 1)
+            if (typeOfTachographCardId == 1 && driverCardHolder != null)
             {
                 string name = f.Name(driverCardHolder.cardHolderName.firstNames)[1];
 
@@ -504,7 +504,7 @@ namespace SmartCardCleaner
                 name = name + " / " + f.CardNumber(cardIdentification.cardNumber, 1);
                 parentForm.statusBarLabel.Text = name;
             }
-            else if (typeOfTachographCardId == 2)
+            else if (typeOfTachographCardId == 2 && workshopCardHolder != null)
             {
                 string name = "";
 
@@ -571,8 +571,7 @@ namespace SmartCardCleaner
             }
 
 
-            // For card kinds other than 1 and 2 no tree is created, and treeView keeps whatever it
-            // held before.
+            // For card kinds other than 1 and 2 no tree is created, and none is shown.
             if(typeOfTachographCardId == 1)
             {
                 treeView = controls.GetTreeViewForDriverCard();
@@ -630,7 +629,8 @@ namespace SmartCardCleaner
 
 
             parentForm.menuStrip1.Items.Add(downloadedMenu);
-            parentForm.displayTable.Controls.Add(treeView, 0, 0);
+            if (treeView != null)
+                parentForm.displayTable.Controls.Add(treeView, 0, 0);
 
 
 

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -46,6 +47,37 @@ namespace SmartCardCleaner.Tests
             Assert.Equal(2, card.vehiclesUsed.Count);
             Assert.Equal(4, card.places.Count);
             Assert.Empty(card.specificConditions);
+        }
+
+        [Fact]
+        public void ACardFileCutInsideABlockKeepsTheBlocksBeforeIt()
+        {
+            string cut = Path.Combine(TestFiles.NewWorkingFolder(), "cut.ddd");
+            // 2300 lies inside the faults block (05 03 00 at 2205).
+            File.WriteAllBytes(cut, File.ReadAllBytes(TestFiles.Data("driver_card.ddd")).Take(2300).ToArray());
+            DownloadedCardData card = new DownloadedCardData(new Form1());
+
+            card.ReadVUDownloadedData(cut);
+
+            Assert.Equal(2, card.events.Count);
+            Assert.Null(card.faults);
+        }
+
+        [Fact]
+        public void ACompanyCardOpensWithoutATree()
+        {
+            string file = Path.Combine(TestFiles.NewWorkingFolder(), "company.ddd");
+            byte[] bytes = File.ReadAllBytes(TestFiles.Data("driver_card.ddd"));
+            // The application identification block (05 01 00 at 43): its first data byte is the card kind.
+            bytes[48] = 4;
+            File.WriteAllBytes(file, bytes);
+            Form1 form = new Form1();
+
+            form.OpenFile(file);
+
+            Assert.Equal("", form.statusBarLabel.Text);
+            Assert.Null(form.displayTable.GetControlFromPosition(0, 0));
+            Assert.Equal(3, form.menuStrip1.Items.Count);
         }
 
         [Theory]

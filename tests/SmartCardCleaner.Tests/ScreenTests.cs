@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -75,6 +76,18 @@ namespace SmartCardCleaner.Tests
 
             foreach (string[] pair in expected.Select(e => e.Split(new[] { '=' }, 2)))
                 Assert.True(screens[pair[0]].Contains(pair[1]), pair[0] + " shows: " + screens[pair[0]]);
+        }
+
+        [Fact]
+        public void ADriverCardFileThatEndsBeforeItsHolderOpensEveryScreen()
+        {
+            string cut = Path.Combine(TestFiles.NewWorkingFolder(), "cut.ddd");
+            // 589 is where the identification block (05 20 00) begins.
+            File.WriteAllBytes(cut, File.ReadAllBytes(TestFiles.Data("driver_card.ddd")).Take(589).ToArray());
+
+            Dictionary<string, string> screens = Screens(cut);
+
+            Assert.Equal(Screens("driver_card.ddd").Keys, screens.Keys);
         }
     }
 }
