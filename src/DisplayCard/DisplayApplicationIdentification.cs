@@ -37,7 +37,7 @@ namespace SmartCardCleaner.DisplayCard
                 // Slot 1 of displayTable holds the previous detail screen; removing it first keeps
                 // panels from stacking. When nothing is there the exception is swallowed so the
                 // first screen still builds.
-                mainForm.displayTable.Controls.RemoveAt(1);
+                mainForm.displayTable.Controls[1].Dispose();
             }
             catch
             {

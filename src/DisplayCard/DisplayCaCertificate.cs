@@ -30,7 +30,7 @@ namespace SmartCardCleaner.DisplayCard
 
         public void CreateCertificateScreen()
         {
-            try { mainForm.displayTable.Controls.RemoveAt(1); }
+            try { mainForm.displayTable.Controls[1].Dispose(); }
             catch { }
 
             certificateTable = controls.GetTableLayout(2, 1, new float[] { 50F, 50F });

@@ -51,7 +51,7 @@ namespace SmartCardCleaner.DisplayCard
             // and that failure is swallowed.
             try
             {
-                mainForm.displayTable.Controls.RemoveAt(1);
+                mainForm.displayTable.Controls[1].Dispose();
             }
             catch { }
             // With zero records a single message cell is shown and no text boxes are created, so
@@ -87,7 +87,7 @@ namespace SmartCardCleaner.DisplayCard
         {
             try
             {
-                mainForm.displayTable.Controls.RemoveAt(1);
+                mainForm.displayTable.Controls[1].Dispose();
             }
             catch { }
             // A null list and an empty list both lead to the "not found" message.

@@ -28,7 +28,7 @@ namespace SmartCardCleaner.DisplayCard
 
             try
             {
-                mainForm.displayTable.Controls.RemoveAt(1);
+                mainForm.displayTable.Controls[1].Dispose();
             }
             catch
             {

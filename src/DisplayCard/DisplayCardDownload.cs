@@ -37,7 +37,7 @@ namespace SmartCardCleaner.DisplayCard
         {
             try
             {
-                mainForm.displayTable.Controls.RemoveAt(1);
+                mainForm.displayTable.Controls[1].Dispose();
             }
             catch { }
             // Any other card type adds nothing, so the cell just cleared stays empty.

@@ -35,7 +35,7 @@ namespace SmartCardCleaner.DisplayCard
         /// </summary>
         public void CreateCardIdentificationScreen()
         {
-            try { mainForm.displayTable.Controls.RemoveAt(1); }
+            try { mainForm.displayTable.Controls[1].Dispose(); }
             catch { }
 
             // The seventh row is left empty.

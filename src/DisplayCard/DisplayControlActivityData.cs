@@ -38,7 +38,7 @@ namespace SmartCardCleaner.DisplayCard
                 // The right-hand panel of displayTable is replaced on each call. The catch covers
                 // the first display, when index 1 does not exist yet, so nothing is removed. Index
                 // 0 is assumed to hold the left-hand side and is left alone.
-                mainForm.displayTable.Controls.RemoveAt(1);
+                mainForm.displayTable.Controls[1].Dispose();
             }
             catch { }
 

@@ -55,7 +55,7 @@ namespace SmartCardCleaner.DisplayCard
         {
             // Drops whatever view currently occupies the second slot of the display table. A
             // missing slot on the first call is ignored.
-            try { mainForm.displayTable.Controls.RemoveAt(1); }
+            try { mainForm.displayTable.Controls[1].Dispose(); }
             catch { }
 
             controlActivityDataTable = controls.GetTableLayout(2, 13, new float[] { 50, 50 });

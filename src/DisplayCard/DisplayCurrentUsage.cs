@@ -30,8 +30,8 @@ namespace SmartCardCleaner.DisplayCard
             try
             {
                 // Drops the previous right-hand panel; on the first call there is none and
-                // RemoveAt throws, which the empty catch ignores.
-                mainForm.displayTable.Controls.RemoveAt(1);
+                // the lookup throws, which the empty catch ignores.
+                mainForm.displayTable.Controls[1].Dispose();
             }
             catch { }
 

@@ -29,7 +29,7 @@ namespace SmartCardCleaner.DisplayCard
 
 		public void CreateDriverActivitydataScreen()
 		{
-			try { mainForm.displayTable.Controls.RemoveAt(1); }
+			try { mainForm.displayTable.Controls[1].Dispose(); }
 			catch { }
 			// One column with three rows: the day list (50%), a spacer (5%) and the change list
 			// (45%).

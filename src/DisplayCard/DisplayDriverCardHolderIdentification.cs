@@ -41,7 +41,7 @@ namespace SmartCardCleaner.DisplayCard
             // display. The empty catch lets that case fall through to building the new panel.
             try
             {
-                mainForm.displayTable.Controls.RemoveAt(1);
+                mainForm.displayTable.Controls[1].Dispose();
             }
             catch { }
             // Card type values 1 to 4 select driver, workshop, control and company layouts. Any

@@ -31,7 +31,7 @@ namespace SmartCardCleaner.DisplayCard
             {
                 // Clears the screen already in slot 1 of the display table; the catch covers the
                 // first call, when slot 1 is empty.
-                mainForm.displayTable.Controls.RemoveAt(1);
+                mainForm.displayTable.Controls[1].Dispose();
             }
             catch  { }
 

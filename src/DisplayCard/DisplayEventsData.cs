@@ -20,7 +20,7 @@ namespace SmartCardCleaner.DisplayCard
         {
             try
             {
-                mainForm.displayTable.Controls.RemoveAt(1);
+                mainForm.displayTable.Controls[1].Dispose();
             }
             catch { }
             // An empty event list counts as missing too, so it gets the "not found" label rather

@@ -31,7 +31,7 @@ namespace SmartCardCleaner.DisplayCard
             // empty catch covers a table with only one control.
             try
             {
-                mainForm.displayTable.Controls.RemoveAt(1);
+                mainForm.displayTable.Controls[1].Dispose();
             }
             catch { }
 

@@ -30,7 +30,7 @@ namespace SmartCardCleaner.DisplayCard
         {
             // The previous screen in slot 1 is removed first; the exception when there is none is
             // ignored.
-            try { mainForm.displayTable.Controls.RemoveAt(1); }
+            try { mainForm.displayTable.Controls[1].Dispose(); }
             catch { }
 
             iccTable = controls.GetTableLayout(2, 11, new float[] { 50F, 50F });

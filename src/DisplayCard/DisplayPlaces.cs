@@ -34,7 +34,7 @@ namespace SmartCardCleaner.DisplayCard
             {
                 // Removes the previous screen at index 1. The exception is ignored when there is
                 // nothing to remove.
-                mainForm.displayTable.Controls.RemoveAt(1);
+                mainForm.displayTable.Controls[1].Dispose();
             }
             catch
             {
@@ -55,6 +55,8 @@ namespace SmartCardCleaner.DisplayCard
 
                 ListView placesList = new ListView();
                 placesList.SmallImageList = imagesCountry;
+                // The list view does not dispose its image list, so it goes with the list.
+                placesList.Disposed += (sender, e) => imagesCountry.Dispose();
 
 
                 //Open new list view

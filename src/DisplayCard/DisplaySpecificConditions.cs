@@ -26,7 +26,7 @@ namespace SmartCardCleaner.DisplayCard
 			{
 				// This removes the previous screen in cell 1. The exception thrown when the cell
 				// is empty is ignored.
-				mainForm.displayTable.Controls.RemoveAt(1);
+				mainForm.displayTable.Controls[1].Dispose();
 			}
 			catch { }
 			if (owner.specificConditions != null && owner.specificConditions.Count != 0)

@@ -26,7 +26,7 @@ namespace SmartCardCleaner.DisplayCard
 			{
 				// This clears whatever screen sits in cell 1. It throws when nothing is there yet,
 				// such as on first display, and that case is swallowed.
-				mainForm.displayTable.Controls.RemoveAt(1);
+				mainForm.displayTable.Controls[1].Dispose();
 			}
 			catch { }
 
