@@ -133,7 +133,7 @@ namespace SmartCardCleaner {
             startIndexY += 10;
             // This bottom rule closes the row and becomes the top edge of the next row. No
             // separate top line is drawn for data rows.
-            gfx.DrawLine(XPens.DarkGray, 10, startIndexY, 590, startIndexY);
+            gfx.DrawLine(XPens.DarkGray, 8, startIndexY, 590, startIndexY);
         }
 
         #endregion
