@@ -410,16 +410,16 @@ namespace SmartCardCleaner
             // footer text, and page content has to stay above it.
             gfx.DrawLine(XPens.Gray, 10, 790, 590, 790);
             //Draw VIN.
-            String pdfFooterVIN = f.VehicleIdentificationNumber(overview.vehicleIdentificationNumber);
-            // The footer reads overview, so every header call requires overview to be non-null,
-            // including pages written after the overview section was skipped.
+            String pdfFooterVIN = overview == null ? "" : f.VehicleIdentificationNumber(overview.vehicleIdentificationNumber);
+            // The footer reads overview; a download without one leaves the vehicle lines empty,
+            // as every page's header is drawn even when the overview section is skipped.
             gfx.DrawString(pdfFooterVIN,
                            dateFont, XBrushes.Gray,
                            new XRect(15, 800,
                                      pdfPage.Width, pdfPage.Height),
                            XStringFormats.TopLeft);
             //Draw registration and owner.
-            pdfFooterVIN = f.NationNumeric(overview.vehicleRegistrationIndetification.nation) + " / " + f.VehicleRgistrationNumber(overview.vehicleRegistrationIndetification.number)[1];
+            pdfFooterVIN = overview == null ? "" : f.NationNumeric(overview.vehicleRegistrationIndetification.nation) + " / " + f.VehicleRgistrationNumber(overview.vehicleRegistrationIndetification.number)[1];
             // Only element [1] of the formatted registration number is shown, after the numeric
             // nation code.
             gfx.DrawString(pdfFooterVIN,
@@ -467,15 +467,15 @@ namespace SmartCardCleaner
             // same.
             gfx.DrawLine(XPens.Gray, 10, 790, 590, 790);
             //Draw VIN.
-            String pdfFooterVIN = f.VehicleIdentificationNumber(overview.vehicleIdentificationNumber);
-            // This also requires overview to be non-null.
+            String pdfFooterVIN = overview == null ? "" : f.VehicleIdentificationNumber(overview.vehicleIdentificationNumber);
+            // As in the other overload, no overview leaves the vehicle lines empty.
             gfx.DrawString(pdfFooterVIN,
                            dateFont, XBrushes.Gray,
                            new XRect(15, 800,
                                      pdfPage.Width, pdfPage.Height),
                            XStringFormats.TopLeft);
             //Draw registration and owner.
-            pdfFooterVIN = f.NationNumeric(overview.vehicleRegistrationIndetification.nation) + " / " + f.VehicleRgistrationNumber(overview.vehicleRegistrationIndetification.number)[1];
+            pdfFooterVIN = overview == null ? "" : f.NationNumeric(overview.vehicleRegistrationIndetification.nation) + " / " + f.VehicleRgistrationNumber(overview.vehicleRegistrationIndetification.number)[1];
             // The same element [1] of the registration number is used as in the other overload.
             gfx.DrawString(pdfFooterVIN,
                            dateFont, XBrushes.Gray,

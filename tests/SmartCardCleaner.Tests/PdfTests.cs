@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using PdfSharp.Pdf;
 using Xunit;
@@ -68,6 +69,28 @@ namespace SmartCardCleaner.Tests
             string text = Text(pdf);
             Assert.Contains("WMA06XZZ1RM123456", text);
             Assert.Contains("Duna Logisztika Kft.", text);
+        }
+
+        /// <summary>
+        /// The whole-download PDF of a VU file made of the given bytes.
+        /// </summary>
+        static string VUPdf(byte[] file)
+        {
+            string folder = TestFiles.NewWorkingFolder();
+            File.WriteAllBytes(Path.Combine(folder, "vu.ddd"), file);
+            DownloadedVUData vu = new DownloadedVUData(new Form1());
+            vu.ReadVUDownloadedData(Path.Combine(folder, "vu.ddd"));
+            ((PdfDocument)Call(vu, "CreatePDF")).Save(Path.Combine(folder, "vu.pdf"));
+            return Path.Combine(folder, "vu.pdf");
+        }
+
+        [Fact]
+        public void VUPdfWithoutOverviewHoldsTheOtherBlocks()
+        {
+            // The overview block ends at 881, where the first activities block starts.
+            string pdf = VUPdf(File.ReadAllBytes(TestFiles.Data("vu.ddd")).Skip(881).ToArray());
+
+            Assert.Contains("Tacho Szerviz Kft.", Text(pdf));
         }
     }
 }
