@@ -248,7 +248,7 @@ namespace SmartCardCleaner
             //Time adjustements.
             if (timeAdjustments != null && timeAdjustments.Length != 0)
             {
-                // Rows here are 50 units tall, starting at 110.
+                // Rows here are 30 units tall, starting at 110, so the last of 22 sits at 740.
                 const int linesOnPage = 22;
                 for (int i = 0; i < timeAdjustments.Length; i++)
                 {
@@ -269,7 +269,7 @@ namespace SmartCardCleaner
                     WritePDFTimeAdjustmentsData(pdfPage,
                                                 gfx,
                                                 timeAdjustments[i], i,
-                                                110 + (i % linesOnPage) * 50);
+                                                110 + (i % linesOnPage) * 30);
                 }
             }
             //Detailed speed.

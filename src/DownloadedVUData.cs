@@ -483,7 +483,7 @@ namespace SmartCardCleaner
             PdfSharp.Drawing.XGraphics gfx = null;
             int pageNumber = 0;
 
-            // Time adjustments go 22 to a page at 50 points apart from y = 110.
+            // Time adjustments go 22 to a page at 30 points apart from y = 110.
             for (int i = 0; i < timeAdjustments.Length; i++)
             {
                 if (i % 22 == 0)
@@ -493,7 +493,7 @@ namespace SmartCardCleaner
                     WritePDFHeader(page, gfx, ++pageNumber, LanguagePDF.pdfEventsAndFaults.pdfTA);
                     WritePDFTimeAdjustmentsHeader(page, gfx, 10, 70);
                 }
-                WritePDFTimeAdjustmentsData(page, gfx, timeAdjustments[i], i, 110 + (i % 22) * 50);
+                WritePDFTimeAdjustmentsData(page, gfx, timeAdjustments[i], i, 110 + (i % 22) * 30);
             }
             SaveFile(document);
         }

@@ -2,6 +2,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using PdfSharp.Pdf;
 using Xunit;
 
@@ -31,9 +32,9 @@ namespace SmartCardCleaner.Tests
             return Path.Combine(folder, "shown");
         }
 
-        static string Text(string pdf)
+        static string Text(string pdf, string options = "")
         {
-            Process pdftotext = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -")
+            Process pdftotext = Process.Start(new ProcessStartInfo("pdftotext", options + "\"" + pdf + "\" -")
                 { UseShellExecute = false, RedirectStandardOutput = true });
             string text = pdftotext.StandardOutput.ReadToEnd();
             pdftotext.WaitForExit();
@@ -91,6 +92,22 @@ namespace SmartCardCleaner.Tests
             string pdf = VUPdf(File.ReadAllBytes(TestFiles.Data("vu.ddd")).Skip(881).ToArray());
 
             Assert.Contains("Tacho Szerviz Kft.", Text(pdf));
+        }
+
+        [Fact]
+        public void SixteenTimeAdjustmentsStayAboveTheFooter()
+        {
+            byte[] vu = File.ReadAllBytes(TestFiles.Data("vu.ddd"));
+            // The blocks up to the events one, whose time adjustment count is at 1999 and its
+            // 98-byte records at 2000; the first record is taken 16 times.
+            byte[] file = vu.Take(1999).Concat(new byte[] { 16 })
+                .Concat(Enumerable.Repeat(vu.Skip(2000).Take(98), 16).SelectMany(r => r))
+                .Concat(vu.Skip(2196).Take(128)).ToArray();
+
+            // Only the part of each page above the footer line at 790 is read.
+            string body = Text(VUPdf(file), "-x 0 -y 0 -W 600 -H 790 ");
+
+            Assert.Equal(16, Regex.Matches(body, "Gyor, Ipari ut 12").Count);
         }
     }
 }
