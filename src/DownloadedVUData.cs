@@ -193,8 +193,8 @@ namespace SmartCardCleaner
                 toolStripPDFSelected.DropDownItems.Add(toolStripPDFCLD);
             if (controlActivities != null)
                 toolStripPDFSelected.DropDownItems.Add(toolStripPDFCAD);
-            // An empty day list adds no activities item at all, because the combo needs at least
-            // one entry before index 0 can be selected.
+            // An empty day list adds no activities item at all, because the combo would hold no
+            // day to pick.
             if (activityDays != null && activityDays.Count != 0)
             {
                 combo = new ToolStripComboBox();
@@ -205,9 +205,9 @@ namespace SmartCardCleaner
                     // and every page header of that day's report.
                     combo.Items.Add(f.TimeReal(activityDays[i].Take(4).ToArray(), "dd mm yyyy"));
                 }
-                // The first day is selected before the handler is attached, so building the menu
-                // does not produce a PDF; only a later change of selection does.
-                combo.SelectedIndex = 0;
+                // No day is selected before the handler is attached, so building the menu does
+                // not produce a PDF, and picking any day, the first one too, is a change.
+                combo.SelectedIndex = -1;
                 // Choosing a day is what creates and saves its report, and reselecting the day
                 // that is already selected raises no event.
                 combo.SelectedIndexChanged += new EventHandler(combo_SelectedIndexChanged);

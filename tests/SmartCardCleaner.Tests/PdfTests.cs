@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using System.Windows.Forms;
 using PdfSharp.Pdf;
 using Xunit;
 
@@ -108,6 +109,32 @@ namespace SmartCardCleaner.Tests
             string body = Text(VUPdf(file), "-x 0 -y 0 -W 600 -H 790 ");
 
             Assert.Equal(16, Regex.Matches(body, "Gyor, Ipari ut 12").Count);
+        }
+
+        [Fact]
+        public void PickingTheFirstDayOpensTheSaveDialogOfItsReport()
+        {
+            Form1 form = TestFiles.Open("vu.ddd");
+            ToolStripMenuItem pdf = (ToolStripMenuItem)((ToolStripMenuItem)form.menuStrip1.Items[2]).DropDownItems[0];
+            ToolStripComboBox days = ((ToolStripMenuItem)pdf.DropDownItems[1]).DropDownItems.OfType<ToolStripMenuItem>()
+                .SelectMany(item => item.DropDownItems.OfType<ToolStripComboBox>()).Single();
+            // Cancels the save dialog that the report opens.
+            bool dialogShown = false;
+            Timer timer = new Timer() { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(open => open != form).ToList())
+                {
+                    dialogShown = true;
+                    dialog.Close();
+                }
+            };
+            timer.Start();
+
+            days.SelectedIndex = 0;
+
+            timer.Stop();
+            Assert.True(dialogShown);
         }
     }
 }
