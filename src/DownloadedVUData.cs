@@ -667,11 +667,12 @@ namespace SmartCardCleaner
             SaveFileDialog saveFileDialog1 = new SaveFileDialog();
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                // ".pdf" is always appended to the chosen name, and the saved file is then opened
-                // with the default program for PDF files. If the dialog is cancelled, nothing is
-                // written and the document is dropped.
-                pdfDocument.Save(saveFileDialog1.FileName + ".pdf");
-                f.ShowFile(saveFileDialog1.FileName + ".pdf");
+                // ".pdf" is appended to a chosen name that does not already end in it, and the
+                // saved file is then opened with the default program for PDF files. If the dialog
+                // is cancelled, nothing is written and the document is dropped.
+                string fileName = saveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFileDialog1.FileName : saveFileDialog1.FileName + ".pdf";
+                pdfDocument.Save(fileName);
+                f.ShowFile(fileName);
             }
         }
     }
