@@ -33,9 +33,9 @@ namespace SmartCardCleaner.DisplayVU
 
         public void CreatePlacesScreen()
         {
-            // Drops whatever screen sits in slot 1 of the host table; on first use there is none,
-            // so the failed RemoveAt is swallowed and the new screen is simply added.
-            try { parentClass.subActivityTable.Controls.RemoveAt(1); }
+            // Disposes whatever screen sits in slot 1 of the host table; on first use there is
+            // none, so the failed index is swallowed and the new screen is simply added.
+            try { parentClass.subActivityTable.Controls[1].Dispose(); }
             catch { }
 
             GroupBox placeBox = new GroupBox();
@@ -159,7 +159,7 @@ namespace SmartCardCleaner.DisplayVU
 
         public void CreateTimeAdjustmentScreen()
         {
-            try { mainForm.displayTable.Controls.RemoveAt(1); }
+            try { mainForm.displayTable.Controls[1].Dispose(); }
             catch { }
 
             // With no adjustment records, only a "not found" message is built; the spinner, info

@@ -48,7 +48,7 @@ namespace SmartCardCleaner.DisplayVU
 			{
 				// Clears whatever sits in the second cell of the display table before adding this
 				// view; the catch covers the case where nothing is there yet.
-				mainForm.displayTable.Controls.RemoveAt(1);
+				mainForm.displayTable.Controls[1].Dispose();
 			}
 			catch
 			{ }

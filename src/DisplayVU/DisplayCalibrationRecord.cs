@@ -52,7 +52,7 @@ namespace SmartCardCleaner.DisplayVU
             // goes on to build the screen.
             try
             {
-                mainForm.displayTable.Controls.RemoveAt(1);
+                mainForm.displayTable.Controls[1].Dispose();
             }
             catch
             {

@@ -37,7 +37,7 @@ namespace SmartCardCleaner.DisplayVU
             try
             {
                 // The try covers the first screen, when there is nothing at position 1 to remove.
-                mainForm.displayTable.Controls.RemoveAt(1);
+                mainForm.displayTable.Controls[1].Dispose();
             }
             catch { }
             if (parentClass.companyLocks != null)

@@ -40,10 +40,10 @@ namespace SmartCardCleaner.DisplayVU
         {
             try
             {
-                // Removes whatever screen occupies cell (1,0) of the shared display table, so that
+                // Disposes whatever screen occupies cell (1,0) of the shared display table, so that
                 // the table added at the end takes its place. The empty catch covers the first
-                // call, when nothing sits at index 1 yet and RemoveAt throws.
-                mainForm.displayTable.Controls.RemoveAt(1);
+                // call, when nothing sits at index 1 yet and the indexer throws.
+                mainForm.displayTable.Controls[1].Dispose();
             }
             catch { }
 

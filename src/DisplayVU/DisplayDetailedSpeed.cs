@@ -43,7 +43,7 @@ namespace SmartCardCleaner.DisplayVU
 
         public void CreateDetailedSpeedScreen()
         {
-            try { mainForm.displayTable.Controls.RemoveAt(1); }
+            try { mainForm.displayTable.Controls[1].Dispose(); }
             catch { }
 
             if (parentClass.detailesSpeeds != null)

@@ -41,7 +41,7 @@ namespace SmartCardCleaner.DisplayVU
             // empty catch means a table with no second control is left as it is.
             try
             {
-                mainForm.displayTable.Controls.RemoveAt(1);
+                mainForm.displayTable.Controls[1].Dispose();
             }
             catch { }
 
@@ -218,7 +218,7 @@ namespace SmartCardCleaner.DisplayVU
         {
             try
             {
-                mainForm.displayTable.Controls.RemoveAt(1);
+                mainForm.displayTable.Controls[1].Dispose();
             }
             catch { }
 

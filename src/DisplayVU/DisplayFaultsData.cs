@@ -37,7 +37,7 @@ namespace SmartCardCleaner.DisplayVU
                 // Slot 1 of the display table holds the current screen; removing it first keeps
                 // only one screen there. The catch covers the case where nothing has been shown
                 // yet.
-                mainForm.displayTable.Controls.RemoveAt(1);
+                mainForm.displayTable.Controls[1].Dispose();
             }
             catch { }
 
@@ -169,7 +169,7 @@ namespace SmartCardCleaner.DisplayVU
         {
             try
             {
-                mainForm.displayTable.Controls.RemoveAt(1);
+                mainForm.displayTable.Controls[1].Dispose();
             }
             catch { }
 

@@ -33,12 +33,12 @@ namespace SmartCardCleaner.DisplayVU
         /// </summary>
         public void CreateOverSpeedScreen()
         {
-            // Removing index 1 drops the previous right-hand screen; on the first screen there is
+            // Disposing index 1 drops the previous right-hand screen; on the first screen there is
             // nothing there, and the resulting exception is swallowed so the new table can still
             // be added.
             try
             {
-                mainForm.displayTable.Controls.RemoveAt(1);
+                mainForm.displayTable.Controls[1].Dispose();
             }
             catch
             {
@@ -151,7 +151,7 @@ namespace SmartCardCleaner.DisplayVU
         {
             try
             {
-                mainForm.displayTable.Controls.RemoveAt(1);
+                mainForm.displayTable.Controls[1].Dispose();
             }
             catch
             {

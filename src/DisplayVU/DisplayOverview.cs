@@ -42,7 +42,7 @@ namespace SmartCardCleaner.DisplayVU
             {
                 // Throws when the cell is empty, for example on the first display, and the
                 // exception is deliberately swallowed.
-                mainForm.displayTable.Controls.RemoveAt(1);
+                mainForm.displayTable.Controls[1].Dispose();
             }
             catch { }
             if (parentClass.overview != null)

@@ -42,7 +42,7 @@ namespace SmartCardCleaner.DisplayVU
             // Drops whatever view currently occupies the second slot of the display table so the
             // new one can take its place. On the first call there is nothing to remove, and the
             // exception is swallowed.
-            try { mainForm.displayTable.Controls.RemoveAt(1); }
+            try { mainForm.displayTable.Controls[1].Dispose(); }
             catch { }
 
             // Without identification data there is nothing to lay out, so a single message row is

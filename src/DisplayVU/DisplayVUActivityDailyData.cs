@@ -31,7 +31,7 @@ namespace SmartCardCleaner.DisplayVU
 			{
 				// Replaces the previous view in cell 1 of the parent table. The failure thrown
 				// when that cell is empty is ignored.
-				parentClass.subActivityTable.Controls.RemoveAt(1);
+				parentClass.subActivityTable.Controls[1].Dispose();
 			}
 			catch { }
 

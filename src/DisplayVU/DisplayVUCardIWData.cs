@@ -45,9 +45,9 @@ namespace SmartCardCleaner.DisplayVU
         /// </summary>
         public void CreateVUCardIWScreen()
         {
-            // Drops the panel left by an earlier screen. When there is none, RemoveAt throws and
-            // the exception is ignored on purpose.
-            try { parentClass.subActivityTable.Controls.RemoveAt(1); }
+            // Disposes the panel left by an earlier screen. When there is none, the indexer
+            // throws and the exception is ignored on purpose.
+            try { parentClass.subActivityTable.Controls[1].Dispose(); }
             catch { }
             GroupBox groupBox = new GroupBox();
             groupBox.Text = vuCardIWData;

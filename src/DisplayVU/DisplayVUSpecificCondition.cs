@@ -32,7 +32,7 @@ namespace SmartCardCleaner.DisplayVU
         {
             try
             {
-                parentClass.subActivityTable.Controls.RemoveAt(1);
+                parentClass.subActivityTable.Controls[1].Dispose();
             }
             catch { }
 
