@@ -41,6 +41,7 @@ namespace SmartCardCleaner.DisplayVU
             // Passing context as the owner keeps the prompt above Form1 and blocks Form1 until it
             // closes.
             prompt.ShowDialog(context);
+            prompt.Dispose();
         }
     }
 }
