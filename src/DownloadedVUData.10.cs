@@ -264,7 +264,7 @@ namespace SmartCardCleaner
                 {
                     t = 0;
                 }
-                SQLiteConnection myConnection = new SQLiteConnection("Data Source=parsAnalyserDatabase.sqlite;Version=3;");
+                using SQLiteConnection myConnection = new SQLiteConnection("Data Source=parsAnalyserDatabase.sqlite;Version=3;");
                 myConnection.Open();
                 // Since the parameters hold no wildcards, like matches the exact text here.
                 // SQLite's like ignores ASCII case, though.
