@@ -76,9 +76,8 @@ namespace SmartCardCleaner.DisplayVU
                 // The record selector runs from 1 to overSpeeds.Length; e.g. with 3 records it
                 // accepts 1, 2 or 3, and the handler turns that into array index 0, 1 or 2.
                 recordNo = controls.GetNumericUpDown("1", parentClass.overSpeeds.Length, 1, AnchorStyles.Right);
-                // The handler only fires on a change, so the event fields stay empty until the
-                // user moves the selector away from its starting value; nothing here calls
-                // WriteEvent for the first record.
+                // The handler only fires on a change; the first record is written by the caller,
+                // OverSpeedScreen, right after this screen is built.
                 recordNo.ValueChanged += new EventHandler(recordNo_ValueChanged);
                 nT.Margin = new Padding(0);
                 nT.Controls.Add(info, 0, 0);
