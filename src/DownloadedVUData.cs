@@ -193,8 +193,8 @@ namespace SmartCardCleaner
                 toolStripPDFSelected.DropDownItems.Add(toolStripPDFCLD);
             if (controlActivities != null)
                 toolStripPDFSelected.DropDownItems.Add(toolStripPDFCAD);
-            // An empty day list adds no activities item at all, because the combo needs at least
-            // one entry before index 0 can be selected.
+            // An empty day list adds no activities item at all, because the combo would hold no
+            // day to pick.
             if (activityDays != null && activityDays.Count != 0)
             {
                 combo = new ToolStripComboBox();
@@ -205,9 +205,9 @@ namespace SmartCardCleaner
                     // and every page header of that day's report.
                     combo.Items.Add(f.TimeReal(activityDays[i].Take(4).ToArray(), "dd mm yyyy"));
                 }
-                // The first day is selected before the handler is attached, so building the menu
-                // does not produce a PDF; only a later change of selection does.
-                combo.SelectedIndex = 0;
+                // No day is selected before the handler is attached, so building the menu does
+                // not produce a PDF, and picking any day, the first one too, is a change.
+                combo.SelectedIndex = -1;
                 // Choosing a day is what creates and saves its report, and reselecting the day
                 // that is already selected raises no event.
                 combo.SelectedIndexChanged += new EventHandler(combo_SelectedIndexChanged);
@@ -483,7 +483,7 @@ namespace SmartCardCleaner
             PdfSharp.Drawing.XGraphics gfx = null;
             int pageNumber = 0;
 
-            // Time adjustments go 22 to a page at 50 points apart from y = 110.
+            // Time adjustments go 22 to a page at 30 points apart from y = 110.
             for (int i = 0; i < timeAdjustments.Length; i++)
             {
                 if (i % 22 == 0)
@@ -493,7 +493,7 @@ namespace SmartCardCleaner
                     WritePDFHeader(page, gfx, ++pageNumber, LanguagePDF.pdfEventsAndFaults.pdfTA);
                     WritePDFTimeAdjustmentsHeader(page, gfx, 10, 70);
                 }
-                WritePDFTimeAdjustmentsData(page, gfx, timeAdjustments[i], i, 110 + (i % 22) * 50);
+                WritePDFTimeAdjustmentsData(page, gfx, timeAdjustments[i], i, 110 + (i % 22) * 30);
             }
             SaveFile(document);
         }
@@ -667,11 +667,12 @@ namespace SmartCardCleaner
             SaveFileDialog saveFileDialog1 = new SaveFileDialog();
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                // ".pdf" is always appended to the chosen name, and the saved file is then opened
-                // with the default program for PDF files. If the dialog is cancelled, nothing is
-                // written and the document is dropped.
-                pdfDocument.Save(saveFileDialog1.FileName + ".pdf");
-                f.ShowFile(saveFileDialog1.FileName + ".pdf");
+                // ".pdf" is appended to a chosen name that does not already end in it, and the
+                // saved file is then opened with the default program for PDF files. If the dialog
+                // is cancelled, nothing is written and the document is dropped.
+                string fileName = saveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFileDialog1.FileName : saveFileDialog1.FileName + ".pdf";
+                pdfDocument.Save(fileName);
+                f.ShowFile(fileName);
             }
         }
     }
