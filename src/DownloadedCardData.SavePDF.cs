@@ -19,14 +19,14 @@ namespace SmartCardCleaner
         }
 
         /// <summary>
-        /// Asks for the file name the way the VU's SaveFile does: ".pdf" is appended to the chosen
-        /// name, and a cancelled dialog writes nothing.
+        /// Asks for the file name the way the VU's SaveFile does: ".pdf" is appended to a chosen
+        /// name that does not already end in it, and a cancelled dialog writes nothing.
         /// </summary>
         private void SavePDF(Action<string> createPDF)
         {
             SaveFileDialog saveFileDialog1 = new SaveFileDialog();
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
-                createPDF(saveFileDialog1.FileName + ".pdf");
+                createPDF(saveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFileDialog1.FileName : saveFileDialog1.FileName + ".pdf");
         }
 
         /// <summary>
