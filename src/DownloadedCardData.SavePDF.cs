@@ -26,7 +26,7 @@ namespace SmartCardCleaner
         {
             SaveFileDialog saveFileDialog1 = new SaveFileDialog();
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
-                createPDF(saveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFileDialog1.FileName : saveFileDialog1.FileName + ".pdf");
+                createPDF(f.PdfFileName(saveFileDialog1.FileName));
         }
 
         /// <summary>

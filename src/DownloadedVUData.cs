@@ -670,7 +670,7 @@ namespace SmartCardCleaner
                 // ".pdf" is appended to a chosen name that does not already end in it, and the
                 // saved file is then opened with the default program for PDF files. If the dialog
                 // is cancelled, nothing is written and the document is dropped.
-                string fileName = saveFileDialog1.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? saveFileDialog1.FileName : saveFileDialog1.FileName + ".pdf";
+                string fileName = f.PdfFileName(saveFileDialog1.FileName);
                 pdfDocument.Save(fileName);
                 f.ShowFile(fileName);
             }

@@ -1540,6 +1540,14 @@ class Functions
     }
 
     /// <summary>
+    /// The name chosen in a save dialog, with ".pdf" appended unless it already ends in it.
+    /// </summary>
+    public string PdfFileName(string fileName)
+    {
+        return fileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? fileName : fileName + ".pdf";
+    }
+
+    /// <summary>
     /// Asks the desktop to show a saved file in its default program. Mono's shell execute never
     /// hands a document to xdg-open, so under Mono xdg-open is started directly.
     /// </summary>
