@@ -95,7 +95,7 @@ namespace SmartCardCleaner
         /// no branch, or a block that the end of the file cuts off, ends the walk, and whatever was
         /// stored up to that point is still shown and saved.
         /// </summary>
-        public void ReadVUDownloadedData(string fileName)
+        public void ReadCardDownloadedData(string fileName)
         {
 
             int i;

@@ -122,7 +122,7 @@ namespace SmartCardCleaner
             else
             {
                 DownloadedCardData cardData = new DownloadedCardData(this);
-                cardData.ReadVUDownloadedData(fileName);
+                cardData.ReadCardDownloadedData(fileName);
                 cardData.CreateCardDownloadScreen();
             }
         }

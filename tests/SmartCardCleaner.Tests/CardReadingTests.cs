@@ -14,7 +14,7 @@ namespace SmartCardCleaner.Tests
         {
             TestFiles.NewWorkingFolder();
             DownloadedCardData card = new DownloadedCardData(new Form1());
-            card.ReadVUDownloadedData(TestFiles.Data(file));
+            card.ReadCardDownloadedData(TestFiles.Data(file));
             return card;
         }
 
@@ -57,7 +57,7 @@ namespace SmartCardCleaner.Tests
             File.WriteAllBytes(cut, File.ReadAllBytes(TestFiles.Data("driver_card.ddd")).Take(2300).ToArray());
             DownloadedCardData card = new DownloadedCardData(new Form1());
 
-            card.ReadVUDownloadedData(cut);
+            card.ReadCardDownloadedData(cut);
 
             Assert.Equal(2, card.events.Count);
             Assert.Null(card.faults);

@@ -49,7 +49,7 @@ namespace SmartCardCleaner.Tests
             string pdf = Path.Combine(folder, "card.pdf");
             string shown = RecordViewer(folder);
             DownloadedCardData card = new DownloadedCardData(new Form1());
-            card.ReadVUDownloadedData(TestFiles.Data("driver_card.ddd"));
+            card.ReadCardDownloadedData(TestFiles.Data("driver_card.ddd"));
 
             Call(card, "CreatePDF", pdf);
 
