@@ -420,7 +420,7 @@ namespace SmartCardCleaner
 
                     }
 
-                    CalibrationsData(page, gfx, calibrations[i], i, i % 2 == 0 ? 10 : 300, (i % 6) / 2 * 200 + 70);
+                    WritePDFCalibrationsData(page, gfx, calibrations[i], i, i % 2 == 0 ? 10 : 300, (i % 6) / 2 * 200 + 70);
 
 
                 }

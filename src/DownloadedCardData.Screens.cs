@@ -21,7 +21,7 @@ namespace SmartCardCleaner
         /// by-value copy, so the caller must advance its own position by the same total to place
         /// the next record below this one.
         /// </summary>
-        private void CalibrationsData(PdfPage pdfPage, XGraphics gfx, Calibration_ calibration, int number, int startIndexX, int startIndexY)
+        private void WritePDFCalibrationsData(PdfPage pdfPage, XGraphics gfx, Calibration_ calibration, int number, int startIndexX, int startIndexY)
         {
             string stringData = "";
 
