@@ -530,7 +530,7 @@ namespace SmartCardCleaner
 
             if (nodeAt == treeView.Nodes[7])
             {
-                DrivingLicenceInfo();
+                DrivingLicenceInfoScreen();
                 return;
             }
 
@@ -689,7 +689,7 @@ namespace SmartCardCleaner
         /// <summary>
         /// Screen that displays data about driver licence
         /// </summary>
-        private void DrivingLicenceInfo()
+        private void DrivingLicenceInfoScreen()
         {
             DisplayDrivingLicenceInfo displayDrivingLicenceInfo = new DisplayDrivingLicenceInfo(parentForm, vuDownloadColor);
             displayDrivingLicenceInfo.CreateDrivingLicenceInfoScreen(this);
