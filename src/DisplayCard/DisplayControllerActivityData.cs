@@ -142,7 +142,7 @@ namespace SmartCardCleaner.DisplayCard
         /// Returns true as soon as any field differs from its empty filler: 0x00 for numeric and
         /// time bytes, 0x20 (space) for card number characters. An all-filler record returns false.
         /// </summary>
-        private bool CompanyActivityDataRecordControl(ControlActivityData_ controllerActivityData)
+        private bool ControllerActivityDataRecordControl(ControlActivityData_ controllerActivityData)
         {
             if (controllerActivityData.controlType != 0x00)
                 return true;
