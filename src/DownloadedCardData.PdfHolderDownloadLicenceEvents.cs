@@ -385,7 +385,7 @@ namespace SmartCardCleaner
         /// <summary>
         /// Writes a row of data to the event list
         /// </summary>
-        private void WritePDFEventsData(PdfPage pdfPage, XGraphics gfx, DataTypes_.EventData_ events, int number, int startIndexY)
+        private void WritePDFEventsData(PdfPage pdfPage, XGraphics gfx, DataTypes_.EventData_ eventData, int number, int startIndexY)
         {
             // Each call draws one 10-point row at startIndexY. The caller must add 10 to its own y
             // position between rows, because the step at the end of this method does not reach the
@@ -404,7 +404,7 @@ namespace SmartCardCleaner
             gfx.DrawLine(XPens.DarkGray, (24), (startIndexY), (24), (startIndexY + 10));
             // The event type string from f.EventFaultType has 200 points of width. Longer text is
             // not cut off and runs past the border at 224.
-            strBuffer = f.EventFaultType(events.eventType);
+            strBuffer = f.EventFaultType(eventData.eventType);
             gfx.DrawString(strBuffer, font_2_2_value, XBrushes.Black,
                 new XRect((25), (startIndexY), (double)pdfPage.Width, (double)pdfPage.Height),
                 XStringFormats.TopLeft);
@@ -412,19 +412,19 @@ namespace SmartCardCleaner
             gfx.DrawLine(XPens.DarkGray, (224), (startIndexY), (224), (startIndexY + 10));
             // The begin and end times each get a 75-point column. A formatted time wider than that
             // overlaps the next column.
-            strBuffer = f.TimeReal(events.eventBeginTime);
+            strBuffer = f.TimeReal(eventData.eventBeginTime);
             gfx.DrawString(strBuffer, font_2_2_value, XBrushes.Black,
                 new XRect((225), (startIndexY), (double)pdfPage.Width, (double)pdfPage.Height),
                 XStringFormats.TopLeft);
 
             gfx.DrawLine(XPens.DarkGray, (299), (startIndexY), (299), (startIndexY + 10));
-            strBuffer = f.TimeReal(events.eventEndTime);
+            strBuffer = f.TimeReal(eventData.eventEndTime);
             gfx.DrawString(strBuffer, font_2_2_value, XBrushes.Black,
                 new XRect((300), (startIndexY), (double)pdfPage.Width, (double)pdfPage.Height),
                 XStringFormats.TopLeft);
 
             gfx.DrawLine(XPens.DarkGray, (374), (startIndexY), (374), (startIndexY + 10));
-            strBuffer = f.NationNumeric(events.eventVehicleRegistration.nation);
+            strBuffer = f.NationNumeric(eventData.eventVehicleRegistration.nation);
             gfx.DrawString(strBuffer, font_2_2_value, XBrushes.Black,
                 new XRect((375), (startIndexY), (double)pdfPage.Width, (double)pdfPage.Height),
                 XStringFormats.TopLeft);
@@ -432,7 +432,7 @@ namespace SmartCardCleaner
             gfx.DrawLine(XPens.DarkGray, (499), (startIndexY), (499), (startIndexY + 10));
             // Only index 1 of the f.VehicleRgistrationNumber result is printed, so that result
             // needs at least two elements.
-            strBuffer = f.VehicleRgistrationNumber(events.eventVehicleRegistration.number)[1];
+            strBuffer = f.VehicleRgistrationNumber(eventData.eventVehicleRegistration.number)[1];
             gfx.DrawString(strBuffer, font_2_2_value, XBrushes.Black,
                 new XRect((500), (startIndexY), (double)pdfPage.Width, (double)pdfPage.Height),
                 XStringFormats.TopLeft);

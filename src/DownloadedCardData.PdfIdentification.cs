@@ -20,14 +20,14 @@ namespace SmartCardCleaner
             // Fonts are created for each call. All three use Unicode encoding so that translated
             // labels from Language.pdf render outside the ANSI range. The heading is 10 pt, labels
             // are 8 pt bold and values are 8 pt regular.
-            XFont manheimFont = new XFont("Palatino LinoType", 10, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont headingFont = new XFont("Palatino LinoType", 10, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
             XFont titleFont = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
             XFont paragraphFont = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
             // The layout rectangle spans the whole page size from the start point, so with TopLeft
             // alignment the text anchors at the start point and is never clipped. Long text can
             // therefore run off the right edge of the page.
-            gfx.DrawString(Language.pdf.pdfAI_driverCardApplicationIdentification, manheimFont, XBrushes.CadetBlue, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfAI_driverCardApplicationIdentification, headingFont, XBrushes.CadetBlue, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             // The 15-point gap after the 10 pt heading leaves room before the first 8 pt row.
             startIndexY = startIndexY + 15;
 
@@ -99,11 +99,11 @@ namespace SmartCardCleaner
         private void WritePDFApplicationIdentificationWorkshop(PdfPage pdfPage, XGraphics gfx, int startIndexX, int startIndexY)
         {
             String str;
-            XFont manheimFont = new XFont("Palatino LinoType", 10, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont headingFont = new XFont("Palatino LinoType", 10, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
             XFont titleFont = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
             XFont paragraphFont = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
-            gfx.DrawString(Language.pdf.pdfAI_workshopCardApplicationIdentification, manheimFont, XBrushes.CadetBlue, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfAI_workshopCardApplicationIdentification, headingFont, XBrushes.CadetBlue, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY = startIndexY + 15;
 
             // The spine length must match the number of rows below. Eight rows 10 points apart put
@@ -168,11 +168,11 @@ namespace SmartCardCleaner
         private void WritePDFCardIdentification(PdfPage pdfPage, XGraphics gfx, int startIndexX, int startIndexY)
         {
             String str;
-            XFont manheimFont = new XFont("Palatino LinoType", 10, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+            XFont headingFont = new XFont("Palatino LinoType", 10, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
             XFont titleFont = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
             XFont paragraphFont = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
-            gfx.DrawString(Language.pdf.pdfId_cardIdentification, manheimFont, XBrushes.CadetBlue, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfId_cardIdentification, headingFont, XBrushes.CadetBlue, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY = startIndexY + 15;
 
             // The spine runs from the top of the first row to the tick of the last row. Six rows

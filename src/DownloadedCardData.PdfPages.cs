@@ -182,7 +182,7 @@ namespace SmartCardCleaner
             if (driverActivity != null)
             {
                 int driverActivityLength = driverActivity.Length - 4;
-                int indes = 0;
+                int activityRow = 0;
                 // The third and fourth bytes of the activity block hold, big-endian, the offset of
                 // the newest daily record; e.g. bytes 0x01, 0x2C give 1*256 + 44 = 300. The record
                 // data proper is everything after those four bytes, hence driverActivityLength =
@@ -206,11 +206,11 @@ namespace SmartCardCleaner
                     // numbered from 1 in the column at x 175.
                     for (int i = 0; i < data.Length; i += 2)
                     {
-                        // indes counts activity rows across all days and is never reset per day,
+                        // activityRow counts activity rows across all days and is never reset per day,
                         // so a page holds 65 rows even when a day's rows span two pages; the date,
                         // presence counter and distance are printed only on a day's first row, not
                         // repeated on the new page.
-                        if (indes % 65 == 0)
+                        if (activityRow % 65 == 0)
                         {
                             page = document.AddPage();
                             gfx = XGraphics.FromPdfPage(page);
@@ -296,7 +296,7 @@ namespace SmartCardCleaner
                         if (i == data.Length - 2)
                             gfx.DrawLine(XPens.DarkGray, 8, index, 590, index);
 
-                        indes++;
+                        activityRow++;
                     }
 
                     int previousRecordLength = GetPreviousRecordLength(currPointer, driverActivityLength);
@@ -449,22 +449,22 @@ namespace SmartCardCleaner
             // any page is drawn.
             byte cardType = (applicationIdentificationDriver != null) ? (byte)1 : (byte)2;
             string userInfo = "";
-            string nameAndSurname = (cardType == 1) ? f.Name(driverCardHolder.cardHolderName.firstNames)[1] : f.Name(workshopCardHolder.cardHolderName.firstNames)[1];
-            string nameAndSurname2 = (cardType == 1) ? f.Name(driverCardHolder.cardHolderName.surname)[1] : f.Name(workshopCardHolder.cardHolderName.surname)[1];
+            string firstNames = (cardType == 1) ? f.Name(driverCardHolder.cardHolderName.firstNames)[1] : f.Name(workshopCardHolder.cardHolderName.firstNames)[1];
+            string surname = (cardType == 1) ? f.Name(driverCardHolder.cardHolderName.surname)[1] : f.Name(workshopCardHolder.cardHolderName.surname)[1];
             // Trailing spaces are trimmed by hand from the padded name fields; if a field is all
             // spaces, ind ends at -1 and Substring(0, 0) gives an empty part.
-            int ind = nameAndSurname.Length - 1;
+            int ind = firstNames.Length - 1;
             for (; ind >= 0; ind--)
-                if (nameAndSurname[ind] != ' ')
+                if (firstNames[ind] != ' ')
                     break;
 
-            int ind2 = nameAndSurname2.Length - 1;
+            int ind2 = surname.Length - 1;
             for (; ind2 >= 0; ind2--)
-                if (nameAndSurname2[ind2] != ' ')
+                if (surname[ind2] != ' ')
                     break;
 
             // First names and surname are joined with a single space after each is trimmed.
-            userInfo = nameAndSurname.Substring(0, ind + 1) + " " + nameAndSurname2.Substring(0, ind2 + 1);
+            userInfo = firstNames.Substring(0, ind + 1) + " " + surname.Substring(0, ind2 + 1);
             gfx.DrawString(userInfo, font2, XBrushes.Gray,
                                   new XRect(15, 800, pdfPage.Width, pdfPage.Height),
                                   XStringFormats.TopLeft);

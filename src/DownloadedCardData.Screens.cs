@@ -706,14 +706,14 @@ namespace SmartCardCleaner
         /// </summary>
         private void CardDownloadScreen()
         {
-            DisplayCardDownload carddDisplayDownload = new DisplayCardDownload(parentForm, vuDownloadColor, typeOfTachographCardId);
+            DisplayCardDownload displayCardDownload = new DisplayCardDownload(parentForm, vuDownloadColor, typeOfTachographCardId);
          
-            carddDisplayDownload.CreateCardDownloadScreen(this);
+            displayCardDownload.CreateCardDownloadScreen(this);
 
             // Either the driver or the workshop download record is enough to fill the screen.
             if (cardDownload != null || cardDownloadWorkshop != null)
             {
-                carddDisplayDownload.WriteCardDownload(this);
+                displayCardDownload.WriteCardDownload(this);
             }
         }
 

@@ -74,13 +74,13 @@ namespace SmartCardCleaner
 
 
 
-        public DownloadedCardData(Form1 pF)
+        public DownloadedCardData(Form1 parentForm)
         {
-            this.parentForm = pF;
+            this.parentForm = parentForm;
 
-            pF.Width = 1200;
-            pF.Height = 600;
-            pF.BackColor = vuDownloadBackColor;
+            parentForm.Width = 1200;
+            parentForm.Height = 600;
+            parentForm.BackColor = vuDownloadBackColor;
         }
 
 
