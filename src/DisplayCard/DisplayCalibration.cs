@@ -138,15 +138,15 @@ namespace SmartCardCleaner.DisplayCard
             // The three boxes in this row take indexes 4, 5 and 6 in the same order that
             // WriteCalibration fills them: w constant, k constant, then tyre circumference.
             calibrationTable.Controls.Add(controls.GetLabel(LanguageCard.cardCalibration.wkl, AnchorStyles.Left), 0, 4);
-            TableLayoutPanel calibrationTable_0_2 = controls.GetTableLayout(3, 1, new float[] { 34f, 34f, 32f });
-            calibrationTable_0_2.Margin = new Padding(0);
+            TableLayoutPanel calibrationTable_0_4 = controls.GetTableLayout(3, 1, new float[] { 34f, 34f, 32f });
+            calibrationTable_0_4.Margin = new Padding(0);
             textBoxes[4] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, cardTypeColor);
             textBoxes[5] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, cardTypeColor);
             textBoxes[6] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, cardTypeColor);
-            calibrationTable_0_2.Controls.Add(textBoxes[4], 0, 0);
-            calibrationTable_0_2.Controls.Add(textBoxes[5], 1, 0);
-            calibrationTable_0_2.Controls.Add(textBoxes[6], 2, 0);
-            calibrationTable.Controls.Add(calibrationTable_0_2, 1, 4);
+            calibrationTable_0_4.Controls.Add(textBoxes[4], 0, 0);
+            calibrationTable_0_4.Controls.Add(textBoxes[5], 1, 0);
+            calibrationTable_0_4.Controls.Add(textBoxes[6], 2, 0);
+            calibrationTable.Controls.Add(calibrationTable_0_4, 1, 4);
 
             calibrationTable.Controls.Add(controls.GetLabel(LanguageCard.cardCalibration.tyreSize, AnchorStyles.Left), 0, 5);
             textBoxes[7] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, cardTypeColor);

@@ -66,18 +66,18 @@ namespace SmartCardCleaner.DisplayCard
 				if (i % 2 == 0)
 					logListview.Items[i].SubItems[0].BackColor = Color.AliceBlue;
 				i++;
-				int tempNextRecordLength = GetPreviousRecordLength(tempPointerNewest);
-				if (tempNextRecordLength == 0)
+				int previousRecordLength = GetPreviousRecordLength(tempPointerNewest);
+				if (previousRecordLength == 0)
 					break;
-				consumedLength += tempNextRecordLength;
-				if (tempNextRecordLength < 12 || consumedLength >= structureLength)
+				consumedLength += previousRecordLength;
+				if (previousRecordLength < 12 || consumedLength >= structureLength)
 					break;
 				// Stepping back past offset 0 wraps to the end of the cyclic area. For example,
 				// pointer 10 minus length 30 with structureLength 1000 gives 980.
-				if (tempPointerNewest - tempNextRecordLength >= 0)
-					tempPointerNewest = tempPointerNewest - tempNextRecordLength;
+				if (tempPointerNewest - previousRecordLength >= 0)
+					tempPointerNewest = tempPointerNewest - previousRecordLength;
 				else
-					tempPointerNewest = tempPointerNewest - tempNextRecordLength + structureLength;
+					tempPointerNewest = tempPointerNewest - previousRecordLength + structureLength;
 			}
 
 			logListview.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);

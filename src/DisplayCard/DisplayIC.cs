@@ -25,7 +25,7 @@ namespace SmartCardCleaner.DisplayCard
             this.cardTypeColor = cardTypeColor;
         }
 
-        public void CreateICScreen(IC_ tempIc)
+        public void CreateICScreen(IC_ ic)
         {
             // Drops whatever screen sits at index 1 of displayTable before this one is added. The
             // empty catch covers a table with only one control.
@@ -39,10 +39,10 @@ namespace SmartCardCleaner.DisplayCard
             icTable = controls.GetTableLayout(2, 4, new float[] { 50, 50 });
 
             icTable.Controls.Add(controls.GetLabel(LanguageCard.cardIC.icSerialNumber, AnchorStyles.Left), 0, 0);
-            icTable.Controls.Add(controls.GetTextBox(f.ICSerialNumber(tempIc.icSerialNumber), AnchorStyles.Left,
+            icTable.Controls.Add(controls.GetTextBox(f.ICSerialNumber(ic.icSerialNumber), AnchorStyles.Left,
                 DockStyle.Fill, true, cardTypeColor), 1, 0);
             icTable.Controls.Add(controls.GetLabel(LanguageCard.cardIC.icManufacturinreferences, AnchorStyles.Left), 0, 1);
-            icTable.Controls.Add(controls.GetTextBox(f.IcManufacturingRefences(tempIc.icManufacturingReferences), 
+            icTable.Controls.Add(controls.GetTextBox(f.IcManufacturingRefences(ic.icManufacturingReferences), 
                 AnchorStyles.Left, DockStyle.Fill, true, cardTypeColor), 1, 1);
 
             mainForm.displayTable.Controls.Add(icTable, 1, 0);

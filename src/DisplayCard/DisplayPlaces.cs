@@ -45,18 +45,18 @@ namespace SmartCardCleaner.DisplayCard
             // A null list and an empty list both lead to the warning label.
             if (owner.places != null && owner.places.Count != 0)
             {
-                ImageList imagesCountry = new ImageList();
-                imagesCountry.ImageSize = new Size(32, 20);
+                ImageList entryTypeImages = new ImageList();
+                entryTypeImages.ImageSize = new Size(32, 20);
                 // The order of these images sets their indexes 0, 1 and 2, which must match what
                 // GetPlacesImageIndex returns.
-                imagesCountry.Images.Add(SmartCardCleaner.Images.Pictograms.dailyWorkPeriodBegin);
-                imagesCountry.Images.Add(SmartCardCleaner.Images.Pictograms.dailyWorkPeriodEnd);
-                imagesCountry.Images.Add(SmartCardCleaner.Images.Pictograms.eventFaultTypeRFU);
+                entryTypeImages.Images.Add(SmartCardCleaner.Images.Pictograms.dailyWorkPeriodBegin);
+                entryTypeImages.Images.Add(SmartCardCleaner.Images.Pictograms.dailyWorkPeriodEnd);
+                entryTypeImages.Images.Add(SmartCardCleaner.Images.Pictograms.eventFaultTypeRFU);
 
                 ListView placesList = new ListView();
-                placesList.SmallImageList = imagesCountry;
+                placesList.SmallImageList = entryTypeImages;
                 // The list view does not dispose its image list, so it goes with the list.
-                placesList.Disposed += (sender, e) => imagesCountry.Dispose();
+                placesList.Disposed += (sender, e) => entryTypeImages.Dispose();
 
 
                 //Open new list view
