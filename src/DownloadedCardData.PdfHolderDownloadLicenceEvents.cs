@@ -29,7 +29,7 @@ namespace SmartCardCleaner
             // page-sized width and height only leave room for the text and do not clip it to a
             // column, so a long value can run into the next column.
             gfx.DrawString(Language.pdf.pdfId_driverCardHolderIdentification, font_1_2, XBrushes.CadetBlue,
-                new XRect(startIndexX, startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             // The 15-point step clears the 10-point heading before the first row starts.
             startIndexY += 15;
@@ -48,12 +48,12 @@ namespace SmartCardCleaner
             // have at least two elements or the indexer throws.
             strBuffer = ": " + f.Name(driverCardHolder.cardHolderName.surname)[1];
             gfx.DrawString(Language.pdf.pdfId_holderSurname, font_2_2_title, XBrushes.Red,
-                new XRect((startIndexX + 10), startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((startIndexX + 10), startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             // Labels start at x + 10 and values at x + 200. A translated label wider than about
             // 190 points overlaps the value beside it.
             gfx.DrawString(strBuffer, font_2_2_value, XBrushes.Black,
-                new XRect((startIndexX + 200), startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((startIndexX + 200), startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             // startIndexY is an int passed by value. Each step of 10 points moves the next row
             // down inside this method only, so the caller has to track its own vertical position.
@@ -65,10 +65,10 @@ namespace SmartCardCleaner
                 (startIndexX + 8), (startIndexY + 6));
             strBuffer = ": " + f.Name(driverCardHolder.cardHolderName.firstNames)[1];
             gfx.DrawString(Language.pdf.pdfId_holderFirstNames, font_2_2_title, XBrushes.Red,
-                new XRect((startIndexX + 10), startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((startIndexX + 10), startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             gfx.DrawString(strBuffer, font_2_2_value, XBrushes.Black,
-                new XRect((startIndexX + 200), startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((startIndexX + 200), startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             startIndexY += 10;
 
@@ -78,10 +78,10 @@ namespace SmartCardCleaner
                 (startIndexX + 8), (startIndexY + 6));
             strBuffer = ": " + f.Datef(driverCardHolder.cardHolderBirthDate);
             gfx.DrawString(Language.pdf.pdfId_cardHolderBirthDate, font_2_2_title, XBrushes.Red,
-                new XRect((startIndexX + 10), startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((startIndexX + 10), startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             gfx.DrawString(strBuffer, font_2_2_value, XBrushes.Black,
-                new XRect((startIndexX + 200), startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((startIndexX + 200), startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             startIndexY += 10;
 
@@ -91,10 +91,10 @@ namespace SmartCardCleaner
                 (startIndexX + 8), (startIndexY + 6));
             strBuffer = ": " + f.Language(driverCardHolder.cardHolderPreferredLanguage);
             gfx.DrawString(Language.pdf.pdfId_cardHolderPreferredLanguage, font_2_2_title, XBrushes.Red,
-                new XRect((startIndexX + 10), startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((startIndexX + 10), startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             gfx.DrawString(strBuffer, font_2_2_value, XBrushes.Black,
-                new XRect((startIndexX + 200), startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((startIndexX + 200), startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             startIndexY += 10;
         }
@@ -115,7 +115,7 @@ namespace SmartCardCleaner
             XFont font_2_2_value = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
             gfx.DrawString(Language.pdf.pdfId_workshopCardHolderIdentification, font_1_2, XBrushes.CadetBlue,
-                new XRect(startIndexX, startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             startIndexY += 15;
 
@@ -131,10 +131,10 @@ namespace SmartCardCleaner
             // only index 1 of the result is printed.
             strBuffer = ": " + f.Name(workshopCardHolder.workshopName)[1];
             gfx.DrawString(Language.pdf.pdfId_workshopName, font_2_2_title, XBrushes.Red,
-                new XRect((startIndexX + 10), startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((startIndexX + 10), startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             gfx.DrawString(strBuffer, font_2_2_value, XBrushes.Black,
-                new XRect((startIndexX + 200), startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((startIndexX + 200), startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             startIndexY += 10;
 
@@ -146,10 +146,10 @@ namespace SmartCardCleaner
             // that wraps or contains line breaks would overlap the surname row.
             strBuffer = ": " + f.Name(workshopCardHolder.workshopAddress)[1];
             gfx.DrawString(Language.pdf.pdfId_workshopAddress, font_2_2_title, XBrushes.Red,
-                new XRect((startIndexX + 10), startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((startIndexX + 10), startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             gfx.DrawString(strBuffer, font_2_2_value, XBrushes.Black,
-                new XRect((startIndexX + 200), startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((startIndexX + 200), startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             startIndexY += 10;
 
@@ -159,10 +159,10 @@ namespace SmartCardCleaner
                 (startIndexX + 8), (startIndexY + 6));
             strBuffer = ": " + f.Name(workshopCardHolder.cardHolderName.surname)[1];
             gfx.DrawString(Language.pdf.pdfId_holderSurname, font_2_2_title, XBrushes.Red,
-                new XRect((startIndexX + 10), startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((startIndexX + 10), startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             gfx.DrawString(strBuffer, font_2_2_value, XBrushes.Black,
-                new XRect((startIndexX + 200), startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((startIndexX + 200), startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             startIndexY += 10;
 
@@ -172,10 +172,10 @@ namespace SmartCardCleaner
                 (startIndexX + 8), (startIndexY + 6));
             strBuffer = ": " + f.Name(workshopCardHolder.cardHolderName.firstNames)[1];
             gfx.DrawString(Language.pdf.pdfId_holderFirstNames, font_2_2_title, XBrushes.Red,
-                new XRect((startIndexX + 10), startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((startIndexX + 10), startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             gfx.DrawString(strBuffer, font_2_2_value, XBrushes.Black,
-                new XRect((startIndexX + 200), startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((startIndexX + 200), startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             startIndexY += 10;
 
@@ -185,10 +185,10 @@ namespace SmartCardCleaner
                 (startIndexX + 8), (startIndexY + 6));
             strBuffer = ": " + f.Language(workshopCardHolder.cardHolderPreferredLanguage);
             gfx.DrawString(Language.pdf.pdfId_cardHolderPreferredLanguage, font_2_2_title, XBrushes.Red,
-                new XRect((startIndexX + 10), startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((startIndexX + 10), startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             gfx.DrawString(strBuffer, font_2_2_value, XBrushes.Black,
-                new XRect((startIndexX + 200), startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((startIndexX + 200), startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             startIndexY += 10;
         }
@@ -207,7 +207,7 @@ namespace SmartCardCleaner
             XFont font_2_2_value = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
             gfx.DrawString(Language.pdf.pdfCD, font_1_2, XBrushes.CadetBlue,
-                new XRect(startIndexX, startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             startIndexY += 15;
 
@@ -222,10 +222,10 @@ namespace SmartCardCleaner
             // The value from f.TimeReal is printed as it is returned, after the ": " separator.
             strBuffer = ": " + f.TimeReal(cardDownload.lastCardDownload);
             gfx.DrawString(Language.pdf.pdfCD_lastCardDownload, font_2_2_title, XBrushes.Red,
-                new XRect((startIndexX + 10), startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((startIndexX + 10), startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             gfx.DrawString(strBuffer, font_2_2_value, XBrushes.Black,
-                new XRect((startIndexX + 200), startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((startIndexX + 200), startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             startIndexY += 10;
         }
@@ -244,7 +244,7 @@ namespace SmartCardCleaner
             XFont font_2_2_value = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
             gfx.DrawString(Language.pdf.pdfCD, font_1_2, XBrushes.CadetBlue,
-                new XRect(startIndexX, startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             startIndexY += 15;
 
@@ -260,10 +260,10 @@ namespace SmartCardCleaner
             // text.
             strBuffer = ": " + f.Byte2Int(cardDownloadWorkshop.noOfCalibrationSinceDownload);
             gfx.DrawString(Language.pdf.pdfCD_noOfCalibrationsSinceDownload, font_2_2_title, XBrushes.Red,
-                new XRect((startIndexX + 10), startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((startIndexX + 10), startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             gfx.DrawString(strBuffer, font_2_2_value, XBrushes.Black,
-                new XRect((startIndexX + 200), startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((startIndexX + 200), startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
         }
 
@@ -281,7 +281,7 @@ namespace SmartCardCleaner
             XFont font_2_2_value = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
             gfx.DrawString(Language.pdf.pdfDLI, font_1_2, XBrushes.CadetBlue,
-                new XRect(startIndexX, startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
 
             startIndexY += 15;
@@ -298,10 +298,10 @@ namespace SmartCardCleaner
             // the same at-least-two-elements requirement as the holder names.
             strBuffer = ": " + f.Name(drivingLicenceInfo.drivingLicenceIssuingAuthorityName)[1];
             gfx.DrawString(Language.pdf.pdfDLI_drivingLicenceIssuingAuthorityName, font_2_2_title, XBrushes.Red,
-                new XRect((startIndexX + 10), startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((startIndexX + 10), startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             gfx.DrawString(strBuffer, font_2_2_value, XBrushes.Black,
-                new XRect((startIndexX + 200), startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((startIndexX + 200), startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
 
             startIndexY += 10;
@@ -314,10 +314,10 @@ namespace SmartCardCleaner
             // f.NationNumeric.
             strBuffer = ": " + f.NationNumeric(drivingLicenceInfo.drivingLicenceIssuingNation);
             gfx.DrawString(Language.pdf.pdfDLI_drivingLicenceIssuingNation, font_2_2_title, XBrushes.Red,
-                new XRect((startIndexX + 10), startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((startIndexX + 10), startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             gfx.DrawString(strBuffer, font_2_2_value, XBrushes.Black,
-                new XRect((startIndexX + 200), startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((startIndexX + 200), startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
 
             startIndexY += 10;
@@ -328,10 +328,10 @@ namespace SmartCardCleaner
                 (startIndexX + 8), (startIndexY + 6));
             strBuffer = ": " + f.DrivingLicenceNumber(drivingLicenceInfo.drivingLicenceNumber);
             gfx.DrawString(Language.pdf.pdfDLI_drivingLicenceNumber, font_2_2_title, XBrushes.Red,
-                new XRect((startIndexX + 10), startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((startIndexX + 10), startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             gfx.DrawString(strBuffer, font_2_2_value, XBrushes.Black,
-                new XRect((startIndexX + 200), startIndexY, (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((startIndexX + 200), startIndexY, pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
         }
 
@@ -354,23 +354,23 @@ namespace SmartCardCleaner
             // Each caption starts 1 point to the right of its left border so the text does not
             // touch the line.
             gfx.DrawString(Language.pdf.pdfED_eventType, font_2_2_title, XBrushes.Red,
-                new XRect((25), (startIndexY), (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((25), (startIndexY), pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             gfx.DrawLine(XPens.DarkGray, (224), (startIndexY), (224), (startIndexY + 10));
             gfx.DrawString(Language.pdf.pdfED_eventBeginTime, font_2_2_title, XBrushes.Red,
-                new XRect((225), (startIndexY), (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((225), (startIndexY), pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             gfx.DrawLine(XPens.DarkGray, (299), (startIndexY), (299), (startIndexY + 10));
             gfx.DrawString(Language.pdf.pdfED_eventEndTime, font_2_2_title, XBrushes.Red,
-                new XRect((300), (startIndexY), (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((300), (startIndexY), pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             gfx.DrawLine(XPens.DarkGray, (374), (startIndexY), (374), (startIndexY + 10));
             gfx.DrawString(Language.pdf.pdfED_registrationNation, font_2_2_title, XBrushes.Red,
-                new XRect((375), (startIndexY), (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((375), (startIndexY), pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             gfx.DrawLine(XPens.DarkGray, (499), (startIndexY), (499), (startIndexY + 10));
             gfx.DrawString(Language.pdf.pdfED_registrationNumber, font_2_2_title, XBrushes.Red,
-                new XRect((500), (startIndexY), (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((500), (startIndexY), pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             gfx.DrawLine(XPens.DarkGray, (590), (startIndexY), (590), (startIndexY + 10));
 
@@ -399,14 +399,14 @@ namespace SmartCardCleaner
             // example, number 0 is printed as "1". The number text starts at x = 10, 2 points
             // inside the left border.
             gfx.DrawString(((number + 1).ToString()), font_2_2_value, XBrushes.Black,
-                new XRect((10), (startIndexY), (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((10), (startIndexY), pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             gfx.DrawLine(XPens.DarkGray, (24), (startIndexY), (24), (startIndexY + 10));
             // The event type string from f.EventFaultType has 200 points of width. Longer text is
             // not cut off and runs past the border at 224.
             strBuffer = f.EventFaultType(eventData.eventType);
             gfx.DrawString(strBuffer, font_2_2_value, XBrushes.Black,
-                new XRect((25), (startIndexY), (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((25), (startIndexY), pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
 
             gfx.DrawLine(XPens.DarkGray, (224), (startIndexY), (224), (startIndexY + 10));
@@ -414,19 +414,19 @@ namespace SmartCardCleaner
             // overlaps the next column.
             strBuffer = f.TimeReal(eventData.eventBeginTime);
             gfx.DrawString(strBuffer, font_2_2_value, XBrushes.Black,
-                new XRect((225), (startIndexY), (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((225), (startIndexY), pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
 
             gfx.DrawLine(XPens.DarkGray, (299), (startIndexY), (299), (startIndexY + 10));
             strBuffer = f.TimeReal(eventData.eventEndTime);
             gfx.DrawString(strBuffer, font_2_2_value, XBrushes.Black,
-                new XRect((300), (startIndexY), (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((300), (startIndexY), pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
 
             gfx.DrawLine(XPens.DarkGray, (374), (startIndexY), (374), (startIndexY + 10));
             strBuffer = f.NationNumeric(eventData.eventVehicleRegistration.nation);
             gfx.DrawString(strBuffer, font_2_2_value, XBrushes.Black,
-                new XRect((375), (startIndexY), (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((375), (startIndexY), pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
 
             gfx.DrawLine(XPens.DarkGray, (499), (startIndexY), (499), (startIndexY + 10));
@@ -434,7 +434,7 @@ namespace SmartCardCleaner
             // needs at least two elements.
             strBuffer = f.VehicleRgistrationNumber(eventData.eventVehicleRegistration.number)[1];
             gfx.DrawString(strBuffer, font_2_2_value, XBrushes.Black,
-                new XRect((500), (startIndexY), (double)pdfPage.Width, (double)pdfPage.Height),
+                new XRect((500), (startIndexY), pdfPage.Width, pdfPage.Height),
                 XStringFormats.TopLeft);
             gfx.DrawLine(XPens.DarkGray, (590), (startIndexY), (590), (startIndexY + 10));
 

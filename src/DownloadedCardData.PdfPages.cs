@@ -255,7 +255,7 @@ namespace SmartCardCleaner
 
 
 
-                        gfx.DrawString((i / 2 + 1).ToString().ToString(), font3, XBrushes.Black,
+                        gfx.DrawString((i / 2 + 1).ToString(), font3, XBrushes.Black,
                                                                  new XRect(175, index, page.Width, page.Height),
                                                                  XStringFormats.TopLeft);
                         gfx.DrawLine(XPens.DarkGray, 199, index, 199, index + 10);
