@@ -483,7 +483,7 @@ namespace SmartCardCleaner
                                   XStringFormats.TopLeft);
 
 
-            XImage image = f.XImageFromBitmap(SmartCardCleaner.Properties.Resources.transparentLogo);
+            XImage image = f.XImageFromBitmap(Properties.Resources.transparentLogo);
 
 
 

@@ -66,7 +66,7 @@ namespace SmartCardCleaner
             XFont fontTitle = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
             XFont fontText = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfCU, fontHeader, XBrushes.CadetBlue, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfCU, fontHeader, XBrushes.CadetBlue, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
 
             startIndexY += 15;
             // The trunk is 36 points long, which reaches the last branch at Y + 36: three 10-point
@@ -77,7 +77,7 @@ namespace SmartCardCleaner
             gfx.DrawLine(XPens.CadetBlue, startIndexX + 4, startIndexY + 6, startIndexX + 8, startIndexY + 6);
 
             formatedText = ": " + f.TimeReal(currentUsage.sessionOpenTime);
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfCU_sessionOpenTime, fontTitle, XBrushes.Red, new XRect(startIndexX + 10, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfCU_sessionOpenTime, fontTitle, XBrushes.Red, new XRect(startIndexX + 10, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             gfx.DrawString(formatedText, fontText, XBrushes.Black, new XRect(startIndexX + 200, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY += 10;
 
@@ -85,7 +85,7 @@ namespace SmartCardCleaner
 
             // The vehicle label has no value of its own. Its nation and number appear below it as
             // children on a second trunk at startIndexX + 14.
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfCU_sessionOpenVehicle, fontTitle, XBrushes.Red, new XRect(startIndexX + 10, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfCU_sessionOpenVehicle, fontTitle, XBrushes.Red, new XRect(startIndexX + 10, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY += 10;
             // The 16-point child trunk reaches the second child's tick: one 10-point step plus the
             // 6-point offset.
@@ -94,7 +94,7 @@ namespace SmartCardCleaner
             gfx.DrawLine(XPens.CadetBlue, startIndexX + 14, startIndexY + 6, startIndexX + 18, startIndexY + 6);
 
             formatedText = ": " + f.NationNumeric(currentUsage.sessionOpenVehicle.nation);
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfCU_sessionRegistrationNation, fontTitle, XBrushes.Red, new XRect(startIndexX + 20, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfCU_sessionRegistrationNation, fontTitle, XBrushes.Red, new XRect(startIndexX + 20, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             gfx.DrawString(formatedText, fontText, XBrushes.Black, new XRect(startIndexX + 200, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY += 10;
 
@@ -103,7 +103,7 @@ namespace SmartCardCleaner
             // Only element 1 of the array from VehicleRgistrationNumber is printed, so that method
             // has to return at least two entries.
             formatedText = ": " + f.VehicleRgistrationNumber(currentUsage.sessionOpenVehicle.number)[1];
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfCU_sessionRegistrationNumber, fontTitle, XBrushes.Red, new XRect(startIndexX + 20, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfCU_sessionRegistrationNumber, fontTitle, XBrushes.Red, new XRect(startIndexX + 20, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             gfx.DrawString(formatedText, fontText, XBrushes.Black, new XRect(startIndexX + 200, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             // This final advance has no effect, because startIndexY is a value parameter and the
             // caller does not see the change.
@@ -123,7 +123,7 @@ namespace SmartCardCleaner
             XFont fontTitle = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
             XFont fontText = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfCAD, fontHeader, XBrushes.CadetBlue, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfCAD, fontHeader, XBrushes.CadetBlue, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
 
             startIndexY += 15;
             // The 86-point trunk reaches the ninth tick: eight 10-point steps plus the 6-point
@@ -134,40 +134,40 @@ namespace SmartCardCleaner
             // displaying. This needs an array of at least four elements. Any combination can be
             // set, and the text is left empty when none are.
             Boolean[] controlType = f.ControlType(controlActivity.controlType);
-            String controlTypeTxt = controlType[0] ? SmartCardCleaner.Language.pdf.pdfCAD_cardDownloaded : "";
+            String controlTypeTxt = controlType[0] ? Language.pdf.pdfCAD_cardDownloaded : "";
             // Each later flag's text starts with a space. When the card flag is off, the joined
             // text therefore begins with a space, which then follows the ": " prefix.
-            controlTypeTxt += controlType[1] ? " " + SmartCardCleaner.Language.pdf.pdfCAD_vuDownloaded : "";
-            controlTypeTxt += controlType[2] ? " " + SmartCardCleaner.Language.pdf.pdfCAD_printing : "";
-            controlTypeTxt += controlType[3] ? " " + SmartCardCleaner.Language.pdf.pdfCAD_displaying : "";
+            controlTypeTxt += controlType[1] ? " " + Language.pdf.pdfCAD_vuDownloaded : "";
+            controlTypeTxt += controlType[2] ? " " + Language.pdf.pdfCAD_printing : "";
+            controlTypeTxt += controlType[3] ? " " + Language.pdf.pdfCAD_displaying : "";
 
             // These ticks run from x + 5 to x + 9. That is one point to the right of the ticks in
             // the current usage block, so they start just past the trunk line at x + 4.
             gfx.DrawLine(XPens.CadetBlue, startIndexX + 5, startIndexY + 6, startIndexX + 9, startIndexY + 6);
 
             formatedText = ": " + controlTypeTxt;
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfCAD_controlType, fontTitle, XBrushes.Red, new XRect(startIndexX + 10, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfCAD_controlType, fontTitle, XBrushes.Red, new XRect(startIndexX + 10, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             gfx.DrawString(formatedText, fontText, XBrushes.Black, new XRect(startIndexX + 200, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY += 10;
 
             gfx.DrawLine(XPens.CadetBlue, startIndexX + 5, startIndexY + 6, startIndexX + 9, startIndexY + 6);
 
             formatedText = ": " + f.TimeReal(controlActivity.controlTime);
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfCAD_controlTime, fontTitle, XBrushes.Red, new XRect(startIndexX + 10, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfCAD_controlTime, fontTitle, XBrushes.Red, new XRect(startIndexX + 10, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             gfx.DrawString(formatedText, fontText, XBrushes.Black, new XRect(startIndexX + 200, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY += 10;
 
             gfx.DrawLine(XPens.CadetBlue, startIndexX + 5, startIndexY + 6, startIndexX + 9, startIndexY + 6);
 
             formatedText = ": " + f.EquipmentType(controlActivity.controlCardNumber.cardType);
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfCAD_cardType, fontTitle, XBrushes.Red, new XRect(startIndexX + 10, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfCAD_cardType, fontTitle, XBrushes.Red, new XRect(startIndexX + 10, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             gfx.DrawString(formatedText, fontText, XBrushes.Black, new XRect(startIndexX + 200, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY += 10;
 
             gfx.DrawLine(XPens.CadetBlue, startIndexX + 5, startIndexY + 6, startIndexX + 9, startIndexY + 6);
 
             formatedText = ": " + f.NationNumeric(controlActivity.controlCardNumber.cardIssuingMemberState);
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfCAD_cardIssuingMemberState, fontTitle, XBrushes.Red, new XRect(startIndexX + 10, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfCAD_cardIssuingMemberState, fontTitle, XBrushes.Red, new XRect(startIndexX + 10, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             gfx.DrawString(formatedText, fontText, XBrushes.Black, new XRect(startIndexX + 200, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY += 10;
 
@@ -176,28 +176,28 @@ namespace SmartCardCleaner
             // The card number is formatted together with the card type, so how it is shown can
             // depend on which equipment type issued the card.
             formatedText = ": " + f.CardNumber(controlActivity.controlCardNumber.cardNumber, controlActivity.controlCardNumber.cardType);
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfCAD_cardNumber, fontTitle, XBrushes.Red, new XRect(startIndexX + 10, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfCAD_cardNumber, fontTitle, XBrushes.Red, new XRect(startIndexX + 10, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             gfx.DrawString(formatedText, fontText, XBrushes.Black, new XRect(startIndexX + 200, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY += 10;
 
             gfx.DrawLine(XPens.CadetBlue, startIndexX + 5, startIndexY + 6, startIndexX + 9, startIndexY + 6);
 
             formatedText = ": " + f.NationNumeric(controlActivity.controlVehicleRegistration.nation);
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfCAD_registrationNation, fontTitle, XBrushes.Red, new XRect(startIndexX + 10, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfCAD_registrationNation, fontTitle, XBrushes.Red, new XRect(startIndexX + 10, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             gfx.DrawString(formatedText, fontText, XBrushes.Black, new XRect(startIndexX + 200, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY += 10;
 
             gfx.DrawLine(XPens.CadetBlue, startIndexX + 5, startIndexY + 6, startIndexX + 9, startIndexY + 6);
 
             formatedText = ": " + f.VehicleRgistrationNumber(controlActivity.controlVehicleRegistration.number)[1];
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfCAD_registrationNumber, fontTitle, XBrushes.Red, new XRect(startIndexX + 10, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfCAD_registrationNumber, fontTitle, XBrushes.Red, new XRect(startIndexX + 10, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             gfx.DrawString(formatedText, fontText, XBrushes.Black, new XRect(startIndexX + 200, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY += 10;
 
             gfx.DrawLine(XPens.CadetBlue, startIndexX + 5, startIndexY + 6, startIndexX + 9, startIndexY + 6);
 
             formatedText = ": " + f.TimeReal(controlActivity.controlDownloadPeriodBegin);
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfCAD_controlDownloadPeriodBegin, fontTitle, XBrushes.Red, new XRect(startIndexX + 10, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfCAD_controlDownloadPeriodBegin, fontTitle, XBrushes.Red, new XRect(startIndexX + 10, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             gfx.DrawString(formatedText, fontText, XBrushes.Black, new XRect(startIndexX + 200, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY += 10;
 
@@ -206,7 +206,7 @@ namespace SmartCardCleaner
             // This is the last entry. Y is not advanced after it, because nothing else is drawn
             // below it in this method.
             formatedText = ": " + f.TimeReal(controlActivity.controlDownloadPeriodEnd);
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfCAD_controlDownloadPeriodEnd, fontTitle, XBrushes.Red, new XRect(startIndexX + 10, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfCAD_controlDownloadPeriodEnd, fontTitle, XBrushes.Red, new XRect(startIndexX + 10, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             gfx.DrawString(formatedText, fontText, XBrushes.Black, new XRect(startIndexX + 200, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
         }
 
@@ -223,11 +223,11 @@ namespace SmartCardCleaner
             gfx.DrawLine(XPens.DarkGray, 8, startIndexY, 590, startIndexY);
             gfx.DrawLine(XPens.DarkGray, 8, startIndexY, 8, startIndexY + 10);
             gfx.DrawLine(XPens.DarkGray, 24, startIndexY, 24, startIndexY + 10);
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfSC_entryTime, fontTitle, XBrushes.Red, new XRect(25, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfSC_entryTime, fontTitle, XBrushes.Red, new XRect(25, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             // There is no border at 299 or beyond. The condition type column runs from 124 all the
             // way to 590, and the data rows have to keep the same column positions.
             gfx.DrawLine(XPens.DarkGray, 124, startIndexY, 124, startIndexY + 10);
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfSC_specificConditionType, fontTitle, XBrushes.Red, new XRect(125, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfSC_specificConditionType, fontTitle, XBrushes.Red, new XRect(125, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             gfx.DrawLine(XPens.DarkGray, 590, startIndexY, 590, startIndexY + 10);
             startIndexY += 10;
             gfx.DrawLine(XPens.DarkGray, 8, startIndexY, 590, startIndexY);

@@ -31,7 +31,7 @@ namespace SmartCardCleaner
             XFont font1 = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Always));
 
             //nuber
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfC_number, font1, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfC_number, font1, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
 
             // number is zero-based, so the first record is printed as 1.
             gfx.DrawString((number+1).ToString(), font2, XBrushes.Black, new XRect(startIndexX + 150, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
@@ -44,7 +44,7 @@ namespace SmartCardCleaner
             // same startIndexY, so the order does not change the layout.
             gfx.DrawString(stringData, font2, XBrushes.Black, new XRect(startIndexX + 150, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
 
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfC_calibrationPurpose, font2, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfC_calibrationPurpose, font2, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY += 10;
 
             //vehicle identification number
@@ -52,112 +52,112 @@ namespace SmartCardCleaner
 
             gfx.DrawString(stringData, font2, XBrushes.Black, new XRect(startIndexX + 150, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
 
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfC_vehicleIdentificationNumber, font2, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfC_vehicleIdentificationNumber, font2, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY += 10;
 
             //nation
             stringData = f.NationNumeric(calibration.vehicleRegistration.nation);
             gfx.DrawString(stringData, font2, XBrushes.Black, new XRect(startIndexX + 150, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
 
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfC_registrationNation, font2, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfC_registrationNation, font2, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY += 10;
 
             //vehicle registration number
             stringData = f.VehicleRgistrationNumber(calibration.vehicleRegistration.number)[1];
             gfx.DrawString(stringData, font2, XBrushes.Black, new XRect(startIndexX + 150, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
 
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfC_registrationNumber, font2, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfC_registrationNumber, font2, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY += 10;
 
             //wVehicleCharacteristicConstant
             stringData = f.WVehicleCharacteristicConstant(calibration.wVehicleCharacteristicConstant);
             gfx.DrawString(stringData, font2, XBrushes.Black, new XRect(startIndexX + 150, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
 
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfC_w, font1, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfC_w, font1, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY += 10;
 
             //kConstantOfRecordingEquipment
             stringData = f.KConstantofRecordingEquipment(calibration.kConstantOfRecordingEquipment);
             gfx.DrawString(stringData, font2, XBrushes.Black, new XRect(startIndexX + 150, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
 
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfC_k, font1, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfC_k, font1, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY += 10;
 
             //lTyreCircumference
             stringData = f.LTyreCircumference(calibration.lTyreCircumference);
             gfx.DrawString(stringData, font2, XBrushes.Black, new XRect(startIndexX + 150, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
 
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfC_l, font1, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfC_l, font1, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY += 10;
 
             //tyreSize
             stringData = f.TyreSize(calibration.tyreSize);
             gfx.DrawString(stringData, font2, XBrushes.Black, new XRect(startIndexX + 150, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
 
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfC_tyreSize, font1, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfC_tyreSize, font1, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY += 10;
 
             //authorisedSpeed
             stringData = calibration.authorisedSpeed.ToString();
             gfx.DrawString(stringData, font2, XBrushes.Black, new XRect(startIndexX + 150, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
 
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfC_authorisedSpeed, font1, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfC_authorisedSpeed, font1, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY += 10;
 
             //oldOdometerValue
             stringData = f.OdometerShort(calibration.oldOdometerValue);
             gfx.DrawString(stringData, font2, XBrushes.Black, new XRect(startIndexX + 150, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
 
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfC_oldOdometerValue, font1, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfC_oldOdometerValue, font1, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY += 10;
 
             //newOdometerValue
             stringData = f.OdometerShort(calibration.newOdometerValue);
             gfx.DrawString(stringData, font2, XBrushes.Black, new XRect(startIndexX + 150, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
 
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfC_newOdometerValue, font1, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfC_newOdometerValue, font1, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY += 10;
 
             //oldTimeValue
             stringData = f.TimeReal(calibration.oldTimeValue);
             gfx.DrawString(stringData, font2, XBrushes.Black, new XRect(startIndexX + 150, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
 
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfC_oldTimeValue, font1, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfC_oldTimeValue, font1, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY += 10;
 
             //newTimeValue
             stringData = f.TimeReal(calibration.newTimeValue);
             gfx.DrawString(stringData, font2, XBrushes.Black, new XRect(startIndexX + 150, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
 
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfC_newTimeValue, font1, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfC_newTimeValue, font1, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY += 10;
 
             //nextCalibrationDate
             stringData = f.TimeReal(calibration.nextCalibrationDate);
             gfx.DrawString(stringData, font2, XBrushes.Black, new XRect(startIndexX + 150, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
 
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfC_nextCalibrationDate, font1, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfC_nextCalibrationDate, font1, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY += 10;
 
             //vuPartNumber
             stringData = f.VUPartNumber(calibration.vuPartNumber);
             gfx.DrawString(stringData, font2, XBrushes.Black, new XRect(startIndexX + 150, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
 
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfC_vuPartNumber, font1, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfC_vuPartNumber, font1, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY += 10;
 
             //vuSerialNumber
             stringData = f.ExtendedSerialNumber(calibration.vuSerialNumber)[0];
             gfx.DrawString(stringData, font2, XBrushes.Black, new XRect(startIndexX + 150, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
 
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfC_vuSerialNumber, font1, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfC_vuSerialNumber, font1, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY += 10;
 
             //sensorSerialNumber
             stringData = f.ExtendedSerialNumber(calibration.sensorSerialNumber)[0];
             gfx.DrawString(stringData, font2, XBrushes.Black, new XRect(startIndexX + 150, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
 
-            gfx.DrawString(SmartCardCleaner.Language.pdf.pdfC_sensorSerialNumber, font1, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(Language.pdf.pdfC_sensorSerialNumber, font1, XBrushes.Red, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             // A larger step than the 10 used between rows, so the separator line gets space below
             // the last row.
             startIndexY += 20;
@@ -785,7 +785,7 @@ namespace SmartCardCleaner
         /// </summary>
         private void ICScreen()
         {
-            SmartCardCleaner.DisplayCard.DisplayIC displayIC = new SmartCardCleaner.DisplayCard.DisplayIC(parentForm, vuDownloadColor);
+            DisplayIC displayIC = new DisplayIC(parentForm, vuDownloadColor);
 
             displayIC.CreateICScreen(ic);
         }

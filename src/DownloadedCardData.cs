@@ -64,9 +64,9 @@ namespace SmartCardCleaner
 
 
 
-        XFont font = new XFont("Verdana", 20, XFontStyleEx.Bold, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Default));
-        XFont font2 = new XFont("Palatino LinoType", 6, XFontStyleEx.Bold, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Default));
-        XFont font3 = new XFont("Palatino LinoType", 6, XFontStyleEx.Regular, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Default));
+        XFont font = new XFont("Verdana", 20, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+        XFont font2 = new XFont("Palatino LinoType", 6, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+        XFont font3 = new XFont("Palatino LinoType", 6, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
 
 
@@ -640,7 +640,7 @@ namespace SmartCardCleaner
            // index refers to.
            imageList = new ImageList();
             // Every image is shown at 32 x 20 pixels, whatever its source size.
-            imageList.ImageSize = new System.Drawing.Size(32, 20);
+            imageList.ImageSize = new Size(32, 20);
 
             imageList.Images.Add(Images.Pictograms.eventFaultType01);
             imageList.Images.Add(Images.Pictograms.eventFaultType02);

@@ -53,15 +53,15 @@ namespace SmartCardCleaner.DisplayCard
 
                     //Labeller
                     controlActivityDataTable.Controls.Add(controls.GetLabel(
-                        SmartCardCleaner.LanguageCard.cardControlActivity.controlType, AnchorStyles.Left), 0, 0);
+                        LanguageCard.cardControlActivity.controlType, AnchorStyles.Left), 0, 0);
                     // The four equal columns hold the four control-type flags side by side in the
                     // value column of row 0.
                     TableLayoutPanel controlTypeLayout = controls.GetTableLayout(4, 1, new float[] { 25, 25, 25, 25 });
                     controlTypeLayout.BackColor = cardTypeColor;
-                    checkBoxes[0] = controls.GetCheckBox(SmartCardCleaner.Language.vuControlActivity.cardDownload, AnchorStyles.Left, false, false);
-                    checkBoxes[1] = controls.GetCheckBox(SmartCardCleaner.Language.vuControlActivity.vuDownload, AnchorStyles.Left, false, false);
-                    checkBoxes[2] = controls.GetCheckBox(SmartCardCleaner.Language.vuControlActivity.printing, AnchorStyles.Left, false, false);
-                    checkBoxes[3] = controls.GetCheckBox(SmartCardCleaner.Language.vuControlActivity.display, AnchorStyles.Left, false, false);
+                    checkBoxes[0] = controls.GetCheckBox(Language.vuControlActivity.cardDownload, AnchorStyles.Left, false, false);
+                    checkBoxes[1] = controls.GetCheckBox(Language.vuControlActivity.vuDownload, AnchorStyles.Left, false, false);
+                    checkBoxes[2] = controls.GetCheckBox(Language.vuControlActivity.printing, AnchorStyles.Left, false, false);
+                    checkBoxes[3] = controls.GetCheckBox(Language.vuControlActivity.display, AnchorStyles.Left, false, false);
                     controlTypeLayout.Controls.Add(checkBoxes[0], 0, 0);
                     controlTypeLayout.Controls.Add(checkBoxes[1], 1, 0);
                     controlTypeLayout.Controls.Add(checkBoxes[2], 2, 0);
@@ -69,47 +69,47 @@ namespace SmartCardCleaner.DisplayCard
                     controlActivityDataTable.Controls.Add(controlTypeLayout, 1, 0);
 
                     controlActivityDataTable.Controls.Add(controls.GetLabel(
-                        SmartCardCleaner.LanguageCard.cardControlActivity.controlTime, AnchorStyles.Left), 0, 1);
+                        LanguageCard.cardControlActivity.controlTime, AnchorStyles.Left), 0, 1);
 
                     textboxes[0] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, cardTypeColor);
                     controlActivityDataTable.Controls.Add(textboxes[0], 1, 1);
 
                     controlActivityDataTable.Controls.Add(controls.GetLabel(
-                        SmartCardCleaner.LanguageCard.cardControlActivity.controlCardInfo, AnchorStyles.Left), 0, 2);
+                        LanguageCard.cardControlActivity.controlCardInfo, AnchorStyles.Left), 0, 2);
                     controlActivityDataTable.Controls.Add(controls.GetLabel(
-                        SmartCardCleaner.LanguageCard.cardControlActivity.cardType, AnchorStyles.Left), 0, 3);
+                        LanguageCard.cardControlActivity.cardType, AnchorStyles.Left), 0, 3);
                     textboxes[1] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, cardTypeColor);
                     controlActivityDataTable.Controls.Add(textboxes[1], 1, 3);
 
                     controlActivityDataTable.Controls.Add(controls.GetLabel(
-                        SmartCardCleaner.LanguageCard.cardControlActivity.cardIssuingMemberState, AnchorStyles.Left), 0, 4);
+                        LanguageCard.cardControlActivity.cardIssuingMemberState, AnchorStyles.Left), 0, 4);
                     textboxes[2] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, cardTypeColor);
                     controlActivityDataTable.Controls.Add(textboxes[2], 1, 4);
 
                     controlActivityDataTable.Controls.Add(controls.GetLabel(
-                        SmartCardCleaner.LanguageCard.cardControlActivity.cardNumber, AnchorStyles.Left), 0, 5);
+                        LanguageCard.cardControlActivity.cardNumber, AnchorStyles.Left), 0, 5);
                     textboxes[3] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, cardTypeColor);
                     controlActivityDataTable.Controls.Add(textboxes[3], 1, 5);
 
                     controlActivityDataTable.Controls.Add(controls.GetLabel(
-                        SmartCardCleaner.LanguageCard.cardControlActivity.controlVehicleRegistration, AnchorStyles.Left), 0, 6);
+                        LanguageCard.cardControlActivity.controlVehicleRegistration, AnchorStyles.Left), 0, 6);
                     controlActivityDataTable.Controls.Add(controls.GetLabel(
-                        SmartCardCleaner.LanguageCard.cardControlActivity.nation, AnchorStyles.Left), 0, 7);
+                        LanguageCard.cardControlActivity.nation, AnchorStyles.Left), 0, 7);
                     textboxes[4] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, cardTypeColor);
                     controlActivityDataTable.Controls.Add(textboxes[4], 1, 7);
 
                     controlActivityDataTable.Controls.Add(controls.GetLabel(
-                        SmartCardCleaner.LanguageCard.cardControlActivity.number, AnchorStyles.Left), 0, 8);
+                        LanguageCard.cardControlActivity.number, AnchorStyles.Left), 0, 8);
                     textboxes[5] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, cardTypeColor);
                     controlActivityDataTable.Controls.Add(textboxes[5], 1, 8);
 
                     controlActivityDataTable.Controls.Add(controls.GetLabel(
-                        SmartCardCleaner.LanguageCard.cardControlActivity.controlDownloadPeriodBegin, AnchorStyles.Left), 0, 9);
+                        LanguageCard.cardControlActivity.controlDownloadPeriodBegin, AnchorStyles.Left), 0, 9);
                     textboxes[6] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, cardTypeColor);
                     controlActivityDataTable.Controls.Add(textboxes[6], 1, 9);
 
                     controlActivityDataTable.Controls.Add(controls.GetLabel(
-                        SmartCardCleaner.LanguageCard.cardControlActivity.controlDownloadPeriodEnd, AnchorStyles.Left), 0, 10);
+                        LanguageCard.cardControlActivity.controlDownloadPeriodEnd, AnchorStyles.Left), 0, 10);
                     textboxes[7] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, cardTypeColor);
                     controlActivityDataTable.Controls.Add(textboxes[7], 1, 10);
 
@@ -120,7 +120,7 @@ namespace SmartCardCleaner.DisplayCard
                 {
                     controlActivityDataTable = controls.GetTableLayout(1, 1, new float[] { 100 });
                     controlActivityDataTable.Controls.Add(controls.GetLabel(
-                        SmartCardCleaner.LanguageCard.cardControlActivity.controlActivityCanNotFound, AnchorStyles.None), 0, 0);
+                        LanguageCard.cardControlActivity.controlActivityCanNotFound, AnchorStyles.None), 0, 0);
                 }
             }
             else
@@ -128,7 +128,7 @@ namespace SmartCardCleaner.DisplayCard
                 //Control Activity Tablosu
                 controlActivityDataTable = controls.GetTableLayout(1, 1, new float[] { 100 });
                 controlActivityDataTable.Controls.Add(controls.GetLabel(
-                    SmartCardCleaner.LanguageCard.cardControlActivity.controlActivityCanNotFound, AnchorStyles.None), 0, 0);
+                    LanguageCard.cardControlActivity.controlActivityCanNotFound, AnchorStyles.None), 0, 0);
             }
             // The table goes into column 1, row 0, the same slot cleared at the top, so exactly
             // one right-hand panel is shown.

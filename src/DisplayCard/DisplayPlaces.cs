@@ -49,9 +49,9 @@ namespace SmartCardCleaner.DisplayCard
                 entryTypeImages.ImageSize = new Size(32, 20);
                 // The order of these images sets their indexes 0, 1 and 2, which must match what
                 // GetPlacesImageIndex returns.
-                entryTypeImages.Images.Add(SmartCardCleaner.Images.Pictograms.dailyWorkPeriodBegin);
-                entryTypeImages.Images.Add(SmartCardCleaner.Images.Pictograms.dailyWorkPeriodEnd);
-                entryTypeImages.Images.Add(SmartCardCleaner.Images.Pictograms.eventFaultTypeRFU);
+                entryTypeImages.Images.Add(Images.Pictograms.dailyWorkPeriodBegin);
+                entryTypeImages.Images.Add(Images.Pictograms.dailyWorkPeriodEnd);
+                entryTypeImages.Images.Add(Images.Pictograms.eventFaultTypeRFU);
 
                 ListView placesList = new ListView();
                 placesList.SmallImageList = entryTypeImages;
@@ -64,11 +64,11 @@ namespace SmartCardCleaner.DisplayCard
                 // The first column has no caption. It shows only the icon, because each item's own
                 // text is left empty.
                 placesList.Columns.Add("#");
-                placesList.Columns.Add(SmartCardCleaner.LanguageCard.cardPlaces.entryTypeDailyWorkPeriod);
-                placesList.Columns.Add(SmartCardCleaner.LanguageCard.cardPlaces.entryTime);
-                placesList.Columns.Add(SmartCardCleaner.LanguageCard.cardPlaces.dailyWorkPeriodCountry);
-                placesList.Columns.Add(SmartCardCleaner.LanguageCard.cardPlaces.dailyWorkPeriodRegion);
-                placesList.Columns.Add(SmartCardCleaner.LanguageCard.cardPlaces.vehicleOdometerValue);
+                placesList.Columns.Add(LanguageCard.cardPlaces.entryTypeDailyWorkPeriod);
+                placesList.Columns.Add(LanguageCard.cardPlaces.entryTime);
+                placesList.Columns.Add(LanguageCard.cardPlaces.dailyWorkPeriodCountry);
+                placesList.Columns.Add(LanguageCard.cardPlaces.dailyWorkPeriodRegion);
+                placesList.Columns.Add(LanguageCard.cardPlaces.vehicleOdometerValue);
 
                 placesList.Columns[3].TextAlign = HorizontalAlignment.Center;
                 placesList.Columns[4].TextAlign = HorizontalAlignment.Center;
@@ -119,7 +119,7 @@ namespace SmartCardCleaner.DisplayCard
 
 
                 //No results can be tooked! Display warning
-                mainForm.displayTable.Controls.Add(controls.GetLabel(SmartCardCleaner.LanguageCard.cardPlaces.placeRecordCanNotFound, AnchorStyles.None), 1, 0);
+                mainForm.displayTable.Controls.Add(controls.GetLabel(LanguageCard.cardPlaces.placeRecordCanNotFound, AnchorStyles.None), 1, 0);
 
 
             }
