@@ -169,33 +169,33 @@ namespace SmartCardCleaner.DisplayCard
             // The record counts as present if any field differs from its empty value: zero for the
             // single bytes and the 4-byte times, and space (32) for the text fields. An all-empty
             // record shows the "not found" label instead of a table of blanks.
-            if (owner.controlActivity.controlType != new byte())
+            if (owner.controlActivity.controlType != 0)
             {
                 return true;
             }
-            if (owner.controlActivity.controlCardNumber.cardType != new byte())
+            if (owner.controlActivity.controlCardNumber.cardType != 0)
             {
                 return true;
             }
-            if (owner.controlActivity.controlCardNumber.cardIssuingMemberState != new byte())
+            if (owner.controlActivity.controlCardNumber.cardIssuingMemberState != 0)
             {
                 return true;
             }
-            if (owner.controlActivity.controlVehicleRegistration.nation != new byte())
+            if (owner.controlActivity.controlVehicleRegistration.nation != 0)
             {
                 return true;
             }
             for (byte i = 0; i < 4; i++)
             {
-                if (owner.controlActivity.controlTime[i] != new byte())
+                if (owner.controlActivity.controlTime[i] != 0)
                 {
                     return true;
                 }
-                if (owner.controlActivity.controlDownloadPeriodBegin[i] != new byte())
+                if (owner.controlActivity.controlDownloadPeriodBegin[i] != 0)
                 {
                     return true;
                 }
-                if (owner.controlActivity.controlDownloadPeriodEnd[i] != new byte())
+                if (owner.controlActivity.controlDownloadPeriodEnd[i] != 0)
                 {
                     return true;
                 }
