@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing;
-using SmartCardCleaner;
 
 namespace SmartCardCleaner
 {

@@ -7,7 +7,6 @@ using SmartCardCleaner.DataTypes_;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
-using SmartCardCleaner;
 
 namespace SmartCardCleaner
 {

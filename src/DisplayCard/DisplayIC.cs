@@ -1,5 +1,4 @@
 using SmartCardCleaner.DataTypes_;
-using SmartCardCleaner.DisplayCard;
 using System.Drawing;
 using System.Windows.Forms;
 
