@@ -529,8 +529,8 @@ namespace SmartCardCleaner
             gfx.DrawLine(XPens.CadetBlue, startIndexX + 14, startIndexY + 6, startIndexX + 18, startIndexY + 6);
             // The four returned parts are read by position as serial number, month and year, type
             // and manufacturer code, in that order.
-            string[] data2 = f.ExtendedSerialNumber(icc.cardExtendedSerialNumber);
-            data = ": " + data2[0];
+            string[] serialNumberParts = f.ExtendedSerialNumber(icc.cardExtendedSerialNumber);
+            data = ": " + serialNumberParts[0];
             gfx.DrawString(LanguagePDF.pdfICC.pdfICC_serialNumber, fontLvl2, XBrushes.Red,
                                   new XRect(startIndexX + 20, startIndexY, pdfPage.Width, pdfPage.Height),
                                   XStringFormats.TopLeft);
@@ -540,7 +540,7 @@ namespace SmartCardCleaner
                                                 XStringFormats.TopLeft);
             startIndexY += 10;
             gfx.DrawLine(XPens.CadetBlue, startIndexX + 14, startIndexY + 6, startIndexX + 18, startIndexY + 6);
-            data = ": " + data2[1];
+            data = ": " + serialNumberParts[1];
             gfx.DrawString(LanguagePDF.pdfICC.pdfICC_monthYear, fontLvl2, XBrushes.Red,
                                   new XRect(startIndexX + 20, startIndexY, pdfPage.Width, pdfPage.Height),
                                   XStringFormats.TopLeft);
@@ -550,7 +550,7 @@ namespace SmartCardCleaner
                                                 XStringFormats.TopLeft);
             startIndexY += 10;
             gfx.DrawLine(XPens.CadetBlue, startIndexX + 14, startIndexY + 6, startIndexX + 18, startIndexY + 6);
-            data = ": " + data2[2];
+            data = ": " + serialNumberParts[2];
             gfx.DrawString(LanguagePDF.pdfICC.pdfICC_type, fontLvl2, XBrushes.Red,
                                   new XRect(startIndexX + 20, startIndexY, pdfPage.Width, pdfPage.Height),
                                   XStringFormats.TopLeft);
@@ -560,7 +560,7 @@ namespace SmartCardCleaner
                                                 XStringFormats.TopLeft);
             startIndexY += 10;
             gfx.DrawLine(XPens.CadetBlue, startIndexX + 14, startIndexY + 6, startIndexX + 18, startIndexY + 6);
-            data = ": " + data2[3];
+            data = ": " + serialNumberParts[3];
             gfx.DrawString(LanguagePDF.pdfICC.pdfICC_manufacturerCode, fontLvl2, XBrushes.Red,
                                   new XRect(startIndexX + 20, startIndexY, pdfPage.Width, pdfPage.Height),
                                   XStringFormats.TopLeft);

@@ -292,12 +292,12 @@ namespace SmartCardCleaner
 
                     for (int k = 0; k < len; k = k + 24)
                     {
-                        FaultData_ tempEvent = new FaultData_();
-                        tempEvent.FillEventData(tempCardData.Skip(i + 5 + k).Take(24).ToArray());
+                        FaultData_ tempFault = new FaultData_();
+                        tempFault.FillEventData(tempCardData.Skip(i + 5 + k).Take(24).ToArray());
 
-                        if (FaultRecordControl(tempEvent))
+                        if (FaultRecordControl(tempFault))
                         {
-                            faults.Add(tempEvent);
+                            faults.Add(tempFault);
                         }
                     }
 
