@@ -64,9 +64,9 @@ namespace SmartCardCleaner
 
 
 
-        XFont font = new XFont("Verdana", 20, XFontStyleEx.Bold, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Default));
-        XFont font2 = new XFont("Palatino LinoType", 6, XFontStyleEx.Bold, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Default));
-        XFont font3 = new XFont("Palatino LinoType", 6, XFontStyleEx.Regular, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Default));
+        XFont font = new XFont("Verdana", 20, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+        XFont font2 = new XFont("Palatino LinoType", 6, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
+        XFont font3 = new XFont("Palatino LinoType", 6, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
 
 
@@ -74,13 +74,13 @@ namespace SmartCardCleaner
 
 
 
-        public DownloadedCardData(Form1 pF)
+        public DownloadedCardData(Form1 parentForm)
         {
-            this.parentForm = pF;
+            this.parentForm = parentForm;
 
-            pF.Width = 1200;
-            pF.Height = 600;
-            pF.BackColor = vuDownloadBackColor;
+            parentForm.Width = 1200;
+            parentForm.Height = 600;
+            parentForm.BackColor = vuDownloadBackColor;
         }
 
 
@@ -95,7 +95,7 @@ namespace SmartCardCleaner
         /// no branch, or a block that the end of the file cuts off, ends the walk, and whatever was
         /// stored up to that point is still shown and saved.
         /// </summary>
-        public void ReadVUDownloadedData(string fileName)
+        public void ReadCardDownloadedData(string fileName)
         {
 
             int i;
@@ -292,12 +292,12 @@ namespace SmartCardCleaner
 
                     for (int k = 0; k < len; k = k + 24)
                     {
-                        FaultData_ tempEvent = new FaultData_();
-                        tempEvent.FillEventData(tempCardData.Skip(i + 5 + k).Take(24).ToArray());
+                        FaultData_ tempFault = new FaultData_();
+                        tempFault.FillEventData(tempCardData.Skip(i + 5 + k).Take(24).ToArray());
 
-                        if (FaultRecordControl(tempEvent))
+                        if (FaultRecordControl(tempFault))
                         {
-                            faults.Add(tempEvent);
+                            faults.Add(tempFault);
                         }
                     }
 
@@ -640,7 +640,7 @@ namespace SmartCardCleaner
            // index refers to.
            imageList = new ImageList();
             // Every image is shown at 32 x 20 pixels, whatever its source size.
-            imageList.ImageSize = new System.Drawing.Size(32, 20);
+            imageList.ImageSize = new Size(32, 20);
 
             imageList.Images.Add(Images.Pictograms.eventFaultType01);
             imageList.Images.Add(Images.Pictograms.eventFaultType02);

@@ -7,7 +7,6 @@ using SmartCardCleaner.DataTypes_;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
-using SmartCardCleaner;
 
 namespace SmartCardCleaner
 {
@@ -182,7 +181,7 @@ namespace SmartCardCleaner
             if (driverActivity != null)
             {
                 int driverActivityLength = driverActivity.Length - 4;
-                int indes = 0;
+                int activityRow = 0;
                 // The third and fourth bytes of the activity block hold, big-endian, the offset of
                 // the newest daily record; e.g. bytes 0x01, 0x2C give 1*256 + 44 = 300. The record
                 // data proper is everything after those four bytes, hence driverActivityLength =
@@ -206,11 +205,11 @@ namespace SmartCardCleaner
                     // numbered from 1 in the column at x 175.
                     for (int i = 0; i < data.Length; i += 2)
                     {
-                        // indes counts activity rows across all days and is never reset per day,
+                        // activityRow counts activity rows across all days and is never reset per day,
                         // so a page holds 65 rows even when a day's rows span two pages; the date,
                         // presence counter and distance are printed only on a day's first row, not
                         // repeated on the new page.
-                        if (indes % 65 == 0)
+                        if (activityRow % 65 == 0)
                         {
                             page = document.AddPage();
                             gfx = XGraphics.FromPdfPage(page);
@@ -255,7 +254,7 @@ namespace SmartCardCleaner
 
 
 
-                        gfx.DrawString((i / 2 + 1).ToString().ToString(), font3, XBrushes.Black,
+                        gfx.DrawString((i / 2 + 1).ToString(), font3, XBrushes.Black,
                                                                  new XRect(175, index, page.Width, page.Height),
                                                                  XStringFormats.TopLeft);
                         gfx.DrawLine(XPens.DarkGray, 199, index, 199, index + 10);
@@ -296,7 +295,7 @@ namespace SmartCardCleaner
                         if (i == data.Length - 2)
                             gfx.DrawLine(XPens.DarkGray, 8, index, 590, index);
 
-                        indes++;
+                        activityRow++;
                     }
 
                     int previousRecordLength = GetPreviousRecordLength(currPointer, driverActivityLength);
@@ -420,7 +419,7 @@ namespace SmartCardCleaner
 
                     }
 
-                    CalibrationsData(page, gfx, calibrations[i], i, i % 2 == 0 ? 10 : 300, (i % 6) / 2 * 200 + 70);
+                    WritePDFCalibrationsData(page, gfx, calibrations[i], i, i % 2 == 0 ? 10 : 300, (i % 6) / 2 * 200 + 70);
 
 
                 }
@@ -449,22 +448,22 @@ namespace SmartCardCleaner
             // any page is drawn.
             byte cardType = (applicationIdentificationDriver != null) ? (byte)1 : (byte)2;
             string userInfo = "";
-            string nameAndSurname = (cardType == 1) ? f.Name(driverCardHolder.cardHolderName.firstNames)[1] : f.Name(workshopCardHolder.cardHolderName.firstNames)[1];
-            string nameAndSurname2 = (cardType == 1) ? f.Name(driverCardHolder.cardHolderName.surname)[1] : f.Name(workshopCardHolder.cardHolderName.surname)[1];
+            string firstNames = (cardType == 1) ? f.Name(driverCardHolder.cardHolderName.firstNames)[1] : f.Name(workshopCardHolder.cardHolderName.firstNames)[1];
+            string surname = (cardType == 1) ? f.Name(driverCardHolder.cardHolderName.surname)[1] : f.Name(workshopCardHolder.cardHolderName.surname)[1];
             // Trailing spaces are trimmed by hand from the padded name fields; if a field is all
             // spaces, ind ends at -1 and Substring(0, 0) gives an empty part.
-            int ind = nameAndSurname.Length - 1;
+            int ind = firstNames.Length - 1;
             for (; ind >= 0; ind--)
-                if (nameAndSurname[ind] != ' ')
+                if (firstNames[ind] != ' ')
                     break;
 
-            int ind2 = nameAndSurname2.Length - 1;
+            int ind2 = surname.Length - 1;
             for (; ind2 >= 0; ind2--)
-                if (nameAndSurname2[ind2] != ' ')
+                if (surname[ind2] != ' ')
                     break;
 
             // First names and surname are joined with a single space after each is trimmed.
-            userInfo = nameAndSurname.Substring(0, ind + 1) + " " + nameAndSurname2.Substring(0, ind2 + 1);
+            userInfo = firstNames.Substring(0, ind + 1) + " " + surname.Substring(0, ind2 + 1);
             gfx.DrawString(userInfo, font2, XBrushes.Gray,
                                   new XRect(15, 800, pdfPage.Width, pdfPage.Height),
                                   XStringFormats.TopLeft);
@@ -483,7 +482,7 @@ namespace SmartCardCleaner
                                   XStringFormats.TopLeft);
 
 
-            XImage image = f.XImageFromBitmap(SmartCardCleaner.Properties.Resources.transparentLogo);
+            XImage image = f.XImageFromBitmap(Properties.Resources.transparentLogo);
 
 
 
@@ -530,8 +529,8 @@ namespace SmartCardCleaner
             gfx.DrawLine(XPens.CadetBlue, startIndexX + 14, startIndexY + 6, startIndexX + 18, startIndexY + 6);
             // The four returned parts are read by position as serial number, month and year, type
             // and manufacturer code, in that order.
-            string[] data2 = f.ExtendedSerialNumber(icc.cardExtendedSerialNumber);
-            data = ": " + data2[0];
+            string[] serialNumberParts = f.ExtendedSerialNumber(icc.cardExtendedSerialNumber);
+            data = ": " + serialNumberParts[0];
             gfx.DrawString(LanguagePDF.pdfICC.pdfICC_serialNumber, fontLvl2, XBrushes.Red,
                                   new XRect(startIndexX + 20, startIndexY, pdfPage.Width, pdfPage.Height),
                                   XStringFormats.TopLeft);
@@ -541,7 +540,7 @@ namespace SmartCardCleaner
                                                 XStringFormats.TopLeft);
             startIndexY += 10;
             gfx.DrawLine(XPens.CadetBlue, startIndexX + 14, startIndexY + 6, startIndexX + 18, startIndexY + 6);
-            data = ": " + data2[1];
+            data = ": " + serialNumberParts[1];
             gfx.DrawString(LanguagePDF.pdfICC.pdfICC_monthYear, fontLvl2, XBrushes.Red,
                                   new XRect(startIndexX + 20, startIndexY, pdfPage.Width, pdfPage.Height),
                                   XStringFormats.TopLeft);
@@ -551,7 +550,7 @@ namespace SmartCardCleaner
                                                 XStringFormats.TopLeft);
             startIndexY += 10;
             gfx.DrawLine(XPens.CadetBlue, startIndexX + 14, startIndexY + 6, startIndexX + 18, startIndexY + 6);
-            data = ": " + data2[2];
+            data = ": " + serialNumberParts[2];
             gfx.DrawString(LanguagePDF.pdfICC.pdfICC_type, fontLvl2, XBrushes.Red,
                                   new XRect(startIndexX + 20, startIndexY, pdfPage.Width, pdfPage.Height),
                                   XStringFormats.TopLeft);
@@ -561,7 +560,7 @@ namespace SmartCardCleaner
                                                 XStringFormats.TopLeft);
             startIndexY += 10;
             gfx.DrawLine(XPens.CadetBlue, startIndexX + 14, startIndexY + 6, startIndexX + 18, startIndexY + 6);
-            data = ": " + data2[3];
+            data = ": " + serialNumberParts[3];
             gfx.DrawString(LanguagePDF.pdfICC.pdfICC_manufacturerCode, fontLvl2, XBrushes.Red,
                                   new XRect(startIndexX + 20, startIndexY, pdfPage.Width, pdfPage.Height),
                                   XStringFormats.TopLeft);
