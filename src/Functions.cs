@@ -64,9 +64,7 @@ class Functions
     /// </summary>
     public string Byte2Hex(byte[] data)
     {
-        string temp;
-        temp = BitConverter.ToString(data);
-        return temp.Replace("-", " ");
+        return BitConverter.ToString(data).Replace("-", " ");
     }
 
     public string Byte2Hex(byte data)
