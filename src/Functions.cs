@@ -426,8 +426,8 @@ class Functions
             month++;
         }
         // days counts from zero inside the month, so 1 is added to get the calendar day.
-        uint value = days + 1;
-        result = value.ToString().PadLeft(2, '0');
+        uint day = days + 1;
+        result = day.ToString().PadLeft(2, '0');
         result = result + "." + month.ToString().PadLeft(2, '0');
         result = result + "." + (years + 1970).ToString();
         result = result + "  " + hours.ToString().PadLeft(2, '0');
@@ -482,8 +482,8 @@ class Functions
         {
             case "ddMMYYYY":
                 {
-                    uint value6 = days + 1;
-                    result = value6.ToString().PadLeft(2, '0');
+                    uint day = days + 1;
+                    result = day.ToString().PadLeft(2, '0');
                     result = result + "." + month.ToString().PadLeft(2, '0');
                     result = result + "." + (years + 1970).ToString();
                     break;
@@ -495,8 +495,8 @@ class Functions
             // language.
             case "dd mm yyyy":
                 {
-                    uint value3 = days + 1;
-                    result = value3.ToString().PadLeft(2, '0') + " ";
+                    uint day = days + 1;
+                    result = day.ToString().PadLeft(2, '0') + " ";
                     switch (month)
                     {
                         case 1u:
@@ -541,14 +541,14 @@ class Functions
                 }
             case "yyyy-MM-dd":
                 {
-                    uint value2 = days + 1;
-                    result = (years + 1970).ToString() + "-" + month.ToString().PadLeft(2, '0') + "-" + value2.ToString().PadLeft(2, '0');
+                    uint day = days + 1;
+                    result = (years + 1970).ToString() + "-" + month.ToString().PadLeft(2, '0') + "-" + day.ToString().PadLeft(2, '0');
                     break;
                 }
             default:
                 {
-                    uint value = days + 1;
-                    result = value.ToString().PadLeft(2, '0');
+                    uint day = days + 1;
+                    result = day.ToString().PadLeft(2, '0');
                     result = result + "." + month.ToString().PadLeft(2, '0');
                     result = result + "." + (years + 1970).ToString();
                     result = result + "  " + hours.ToString().PadLeft(2, '0');
@@ -605,8 +605,8 @@ class Functions
         {
             case "ddMMYYYY":
                 {
-                    uint value6 = days + 1;
-                    result = value6.ToString().PadLeft(2, '0');
+                    uint day = days + 1;
+                    result = day.ToString().PadLeft(2, '0');
                     result = result + "." + month.ToString().PadLeft(2, '0');
                     result = result + "." + (years + 1970).ToString();
                     break;
@@ -616,8 +616,8 @@ class Functions
                 break;
             case "dd mm yyyy":
                 {
-                    uint value3 = days + 1;
-                    result = value3.ToString().PadLeft(2, '0') + " ";
+                    uint day = days + 1;
+                    result = day.ToString().PadLeft(2, '0') + " ";
                     switch (month)
                     {
                         case 1u:
@@ -662,8 +662,8 @@ class Functions
                 }
             case "yyyy-MM-dd":
                 {
-                    uint value2 = days + 1;
-                    result = (years + 1970).ToString() + "-" + month.ToString().PadLeft(2, '0') + "-" + value2.ToString().PadLeft(2, '0');
+                    uint day = days + 1;
+                    result = (years + 1970).ToString() + "-" + month.ToString().PadLeft(2, '0') + "-" + day.ToString().PadLeft(2, '0');
                     break;
                 }
             case "hh:mm:ss":
@@ -671,8 +671,8 @@ class Functions
                 break;
             default:
                 {
-                    uint value = days + 1;
-                    result = value.ToString().PadLeft(2, '0');
+                    uint day = days + 1;
+                    result = day.ToString().PadLeft(2, '0');
                     result = result + "." + month.ToString().PadLeft(2, '0');
                     result = result + "." + (years + 1970).ToString();
                     result = result + "  " + hours.ToString().PadLeft(2, '0');
