@@ -379,7 +379,7 @@ class Functions
     public string TimeReal(byte[] timeReal)
     {
         string result = "";
-        uint[] array = new uint[12] { 31u, 28u, 31u, 30u, 31u, 30u, 31u, 31u, 30u, 31u, 30u, 31u };
+        uint[] monthLengths = new uint[12] { 31u, 28u, 31u, 30u, 31u, 30u, 31u, 31u, 30u, 31u, 30u, 31u };
         // The arithmetic is done in int, so a first byte of 0x80 or more wraps past int.MaxValue.
         // In the default unchecked context, the cast back to uint restores the full 32-bit value.
         uint time = (uint)(timeReal[0] * 256 * 256 * 256 + timeReal[1] * 256 * 256 + timeReal[2] * 256 + timeReal[3]);
@@ -410,10 +410,10 @@ class Functions
         }
         uint month = 1u;
         // Because fewer days than the length of the year remain, this loop stops by December.
-        // month never goes past 12, so array[month - 1] stays in range.
+        // month never goes past 12, so monthLengths[month - 1] stays in range.
         while (true)
         {
-            uint monthDays = array[month - 1];
+            uint monthDays = monthLengths[month - 1];
             if (leap == 1 && month == 2)
             {
                 monthDays++;
@@ -441,7 +441,7 @@ class Functions
     public string TimeReal(byte[] timeReal, string format)
     {
         string result = "";
-        uint[] array = new uint[12] { 31u, 28u, 31u, 30u, 31u, 30u, 31u, 31u, 30u, 31u, 30u, 31u };
+        uint[] monthLengths = new uint[12] { 31u, 28u, 31u, 30u, 31u, 30u, 31u, 31u, 30u, 31u, 30u, 31u };
         uint time = (uint)(timeReal[0] * 256 * 256 * 256 + timeReal[1] * 256 * 256 + timeReal[2] * 256 + timeReal[3]);
         time /= 60;
         uint minutes = time % 60;
@@ -464,7 +464,7 @@ class Functions
         uint month = 1u;
         while (true)
         {
-            uint monthDays = array[month - 1];
+            uint monthDays = monthLengths[month - 1];
             if (leapDay == 1 && month == 2)
             {
                 monthDays++;
@@ -566,7 +566,7 @@ class Functions
     public string TimeReal(uint zamandegerint, string format)
     {
         string result = "";
-        uint[] array = new uint[12] { 31u, 28u, 31u, 30u, 31u, 30u, 31u, 31u, 30u, 31u, 30u, 31u };
+        uint[] monthLengths = new uint[12] { 31u, 28u, 31u, 30u, 31u, 30u, 31u, 31u, 30u, 31u, 30u, 31u };
         uint seconds = zamandegerint % 60;
         zamandegerint /= 60;
         uint minutes = zamandegerint % 60;
@@ -589,7 +589,7 @@ class Functions
         uint month = 1u;
         while (true)
         {
-            uint monthDays = array[month - 1];
+            uint monthDays = monthLengths[month - 1];
             if (leapDay == 1 && month == 2)
             {
                 monthDays++;
