@@ -644,16 +644,16 @@ namespace SmartCardCleaner
         /// Fills a combo box with the given strings. A null array throws, and an empty array leaves
         /// the list empty.
         /// </summary>
-        public ComboBox GetComboBox(string[] controls, DockStyle dockStyle, int selectedIndex, ComboBoxStyle dropDownStyle,
+        public ComboBox GetComboBox(string[] items, DockStyle dockStyle, int selectedIndex, ComboBoxStyle dropDownStyle,
             Color backColor)
         {
             ComboBox cbox = new ComboBox();
-            for (int i = 0; i < controls.Length; i++)
+            for (int i = 0; i < items.Length; i++)
             {
-                cbox.Items.Add(controls[i]);
+                cbox.Items.Add(items[i]);
             }
             // This must run after the items are added. selectedIndex must be -1 or below
-            // controls.Length, or ArgumentOutOfRangeException is thrown.
+            // items.Length, or ArgumentOutOfRangeException is thrown.
             cbox.SelectedIndex = selectedIndex;
             cbox.Dock = dockStyle;
             cbox.DropDownStyle = dropDownStyle;
