@@ -293,7 +293,7 @@ namespace SmartCardCleaner
                     for (int k = 0; k < len; k = k + 24)
                     {
                         FaultData_ tempEvent = new FaultData_();
-                        tempEvent.FillEventData(tempCardData.Skip(i + 5 + k).Take(24).ToArray());
+                        tempEvent.FillFaultData(tempCardData.Skip(i + 5 + k).Take(24).ToArray());
 
                         if (FaultRecordControl(tempEvent))
                         {

@@ -28,7 +28,7 @@ namespace SmartCardCleaner
                 {
                     faults[fault] = new VUFaultData_();
                     // Fault records are a fixed 82 bytes each, so record n starts at i + n * 82.
-                    faults[fault].FillEventData(tempVUData.Skip(i + fault * 82).Take(82).ToArray());
+                    faults[fault].FillFaultData(tempVUData.Skip(i + fault * 82).Take(82).ToArray());
                 }
                 // Moves past all fault records at once; the event count comes straight after them.
                 i += numberOfFaults * 82;

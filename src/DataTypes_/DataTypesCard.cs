@@ -47,7 +47,7 @@ namespace SmartCardCleaner.DataTypes_
         /// Each full card number takes 18 bytes (type, member state, 16-byte number), starting at
         /// 10, 28, 46 and 64, so faultData needs at least 82 bytes.
         /// </summary>
-        public void FillEventData(byte[] faultData)
+        public void FillFaultData(byte[] faultData)
         {
             faultType = faultData[0]; faultRecordPurpose=faultData[1];
             Buffer.BlockCopy(faultData, 2, faultBeginTime, 0, 4);

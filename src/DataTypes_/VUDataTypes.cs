@@ -43,7 +43,7 @@ namespace SmartCardCleaner.DataTypes_
         /// faultData must hold at least 24 bytes. The registration number spans offsets 10 to 23,
         /// so number must have room for 14 bytes.
         /// </summary>
-        public void FillEventData(byte[] faultData)
+        public void FillFaultData(byte[] faultData)
         {
             faultType = faultData[0];
             Buffer.BlockCopy(faultData, 1, faultBeginTime, 0, 4);
