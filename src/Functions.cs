@@ -64,9 +64,7 @@ class Functions
     /// </summary>
     public string Byte2Hex(byte[] data)
     {
-        string temp;
-        temp = BitConverter.ToString(data);
-        return temp.Replace("-", " ");
+        return BitConverter.ToString(data).Replace("-", " ");
     }
 
     public string Byte2Hex(byte data)
@@ -381,7 +379,7 @@ class Functions
     public string TimeReal(byte[] timeReal)
     {
         string result = "";
-        uint[] array = new uint[12] { 31u, 28u, 31u, 30u, 31u, 30u, 31u, 31u, 30u, 31u, 30u, 31u };
+        uint[] monthLengths = new uint[12] { 31u, 28u, 31u, 30u, 31u, 30u, 31u, 31u, 30u, 31u, 30u, 31u };
         // The arithmetic is done in int, so a first byte of 0x80 or more wraps past int.MaxValue.
         // In the default unchecked context, the cast back to uint restores the full 32-bit value.
         uint time = (uint)(timeReal[0] * 256 * 256 * 256 + timeReal[1] * 256 * 256 + timeReal[2] * 256 + timeReal[3]);
@@ -412,10 +410,10 @@ class Functions
         }
         uint month = 1u;
         // Because fewer days than the length of the year remain, this loop stops by December.
-        // month never goes past 12, so array[month - 1] stays in range.
+        // month never goes past 12, so monthLengths[month - 1] stays in range.
         while (true)
         {
-            uint monthDays = array[month - 1];
+            uint monthDays = monthLengths[month - 1];
             if (leap == 1 && month == 2)
             {
                 monthDays++;
@@ -428,8 +426,8 @@ class Functions
             month++;
         }
         // days counts from zero inside the month, so 1 is added to get the calendar day.
-        uint value = days + 1;
-        result = value.ToString().PadLeft(2, '0');
+        uint day = days + 1;
+        result = day.ToString().PadLeft(2, '0');
         result = result + "." + month.ToString().PadLeft(2, '0');
         result = result + "." + (years + 1970).ToString();
         result = result + "  " + hours.ToString().PadLeft(2, '0');
@@ -443,7 +441,7 @@ class Functions
     public string TimeReal(byte[] timeReal, string format)
     {
         string result = "";
-        uint[] array = new uint[12] { 31u, 28u, 31u, 30u, 31u, 30u, 31u, 31u, 30u, 31u, 30u, 31u };
+        uint[] monthLengths = new uint[12] { 31u, 28u, 31u, 30u, 31u, 30u, 31u, 31u, 30u, 31u, 30u, 31u };
         uint time = (uint)(timeReal[0] * 256 * 256 * 256 + timeReal[1] * 256 * 256 + timeReal[2] * 256 + timeReal[3]);
         time /= 60;
         uint minutes = time % 60;
@@ -466,7 +464,7 @@ class Functions
         uint month = 1u;
         while (true)
         {
-            uint monthDays = array[month - 1];
+            uint monthDays = monthLengths[month - 1];
             if (leapDay == 1 && month == 2)
             {
                 monthDays++;
@@ -484,8 +482,8 @@ class Functions
         {
             case "ddMMYYYY":
                 {
-                    uint value6 = days + 1;
-                    result = value6.ToString().PadLeft(2, '0');
+                    uint day = days + 1;
+                    result = day.ToString().PadLeft(2, '0');
                     result = result + "." + month.ToString().PadLeft(2, '0');
                     result = result + "." + (years + 1970).ToString();
                     break;
@@ -497,8 +495,8 @@ class Functions
             // language.
             case "dd mm yyyy":
                 {
-                    uint value3 = days + 1;
-                    result = value3.ToString().PadLeft(2, '0') + " ";
+                    uint day = days + 1;
+                    result = day.ToString().PadLeft(2, '0') + " ";
                     switch (month)
                     {
                         case 1u:
@@ -543,14 +541,14 @@ class Functions
                 }
             case "yyyy-MM-dd":
                 {
-                    uint value2 = days + 1;
-                    result = (years + 1970).ToString() + "-" + month.ToString().PadLeft(2, '0') + "-" + value2.ToString().PadLeft(2, '0');
+                    uint day = days + 1;
+                    result = (years + 1970).ToString() + "-" + month.ToString().PadLeft(2, '0') + "-" + day.ToString().PadLeft(2, '0');
                     break;
                 }
             default:
                 {
-                    uint value = days + 1;
-                    result = value.ToString().PadLeft(2, '0');
+                    uint day = days + 1;
+                    result = day.ToString().PadLeft(2, '0');
                     result = result + "." + month.ToString().PadLeft(2, '0');
                     result = result + "." + (years + 1970).ToString();
                     result = result + "  " + hours.ToString().PadLeft(2, '0');
@@ -568,7 +566,7 @@ class Functions
     public string TimeReal(uint zamandegerint, string format)
     {
         string result = "";
-        uint[] array = new uint[12] { 31u, 28u, 31u, 30u, 31u, 30u, 31u, 31u, 30u, 31u, 30u, 31u };
+        uint[] monthLengths = new uint[12] { 31u, 28u, 31u, 30u, 31u, 30u, 31u, 31u, 30u, 31u, 30u, 31u };
         uint seconds = zamandegerint % 60;
         zamandegerint /= 60;
         uint minutes = zamandegerint % 60;
@@ -591,7 +589,7 @@ class Functions
         uint month = 1u;
         while (true)
         {
-            uint monthDays = array[month - 1];
+            uint monthDays = monthLengths[month - 1];
             if (leapDay == 1 && month == 2)
             {
                 monthDays++;
@@ -607,8 +605,8 @@ class Functions
         {
             case "ddMMYYYY":
                 {
-                    uint value6 = days + 1;
-                    result = value6.ToString().PadLeft(2, '0');
+                    uint day = days + 1;
+                    result = day.ToString().PadLeft(2, '0');
                     result = result + "." + month.ToString().PadLeft(2, '0');
                     result = result + "." + (years + 1970).ToString();
                     break;
@@ -618,8 +616,8 @@ class Functions
                 break;
             case "dd mm yyyy":
                 {
-                    uint value3 = days + 1;
-                    result = value3.ToString().PadLeft(2, '0') + " ";
+                    uint day = days + 1;
+                    result = day.ToString().PadLeft(2, '0') + " ";
                     switch (month)
                     {
                         case 1u:
@@ -664,8 +662,8 @@ class Functions
                 }
             case "yyyy-MM-dd":
                 {
-                    uint value2 = days + 1;
-                    result = (years + 1970).ToString() + "-" + month.ToString().PadLeft(2, '0') + "-" + value2.ToString().PadLeft(2, '0');
+                    uint day = days + 1;
+                    result = (years + 1970).ToString() + "-" + month.ToString().PadLeft(2, '0') + "-" + day.ToString().PadLeft(2, '0');
                     break;
                 }
             case "hh:mm:ss":
@@ -673,8 +671,8 @@ class Functions
                 break;
             default:
                 {
-                    uint value = days + 1;
-                    result = value.ToString().PadLeft(2, '0');
+                    uint day = days + 1;
+                    result = day.ToString().PadLeft(2, '0');
                     result = result + "." + month.ToString().PadLeft(2, '0');
                     result = result + "." + (years + 1970).ToString();
                     result = result + "  " + hours.ToString().PadLeft(2, '0');
