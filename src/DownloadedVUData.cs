@@ -69,7 +69,7 @@ namespace SmartCardCleaner
             parentForm.BackColor = vuDownloadBackColor;
         }
 
-        public void CreateVUDownloadrScreen()
+        public void CreateVUDownloadScreen()
         {
             try
             {
@@ -186,7 +186,7 @@ namespace SmartCardCleaner
 
             // Each report item is offered only when its data is present, and the click handlers
             // index the arrays without checking for null, so these fields must be set before
-            // CreateVUDownloadrScreen runs.
+            // CreateVUDownloadScreen runs.
             if (overview != null)
                 toolStripPDFSelected.DropDownItems.Add(toolStripPDFOverview);
             if (companyLocks != null)

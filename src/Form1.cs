@@ -117,7 +117,7 @@ namespace SmartCardCleaner
             {
                 DownloadedVUData vuData = new DownloadedVUData(this);
                 vuData.ReadVUDownloadedData(fileName);
-                vuData.CreateVUDownloadrScreen();
+                vuData.CreateVUDownloadScreen();
             }
             else
             {
