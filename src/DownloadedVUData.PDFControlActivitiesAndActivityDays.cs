@@ -125,7 +125,7 @@ namespace SmartCardCleaner
                 byte[] validDate = day.Take(4).ToArray();
                 // Bytes 7 and 8 hold the insertion count big-endian, e.g. 0x01,0x02 gives 1*256+2
                 // = 258 records. The first 4 bytes are the date used in page headers.
-                int cardIW_numberOfRecords = (int)(day[7] * 256 + day[8]);
+                int cardIW_numberOfRecords = day[7] * 256 + day[8];
                 if (cardIW_numberOfRecords != 0)
                 {
                     VUCardIWData_ vUCardIWData_ = new VUCardIWData_();
@@ -151,7 +151,7 @@ namespace SmartCardCleaner
 
                 // The activity count is read right after the last insertion record, so it is read
                 // even when there are no insertions. With 0 insertions it sits at bytes 9 and 10.
-                int activityDaily_numberOfRecords = (int)(day[9 + (cardIW_numberOfRecords) * 129] * 256 + day[9 + (cardIW_numberOfRecords) * 129 + 1]);
+                int activityDaily_numberOfRecords = day[9 + (cardIW_numberOfRecords) * 129] * 256 + day[9 + (cardIW_numberOfRecords) * 129 + 1];
                 if (activityDaily_numberOfRecords != 0)
                 {
                     VUActivityDailyData_ vUActivityDailyData_ = new VUActivityDailyData_();
@@ -202,7 +202,7 @@ namespace SmartCardCleaner
                 cursorIndex = cursorIndex + (vuPlaceDailyWorkPeriod_numberOfRecords)*28;
                 // The specific-condition count is 2 bytes, big-endian. It is followed by 5-byte
                 // records.
-                int activitySpecificCondition_numberOfRecords = (int)(day[cursorIndex] * 256 + day[cursorIndex + 1]);
+                int activitySpecificCondition_numberOfRecords = day[cursorIndex] * 256 + day[cursorIndex + 1];
                 cursorIndex += 2;
                 if (activitySpecificCondition_numberOfRecords != 0)
                 {

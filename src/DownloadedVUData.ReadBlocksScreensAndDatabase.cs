@@ -258,7 +258,7 @@ namespace SmartCardCleaner
                 // Builds the download time from four bytes, high byte first. For example 00 00 01
                 // 00 gives 256.
                 t += overview.downloadingTime[0] * 0x100U * 0x100U * 0x100U + overview.downloadingTime[1] * 0x100U * 0x100U;
-                t += (uint)overview.downloadingTime[2] * 0x100U + (uint)overview.downloadingTime[3];
+                t += overview.downloadingTime[2] * 0x100U + overview.downloadingTime[3];
                 // A time of all 0xFF bytes is stored as 0.
                 if (t == 0xFFFFFFFF)
                 {

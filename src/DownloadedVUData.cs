@@ -656,9 +656,9 @@ namespace SmartCardCleaner
         private long NumberOfMinutes(byte[] timeArray)
         {
             long minutes = (long)timeArray[0] * 256 * 256 * 256;
-            minutes += (long)timeArray[1] * 256 * 256;
-            minutes += (long)timeArray[2] * 256;
-            minutes += (long)timeArray[3];
+            minutes += timeArray[1] * 256 * 256;
+            minutes += timeArray[2] * 256;
+            minutes += timeArray[3];
             return minutes;
         }
 

@@ -42,7 +42,7 @@ namespace SmartCardCleaner.DisplayVU
             catch { }
             if (parentClass.companyLocks != null)
             {
-                companyLockTable = controls.GetTableLayout((byte)2, (byte)9, new float[]{ 50f, 50f });
+                companyLockTable = controls.GetTableLayout(2, 9, new float[]{ 50f, 50f });
 
                 info = controls.GetLabel("", AnchorStyles.Left);
                 companyLockTable.Controls.Add(info, 0, 0);
@@ -50,7 +50,7 @@ namespace SmartCardCleaner.DisplayVU
 
                 // The spinner runs from 1 to the number of locks, while the lock array starts at
                 // 0.
-                recordNo = controls.GetNumericUpDown("1", (decimal)parentClass.companyLocks.Length, 1, AnchorStyles.Right);
+                recordNo = controls.GetNumericUpDown("1", parentClass.companyLocks.Length, 1, AnchorStyles.Right);
                 recordNo.ValueChanged += recordNo_ValueChanged;
                 companyLockTable.Controls.Add(recordNo, 1, 0);
 
@@ -58,7 +58,7 @@ namespace SmartCardCleaner.DisplayVU
                     controls.GetLabel(vuCompanyLock.lockInOutTime, AnchorStyles.Left), 0, 1);
                 // The lock-in and lock-out times share one row, side by side in a nested
                 // two-column panel.
-                TableLayoutPanel panel = controls.GetTableLayout((byte)2, (byte)1, new float[] { 50f, 50f });
+                TableLayoutPanel panel = controls.GetTableLayout(2, 1, new float[] { 50f, 50f });
                 panel.Margin = new Padding(0);
                 textboxes[0] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
                 textboxes[0].TextAlign = HorizontalAlignment.Center;
@@ -103,7 +103,7 @@ namespace SmartCardCleaner.DisplayVU
             }
             else
             {
-                companyLockTable = controls.GetTableLayout((byte)1, (byte)1, new float[]{ 100f });
+                companyLockTable = controls.GetTableLayout(1, 1, new float[]{ 100f });
                 companyLockTable.Controls.Add(
                     controls.GetLabel(vuCompanyLock.companyLockCannotFound, AnchorStyles.None), 0, 0);
             }

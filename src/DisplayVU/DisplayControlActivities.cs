@@ -49,7 +49,7 @@ namespace SmartCardCleaner.DisplayVU
 
             if (parentClass.controlActivities != null)
             {
-                controlActivityTable = controls.GetTableLayout((byte)2, (byte)9, new float[] { 50F, 50F });
+                controlActivityTable = controls.GetTableLayout(2, 9, new float[] { 50F, 50F });
                 info = controls.GetLabel("", AnchorStyles.Left);
                 controlActivityTable.Controls.Add(info, 0, 0);
                 // The spinner starts at 1 and is capped at the number of control activities. It is
@@ -59,7 +59,7 @@ namespace SmartCardCleaner.DisplayVU
                 controlActivityTable.Controls.Add(recordNo, 1, 0);
 
                 controlActivityTable.Controls.Add(controls.GetLabel(global::SmartCardCleaner.Language.vuControlActivity.controlType, AnchorStyles.Left), 0, 1);
-                TableLayoutPanel radioBtn1 = controls.GetTableLayout((byte)4, (byte)1, new float[] { 25, 25, 25, 25 });
+                TableLayoutPanel radioBtn1 = controls.GetTableLayout(4, 1, new float[] { 25, 25, 25, 25 });
                 radioBtn1.BackColor = vuColor;
                 checkBoxes[0] = controls.GetCheckBox(global::SmartCardCleaner.Language.vuControlActivity.cardDownload, AnchorStyles.Left, false, false);
                 checkBoxes[1] = controls.GetCheckBox(global::SmartCardCleaner.Language.vuControlActivity.vuDownload, AnchorStyles.Left, false, false);
@@ -89,7 +89,7 @@ namespace SmartCardCleaner.DisplayVU
                 controlActivityTable.Controls.Add(controls.GetLabel(global::SmartCardCleaner.Language.vuControlActivity.downloadPeriodBeginEndTime, AnchorStyles.Left), 0, 7);
                 // Zero margin lets the nested begin/end pair line up with the single text boxes in
                 // the rows above.
-                TableLayoutPanel table1 = controls.GetTableLayout((byte)2, (byte)1, new float[] { 50, 50 }); table1.Margin = new Padding(0);
+                TableLayoutPanel table1 = controls.GetTableLayout(2, 1, new float[] { 50, 50 }); table1.Margin = new Padding(0);
                 textboxes[5] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
                 textboxes[6] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
                 table1.Controls.Add(textboxes[5], 0, 0);
@@ -105,7 +105,7 @@ namespace SmartCardCleaner.DisplayVU
             }
             else
             {
-                controlActivityTable = controls.GetTableLayout((byte)1, (byte)1, new float[] { 100F });
+                controlActivityTable = controls.GetTableLayout(1, 1, new float[] { 100F });
                 controlActivityTable.Controls.Add(controls.GetLabel(global::SmartCardCleaner.Language.vuControlActivity.controlActivityCannotFound, AnchorStyles.None), 0, 0);
             }
             mainForm.displayTable.Controls.Add(controlActivityTable, 1, 0);
