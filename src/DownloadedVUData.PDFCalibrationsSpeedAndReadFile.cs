@@ -220,7 +220,6 @@ namespace SmartCardCleaner
             tempVUData = System.IO.File.ReadAllBytes(fileName);
 
             int i = 0;
-            activityDays = null;
             activityDays = new List<byte[]>();
             // The loop needs i + 1 to be a valid index before reading the tag. A reader that meets
             // a truncated block returns tempVUData.Length, and an index past the end also stops
@@ -240,8 +239,7 @@ namespace SmartCardCleaner
                     // the index returned by ReadActivities.
                     int r = i + 2;
                     i = ReadActivities(i);
-                    int d = i - r;
-                    activityDays.Add(tempVUData.Skip(r).Take(d).ToArray());
+                    activityDays.Add(tempVUData.Skip(r).Take(i - r).ToArray());
                 }
                 else if (tempVUData[i + 1] == 0x03)
                 {

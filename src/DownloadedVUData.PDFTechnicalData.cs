@@ -20,7 +20,6 @@ namespace SmartCardCleaner
             #region GENERAL
             PdfSharp.Drawing.XFont XFont_Title = new PdfSharp.Drawing.XFont("Palatino LinoType", 8, PdfSharp.Drawing.XFontStyleEx.Bold, new PdfSharp.Drawing.XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Default));
             PdfSharp.Drawing.XFont XFont_Content = new PdfSharp.Drawing.XFont("Palatino LinoType", 8, PdfSharp.Drawing.XFontStyleEx.Regular, new PdfSharp.Drawing.XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Default));
-            str = (number + 1).ToString() + ". " + LanguagePDF.pdfActivities.pdfCardIW;
 
 
 

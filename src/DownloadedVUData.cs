@@ -406,8 +406,6 @@ namespace SmartCardCleaner
 
         private void detailedSpeedsStrip_Click(object sender, EventArgs e)
         {
-            PdfSharp.Drawing.XFont xFont = new PdfSharp.Drawing.XFont("Palatino LinoType", 6, PdfSharp.Drawing.XFontStyleEx.Bold, new PdfSharp.Drawing.XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Automatic));
-
             PdfDocument document = new PdfDocument();
             document.Info.Author = Language.pdf.pdfAuthor;
             document.Info.Title = Language.pdf.pdfTitle;
