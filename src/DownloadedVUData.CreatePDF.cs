@@ -363,9 +363,7 @@ namespace SmartCardCleaner
                 const int entreesOnPage = 4;
                 for (int i = 0; i < calibrations.Length; i++)
                 {
-                    // The literal 4 must stay equal to entreesOnPage, or the page breaks fall out
-                    // of step with the grid positions.
-                    if (i % 4 == 0)
+                    if (i % entreesOnPage == 0)
                     {
                         //New page.
                         pdfPage = pdfDocument.AddPage();
