@@ -80,7 +80,7 @@ namespace SmartCardCleaner
             //Title.
             pdfDocument.Info.Title = Language.pdf.pdfTitle;
             //Add page/pages.
-            PdfSharp.Pdf.PdfPage pdfPage = pdfDocument.AddPage();
+            PdfPage pdfPage = pdfDocument.AddPage();
             //Create XGraphics object for drawing (which I didn't know about
             //untill about aproximetly now while writing this, could have
             //saved myself alot of trouble but oh well; now I know, myself of

@@ -15,7 +15,7 @@ namespace SmartCardCleaner
         /// the starting Y + 210 (10 for the title, 180 for the rows below it, 20 before the line),
         /// and the caller must step by at least that much itself.
         /// </summary>
-        private void WritePDFCardIWData(PdfSharp.Pdf.PdfPage pdfPage, PdfSharp.Drawing.XGraphics gfx, SmartCardCleaner.DataTypes_.VUCardIWData_ cardIW, int number, int startIndexX, int startIndexY)
+        private void WritePDFCardIWData(PdfPage pdfPage, XGraphics gfx, VUCardIWData_ cardIW, int number, int startIndexX, int startIndexY)
         {
             string str = "";
             XFont font1 = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
@@ -202,7 +202,7 @@ namespace SmartCardCleaner
         /// WritePDFDailyActivitiesData must use the same x values or its cells will not line up
         /// under these titles.
         /// </summary>
-        private void WritePDFDailyActivitiesHeader(PdfSharp.Pdf.PdfPage pdfPage, PdfSharp.Drawing.XGraphics gfx, int startIndexX, int startIndexY)
+        private void WritePDFDailyActivitiesHeader(PdfPage pdfPage, XGraphics gfx, int startIndexX, int startIndexY)
         {
             XFont font1 = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
 
@@ -247,7 +247,7 @@ namespace SmartCardCleaner
         /// bottom line. So rows must be placed exactly 10 apart, starting at the header's Y + 10.
         /// As in the card record, the caller must advance startIndexY itself.
         /// </summary>
-        private void WritePDFDailyActivitiesData(PdfSharp.Pdf.PdfPage pdfPage, PdfSharp.Drawing.XGraphics gfx, SmartCardCleaner.DataTypes_.VUActivityDailyData_ dailyActivity, int number, int startIndexY)
+        private void WritePDFDailyActivitiesData(PdfPage pdfPage, XGraphics gfx, VUActivityDailyData_ dailyActivity, int number, int startIndexY)
         {
             XFont font1 = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
             // The result must have at least five entries, one for each column from slot status to

@@ -45,7 +45,7 @@ namespace SmartCardCleaner
         public byte numberOfOverSpeedSince;
         public List<byte[]> activityDays;
 
-        Color vuDownloadBackColor = System.Drawing.Color.AliceBlue;
+        Color vuDownloadBackColor = Color.AliceBlue;
         Color vuDownloadColor = Color.FromArgb(213, 235, 255);
 
         /// <summary>

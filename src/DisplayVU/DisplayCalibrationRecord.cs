@@ -13,7 +13,7 @@ namespace SmartCardCleaner.DisplayVU
         private Form1 mainForm;
         private DownloadedVUData parentClass;
 
-        private System.Drawing.Color vuColor;
+        private Color vuColor;
 
         private TableLayoutPanel calibrationTable;
 
@@ -34,7 +34,7 @@ namespace SmartCardCleaner.DisplayVU
         /// <param name="mf">Parent form class</param>
         /// <param name="pF">Parent downloaded file</param>
         /// <param name="downloadColor">Color of all components</param>
-        public DisplayCalibrationRecord(Form1 mf, DownloadedVUData pF, System.Drawing.Color downloadColor)
+        public DisplayCalibrationRecord(Form1 mf, DownloadedVUData pF, Color downloadColor)
         {
             this.mainForm = mf;
             this.parentClass = pF;
