@@ -90,17 +90,17 @@ namespace SmartCardCleaner
             int i = index + 2;
             i += 7;
             // This count is two bytes, high byte first, for example 0x01 0x2C gives 300.
-            int numberOfActivities = tempVUData[i] * 0x100 + tempVUData[i+1]; i += 2;
+            int numberOfCardIWRecords = tempVUData[i] * 0x100 + tempVUData[i+1]; i += 2;
             // Each entry counted here takes 129 bytes.
-            i += numberOfActivities * 129;
-            int numberOfActivitiyChanges = tempVUData[i] * 0x100 + tempVUData[i + 1]; i += 2;
-            i += numberOfActivitiyChanges * 2;
-            int specificCondition = tempVUData[i]; i++;
-            // The specific condition count is one byte and each entry is 28 bytes, unlike the
+            i += numberOfCardIWRecords * 129;
+            int numberOfActivityChanges = tempVUData[i] * 0x100 + tempVUData[i + 1]; i += 2;
+            i += numberOfActivityChanges * 2;
+            int numberOfPlaces = tempVUData[i]; i++;
+            // The place count is one byte and each entry is 28 bytes, unlike the
             // two-byte counts around it.
-            i += specificCondition * 28;
-            int numberOfVelichle = tempVUData[i] * 0x100 + tempVUData[i + 1]; i += 2;
-            i += numberOfVelichle * 5;
+            i += numberOfPlaces * 28;
+            int numberOfSpecificConditions = tempVUData[i] * 0x100 + tempVUData[i + 1]; i += 2;
+            i += numberOfSpecificConditions * 5;
             // The same 128-byte trailer ends this block.
             i += 128;
             return i;
