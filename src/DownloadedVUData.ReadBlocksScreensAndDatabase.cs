@@ -37,12 +37,12 @@ namespace SmartCardCleaner
             if (numberOfEvents != 0)
             {
                 events = new VUEventData_[numberOfEvents];
-                for (byte fault = 0; fault < numberOfEvents; fault++)
+                for (byte eventNo = 0; eventNo < numberOfEvents; eventNo++)
                 {
-                    events[fault] = new VUEventData_();
+                    events[eventNo] = new VUEventData_();
                     // Event records are 83 bytes, one more than fault records, so the two loops
                     // cannot share a stride.
-                    events[fault].FillEventData(tempVUData.Skip(i + fault * 83).Take(83).ToArray());
+                    events[eventNo].FillEventData(tempVUData.Skip(i + eventNo * 83).Take(83).ToArray());
                 }
                 i += numberOfEvents * 83;
             }
@@ -53,17 +53,17 @@ namespace SmartCardCleaner
             Buffer.BlockCopy(tempVUData, i + 4, firstOverSpeedSince, 0, 4);
             numberOfOverSpeedSince = tempVUData[i + 8];
             i += 9;
-            int numberOfOverSpends = tempVUData[i]; i++;
-            if (numberOfOverSpends != 0)
+            int numberOfOverSpeeds = tempVUData[i]; i++;
+            if (numberOfOverSpeeds != 0)
             {
-                overSpeeds = new VUOverSpeedingEventsData_[numberOfOverSpends];
-                for (byte overSpeed = 0; overSpeed < numberOfOverSpends; overSpeed++)
+                overSpeeds = new VUOverSpeedingEventsData_[numberOfOverSpeeds];
+                for (byte overSpeed = 0; overSpeed < numberOfOverSpeeds; overSpeed++)
                 {
                     overSpeeds[overSpeed] = new VUOverSpeedingEventsData_();
                     // Overspeed records are 31 bytes each.
                     overSpeeds[overSpeed].FillOverSpeedData(tempVUData.Skip(i + overSpeed * 31).Take(31).ToArray());
                 }
-                i += numberOfOverSpends * 31;
+                i += numberOfOverSpeeds * 31;
             }
             int numberOfTimeAdjustments = tempVUData[i]; i++;
             if (numberOfTimeAdjustments != 0)
