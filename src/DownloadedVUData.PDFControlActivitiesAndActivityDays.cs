@@ -128,12 +128,12 @@ namespace SmartCardCleaner
                 int cardIW_numberOfRecords = day[7] * 256 + day[8];
                 if (cardIW_numberOfRecords != 0)
                 {
-                    VUCardIWData_ vUCardIWData_ = new VUCardIWData_();
+                    VUCardIWData_ cardIW = new VUCardIWData_();
                     for (int recordIndex = 0; recordIndex < cardIW_numberOfRecords; recordIndex++)
                     {
                         // Insertion records are 129 bytes each and start at offset 9, so record 2
                         // occupies bytes 267 to 395.
-                        vUCardIWData_.FillCardIWData(day.Skip(9 + recordIndex * 129).Take(129).ToArray());
+                        cardIW.FillCardIWData(day.Skip(9 + recordIndex * 129).Take(129).ToArray());
                         // Six insertion records fit on a page, so a new page starts at records 0,
                         // 6, 12 and so on.
                         if (recordIndex % 6 == 0)
@@ -145,7 +145,7 @@ namespace SmartCardCleaner
                         // The six slots form a 2-column by 3-row grid: even records go left
                         // (x=10), odd ones right (x=300), and each row is 220 high. For example,
                         // record 5 gives row 5%6/2 = 2, so y = 2*220+70 = 510.
-                        WritePDFCardIWData(pdfPage, gfx, vUCardIWData_, recordIndex, recordIndex % 2 == 0 ? 10 : 300, (recordIndex % 6 / 2) * 220 + 70);
+                        WritePDFCardIWData(pdfPage, gfx, cardIW, recordIndex, recordIndex % 2 == 0 ? 10 : 300, (recordIndex % 6 / 2) * 220 + 70);
                     }
                 }
 
@@ -154,11 +154,11 @@ namespace SmartCardCleaner
                 int activityDaily_numberOfRecords = day[9 + (cardIW_numberOfRecords) * 129] * 256 + day[9 + (cardIW_numberOfRecords) * 129 + 1];
                 if (activityDaily_numberOfRecords != 0)
                 {
-                    VUActivityDailyData_ vUActivityDailyData_ = new VUActivityDailyData_();
+                    VUActivityDailyData_ dailyActivity = new VUActivityDailyData_();
                     for (int recordIndex = 0; recordIndex < activityDaily_numberOfRecords; recordIndex++)
                     {
                         // Each daily activity record is 2 bytes and follows the 2-byte count.
-                        vUActivityDailyData_.FillActivityDailyData(day.Skip(9 + (cardIW_numberOfRecords) * 129 + 2 + recordIndex * 2).Take(2).ToArray());
+                        dailyActivity.FillActivityDailyData(day.Skip(9 + (cardIW_numberOfRecords) * 129 + 2 + recordIndex * 2).Take(2).ToArray());
                         // Each page holds 75 ten-unit rows starting at y=80, so the last row on a
                         // page sits at 74*10+80 = 820.
                         if (recordIndex % 75 == 0)
@@ -168,7 +168,7 @@ namespace SmartCardCleaner
                             WritePDFHeader(pdfPage, gfx, ++numberOfPages, LanguagePDF.pdfActivities.pdfADD + " - " + f.TimeReal(validDate, "dd mm yyyy"));
                             WritePDFDailyActivitiesHeader(pdfPage, gfx, 10, 70);
                         }
-                        WritePDFDailyActivitiesData(pdfPage, gfx, vUActivityDailyData_, recordIndex, (recordIndex % 75) * 10 + 80);
+                        WritePDFDailyActivitiesData(pdfPage, gfx, dailyActivity, recordIndex, (recordIndex % 75) * 10 + 80);
                     }
                 }
 
@@ -180,10 +180,10 @@ namespace SmartCardCleaner
                 int cursorIndex = 9 + (cardIW_numberOfRecords) * 129 + 2 + (activityDaily_numberOfRecords) * 2 + 1;
                 if (vuPlaceDailyWorkPeriod_numberOfRecords != 0)
                 {
-                    VUPlaceDailyWorkPeriodData_ vUPlaceDailyWorkPeriodData_ = new VUPlaceDailyWorkPeriodData_();
+                    VUPlaceDailyWorkPeriodData_ place = new VUPlaceDailyWorkPeriodData_();
                     for (int recordIndex = 0; recordIndex < vuPlaceDailyWorkPeriod_numberOfRecords; recordIndex++)
                     {
-                        vUPlaceDailyWorkPeriodData_.FillPlaces(day.Skip(cursorIndex + recordIndex * 28).Take(28).ToArray());
+                        place.FillPlaces(day.Skip(cursorIndex + recordIndex * 28).Take(28).ToArray());
                         // 22 place rows of height 30 fit below the header at y=110. Row 21 sits at
                         // y=740.
                         if (recordIndex % 22 == 0)
@@ -193,7 +193,7 @@ namespace SmartCardCleaner
                             WritePDFHeader(pdfPage, gfx, ++numberOfPages, LanguagePDF.pdfActivities.pdfP + " - " + f.TimeReal(validDate, "dd mm yyyy"));
                             WritePDFPlaceDailyWorkPeriodsHeader(pdfPage, gfx, 10, 70);
                         }
-                        WritePDFPlaceDailyWorkPeriodsData(pdfPage, gfx, vUPlaceDailyWorkPeriodData_, recordIndex, (recordIndex % 22) * 30 + 110);
+                        WritePDFPlaceDailyWorkPeriodsData(pdfPage, gfx, place, recordIndex, (recordIndex % 22) * 30 + 110);
                     }
                 }
 
@@ -206,10 +206,10 @@ namespace SmartCardCleaner
                 cursorIndex += 2;
                 if (activitySpecificCondition_numberOfRecords != 0)
                 {
-                    SpecificConditions_ vUplaceDailyWorkPeriod_ = new SpecificConditions_();
+                    SpecificConditions_ specificCondition = new SpecificConditions_();
                     for (int recordIndex = 0; recordIndex < activitySpecificCondition_numberOfRecords; recordIndex++)
                     {
-                        vUplaceDailyWorkPeriod_.FillspecificConditions(day.Skip(cursorIndex + recordIndex * 5).Take(5).ToArray());
+                        specificCondition.FillspecificConditions(day.Skip(cursorIndex + recordIndex * 5).Take(5).ToArray());
                         if (recordIndex % 75 == 0)
                         {
                             pdfPage = pdfDoc.AddPage();
@@ -220,7 +220,7 @@ namespace SmartCardCleaner
                             WritePDFHeader(pdfPage, gfx, ++numberOfPages, LanguagePDF.pdfActivities.pdfSC + " - " + f.TimeReal(validDate, "dd mm yyyy"));
                             WritePDFSpecificConditionsHeader(pdfPage, gfx, 10, 70);
                         }
-                        WritePDFSpecificConditionsData(pdfPage, gfx, vUplaceDailyWorkPeriod_, recordIndex, (recordIndex % 75) * 10 + 80);
+                        WritePDFSpecificConditionsData(pdfPage, gfx, specificCondition, recordIndex, (recordIndex % 75) * 10 + 80);
                     }
                 }
             }
