@@ -283,33 +283,33 @@ namespace SmartCardCleaner
                 //60 bytes cant hold all that data. But 720 bytes actually can.
                 byte[] speedsPerSecond = new byte[720];
                 // The first speed block starts the first graph page. Index 0 is only reachable
-                // because the enclosing check requires a non-empty array. lastFrameMinutes is the
+                // because the enclosing check requires a non-empty array. lastFrameSeconds is the
                 // page's start time, and every later block is placed relative to it.
-                long lastFrameMinutes = NumberOfMinutes(detailesSpeeds[0].speedBlockBeginDate);
+                long lastFrameSeconds = NumberOfSeconds(detailesSpeeds[0].speedBlockBeginDate);
                 Buffer.BlockCopy(detailesSpeeds[0].speedsPerSecond, 0, speedsPerSecond, 0, 60);
                 //Write page header.
-                String dateString = f.TimeReal((uint)lastFrameMinutes, "dd mm yyyy") + "  " + f.TimeReal((uint)lastFrameMinutes, "hh:mm:ss") + " - " + f.TimeReal((uint)lastFrameMinutes + 720, "hh:mm:ss");
+                String dateString = f.TimeReal((uint)lastFrameSeconds, "dd mm yyyy") + "  " + f.TimeReal((uint)lastFrameSeconds, "hh:mm:ss") + " - " + f.TimeReal((uint)lastFrameSeconds + 720, "hh:mm:ss");
                 // The page range text is taken from the page start plus 720, the same span the
                 // buffer holds.
                 WritePDFHeader(pdfPage, gfx, ++pageNumber, LanguagePDF.pdfDetailedSpeed.pdfD, dateString);
-                WritePDFDetailedSpeedHeader(pdfPage, gfx, (uint)lastFrameMinutes);
+                WritePDFDetailedSpeedHeader(pdfPage, gfx, (uint)lastFrameSeconds);
                 //Draw from top to bottom.
                 for (int i = 1; i < detailesSpeeds.Length; i++)
                 {
                     //Current block.
-                    long currentFrameMinutes = NumberOfMinutes(detailesSpeeds[i].speedBlockBeginDate);
+                    long currentFrameSeconds = NumberOfSeconds(detailesSpeeds[i].speedBlockBeginDate);
                     //If we didn't skipe any part.
-                    if (currentFrameMinutes <= lastFrameMinutes + 660 &&
-                        currentFrameMinutes >= lastFrameMinutes)
+                    if (currentFrameSeconds <= lastFrameSeconds + 660 &&
+                        currentFrameSeconds >= lastFrameSeconds)
                     {
                         // The range check keeps the offset between 0 and 660, so the 60-byte copy
                         // always ends at or before byte 720 of the page buffer. A block dated
                         // before the page start matches neither this branch nor the next one, and
                         // it is left out of the graph.
-                        Buffer.BlockCopy(detailesSpeeds[i].speedsPerSecond, 0, speedsPerSecond, (int)(currentFrameMinutes - lastFrameMinutes), 60);
+                        Buffer.BlockCopy(detailesSpeeds[i].speedsPerSecond, 0, speedsPerSecond, (int)(currentFrameSeconds - lastFrameSeconds), 60);
                     }
                     //If we did skipe, this means our page is full. Let's draw and replace with a new page.
-                    else if (currentFrameMinutes > lastFrameMinutes + 660)
+                    else if (currentFrameSeconds > lastFrameSeconds + 660)
                     {
                         //Draw on page.
                         //540 is the center of x axis. So 0 is 540.
@@ -320,22 +320,22 @@ namespace SmartCardCleaner
                         // The page start must move to the new block before the copy below runs.
                         // The copy's offset then works out to zero, so the block lands at the top
                         // of the fresh buffer.
-                        lastFrameMinutes = currentFrameMinutes;
+                        lastFrameSeconds = currentFrameSeconds;
                         // This block belongs to the new page. The current page's buffer has
                         // already been drawn and cleared above, so it is not lost.
-                        Buffer.BlockCopy(detailesSpeeds[i].speedsPerSecond, 0, speedsPerSecond, (int)(currentFrameMinutes - lastFrameMinutes), 60);
+                        Buffer.BlockCopy(detailesSpeeds[i].speedsPerSecond, 0, speedsPerSecond, (int)(currentFrameSeconds - lastFrameSeconds), 60);
                         //New page.
                         pdfPage = pdfDocument.AddPage();
                         //Create XGraphics object for drawing.
                         gfx = XGraphics.FromPdfPage(pdfPage);
                         //Write page header.
-                        dateString = f.TimeReal((uint)lastFrameMinutes, "dd mm yyyy") + "  " + f.TimeReal((uint)lastFrameMinutes, "hh:mm:ss") + " - " + f.TimeReal((uint)lastFrameMinutes + 720, "hh:mm:ss");
+                        dateString = f.TimeReal((uint)lastFrameSeconds, "dd mm yyyy") + "  " + f.TimeReal((uint)lastFrameSeconds, "hh:mm:ss") + " - " + f.TimeReal((uint)lastFrameSeconds + 720, "hh:mm:ss");
                         // Every new graph page gets its own header with its own start time, so
                         // each page's range is read from its first block.
                         WritePDFHeader(pdfPage, gfx, ++pageNumber, LanguagePDF.pdfDetailedSpeed.pdfD, dateString);
                         // The graph header is drawn after the page header so it uses the same gfx
                         // as the speed line that follows.
-                        WritePDFDetailedSpeedHeader(pdfPage, gfx, (uint)lastFrameMinutes);
+                        WritePDFDetailedSpeedHeader(pdfPage, gfx, (uint)lastFrameSeconds);
                     }
                 }
                 //Draw last frame.

@@ -420,7 +420,7 @@ namespace SmartCardCleaner
 
             // At least one detailed speed block must exist, since the first block opens the first
             // page; each block carries 60 per-second speeds.
-            long time = NumberOfMinutes(detailesSpeeds[0].speedBlockBeginDate);
+            long time = NumberOfSeconds(detailesSpeeds[0].speedBlockBeginDate);
             Buffer.BlockCopy(detailesSpeeds[0].speedsPerSecond, 0, toDisplay, 0, 60);
             string timeIntervale = f.TimeReal((UInt32)time, "dd mm yyyy") + "  " + f.TimeReal((UInt32)time, "hh:mm:ss") + " - " + f.TimeReal((UInt32)time + 720, "hh:mm:ss");
             WritePDFHeader(page, gfx, ++pageNumber, LanguagePDF.pdfDetailedSpeed.pdfD, timeIntervale);
@@ -429,7 +429,7 @@ namespace SmartCardCleaner
             for (int i = 1; detailesSpeeds.Length > i; i++)
             {
 
-                long time2 = NumberOfMinutes(detailesSpeeds[i].speedBlockBeginDate);
+                long time2 = NumberOfSeconds(detailesSpeeds[i].speedBlockBeginDate);
 
                 // A block is merged into the current window when it starts 0 to 660 seconds after
                 // the window start, because 660 + 60 = 720 is the last start that still fits; a
@@ -651,13 +651,13 @@ namespace SmartCardCleaner
         /// The four bytes are read as an unsigned big-endian number, so 00 00 01 02 gives 258; the
         /// long result cannot overflow for four bytes.
         /// </summary>
-        private long NumberOfMinutes(byte[] timeArray)
+        private long NumberOfSeconds(byte[] timeArray)
         {
-            long minutes = (long)timeArray[0] * 256 * 256 * 256;
-            minutes += timeArray[1] * 256 * 256;
-            minutes += timeArray[2] * 256;
-            minutes += timeArray[3];
-            return minutes;
+            long seconds = (long)timeArray[0] * 256 * 256 * 256;
+            seconds += timeArray[1] * 256 * 256;
+            seconds += timeArray[2] * 256;
+            seconds += timeArray[3];
+            return seconds;
         }
 
         private void SaveFile(PdfDocument pdfDocument)
