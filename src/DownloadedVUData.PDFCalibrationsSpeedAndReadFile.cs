@@ -235,11 +235,11 @@ namespace SmartCardCleaner
                 }
                 else if (tempVUData[i + 1] == 0x02)
                 {
-                    // r skips the two header bytes. The stored day is every byte from there up to
+                    // dayStart skips the two header bytes. The stored day is every byte from there up to
                     // the index returned by ReadActivities.
-                    int r = i + 2;
+                    int dayStart = i + 2;
                     i = ReadActivities(i);
-                    activityDays.Add(tempVUData.Skip(r).Take(i - r).ToArray());
+                    activityDays.Add(tempVUData.Skip(dayStart).Take(i - dayStart).ToArray());
                 }
                 else if (tempVUData[i + 1] == 0x03)
                 {
