@@ -59,17 +59,17 @@ namespace SmartCardCleaner.DisplayVU
                 controlActivityTable.Controls.Add(recordNo, 1, 0);
 
                 controlActivityTable.Controls.Add(controls.GetLabel(global::SmartCardCleaner.Language.vuControlActivity.controlType, AnchorStyles.Left), 0, 1);
-                TableLayoutPanel radioBtn1 = controls.GetTableLayout(4, 1, new float[] { 25, 25, 25, 25 });
-                radioBtn1.BackColor = vuColor;
+                TableLayoutPanel controlTypeTable = controls.GetTableLayout(4, 1, new float[] { 25, 25, 25, 25 });
+                controlTypeTable.BackColor = vuColor;
                 checkBoxes[0] = controls.GetCheckBox(global::SmartCardCleaner.Language.vuControlActivity.cardDownload, AnchorStyles.Left, false, false);
                 checkBoxes[1] = controls.GetCheckBox(global::SmartCardCleaner.Language.vuControlActivity.vuDownload, AnchorStyles.Left, false, false);
                 checkBoxes[2] = controls.GetCheckBox(global::SmartCardCleaner.Language.vuControlActivity.printing, AnchorStyles.Left, false, false);
                 checkBoxes[3] = controls.GetCheckBox(global::SmartCardCleaner.Language.vuControlActivity.display, AnchorStyles.Left, false, false);
-                radioBtn1.Controls.Add(checkBoxes[0], 0, 0);
-                radioBtn1.Controls.Add(checkBoxes[1], 1, 0);
-                radioBtn1.Controls.Add(checkBoxes[2], 2, 0);
-                radioBtn1.Controls.Add(checkBoxes[3], 3, 0);
-                controlActivityTable.Controls.Add(radioBtn1, 1, 1);
+                controlTypeTable.Controls.Add(checkBoxes[0], 0, 0);
+                controlTypeTable.Controls.Add(checkBoxes[1], 1, 0);
+                controlTypeTable.Controls.Add(checkBoxes[2], 2, 0);
+                controlTypeTable.Controls.Add(checkBoxes[3], 3, 0);
+                controlActivityTable.Controls.Add(controlTypeTable, 1, 1);
 
                 controlActivityTable.Controls.Add(controls.GetLabel(global::SmartCardCleaner.Language.vuControlActivity.controlTime, AnchorStyles.Left), 0, 2);
                 textboxes[1] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
@@ -89,12 +89,12 @@ namespace SmartCardCleaner.DisplayVU
                 controlActivityTable.Controls.Add(controls.GetLabel(global::SmartCardCleaner.Language.vuControlActivity.downloadPeriodBeginEndTime, AnchorStyles.Left), 0, 7);
                 // Zero margin lets the nested begin/end pair line up with the single text boxes in
                 // the rows above.
-                TableLayoutPanel table1 = controls.GetTableLayout(2, 1, new float[] { 50, 50 }); table1.Margin = new Padding(0);
+                TableLayoutPanel downloadPeriodTable = controls.GetTableLayout(2, 1, new float[] { 50, 50 }); downloadPeriodTable.Margin = new Padding(0);
                 textboxes[5] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
                 textboxes[6] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
-                table1.Controls.Add(textboxes[5], 0, 0);
-                table1.Controls.Add(textboxes[6], 1, 0);
-                controlActivityTable.Controls.Add(table1, 1, 7);
+                downloadPeriodTable.Controls.Add(textboxes[5], 0, 0);
+                downloadPeriodTable.Controls.Add(textboxes[6], 1, 0);
+                controlActivityTable.Controls.Add(downloadPeriodTable, 1, 7);
 
                 // Slot 0 of textboxes is never created; only slots 1 to 6 get controls above.
                 // Starting this loop at 0 would hit a null element.
@@ -132,11 +132,11 @@ namespace SmartCardCleaner.DisplayVU
             info.Text = global::SmartCardCleaner.Language.vuControlActivity.controlActivityNumber + (currentControlIndex + 1).ToString() + "(" + parentClass.controlActivities.Length.ToString() + ")";
             // ControlType must return at least four flags, one for each check box in the order
             // card download, VU download, printing and display.
-            bool[] contolTypeReturns = f.ControlType(parentClass.controlActivities[currentControlIndex].controlType);
-            checkBoxes[0].Checked = contolTypeReturns[0];
-            checkBoxes[1].Checked = contolTypeReturns[1];
-            checkBoxes[2].Checked = contolTypeReturns[2];
-            checkBoxes[3].Checked = contolTypeReturns[3];
+            bool[] controlTypes = f.ControlType(parentClass.controlActivities[currentControlIndex].controlType);
+            checkBoxes[0].Checked = controlTypes[0];
+            checkBoxes[1].Checked = controlTypes[1];
+            checkBoxes[2].Checked = controlTypes[2];
+            checkBoxes[3].Checked = controlTypes[3];
 
             textboxes[1].Text = f.TimeReal(parentClass.controlActivities[currentControlIndex].controlTime);
             textboxes[2].Text = f.EquipmentType(parentClass.controlActivities[currentControlIndex].controlCardNumber.cardType);
