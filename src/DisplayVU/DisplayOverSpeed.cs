@@ -62,16 +62,16 @@ namespace SmartCardCleaner.DisplayVU
 
                 // The no-detail button switches to the grid view of all records; it is created
                 // fresh for every screen build, so its handler is never attached twice.
-                Button nd = new Button();
-                nd.Margin = new Padding(0);
-                nd.Padding = new Padding(0);
-                nd.Anchor = AnchorStyles.Left;
-                nd.AutoSize = true;
-                nd.Text = LanguageControls.strings.noDetail;
-                nd.Click += new EventHandler(buttonNoDetail_Click);
-                overSpeedTable.Controls.Add(nd, 0, 5);
+                Button buttonNoDetail = new Button();
+                buttonNoDetail.Margin = new Padding(0);
+                buttonNoDetail.Padding = new Padding(0);
+                buttonNoDetail.Anchor = AnchorStyles.Left;
+                buttonNoDetail.AutoSize = true;
+                buttonNoDetail.Text = LanguageControls.strings.noDetail;
+                buttonNoDetail.Click += new EventHandler(buttonNoDetail_Click);
+                overSpeedTable.Controls.Add(buttonNoDetail, 0, 5);
 
-                TableLayoutPanel nT = controls.GetTableLayout(2, 1, new float[] { 70, 30 });
+                TableLayoutPanel recordTable = controls.GetTableLayout(2, 1, new float[] { 70, 30 });
                 info = controls.GetLabel("", AnchorStyles.Left);
                 // The record selector runs from 1 to overSpeeds.Length; e.g. with 3 records it
                 // accepts 1, 2 or 3, and the handler turns that into array index 0, 1 or 2.
@@ -79,44 +79,44 @@ namespace SmartCardCleaner.DisplayVU
                 // The handler only fires on a change; the first record is written by the caller,
                 // OverSpeedScreen, right after this screen is built.
                 recordNo.ValueChanged += new EventHandler(recordNo_ValueChanged);
-                nT.Margin = new Padding(0);
-                nT.Controls.Add(info, 0, 0);
-                nT.Controls.Add(recordNo, 1, 0);
-                overSpeedTable.Controls.Add(nT, 1, 5);
+                recordTable.Margin = new Padding(0);
+                recordTable.Controls.Add(info, 0, 0);
+                recordTable.Controls.Add(recordNo, 1, 0);
+                overSpeedTable.Controls.Add(recordTable, 1, 5);
 
                 overSpeedTable.Controls.Add(controls.GetLabel(Language.vuOverSpeed.eventTypeSimilarEventsNumber, AnchorStyles.Left), 0, 6);
-                TableLayoutPanel ceT = controls.GetTableLayout(2, 1, new float[] { 90, 10 });
-                ceT.Margin = new Padding(0);
+                TableLayoutPanel eventTypeTable = controls.GetTableLayout(2, 1, new float[] { 90, 10 });
+                eventTypeTable.Margin = new Padding(0);
                 // textboxes slots 0 to 9 are filled in the order WriteEvent writes them, so a
                 // field added here must take the same slot number there.
                 textboxes[0] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
                 textboxes[1] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
                 textboxes[1].TextAlign = HorizontalAlignment.Center;
-                ceT.Controls.Add(textboxes[0], 0, 0);
-                ceT.Controls.Add(textboxes[1], 1, 0);
-                overSpeedTable.Controls.Add(ceT, 1, 6);
+                eventTypeTable.Controls.Add(textboxes[0], 0, 0);
+                eventTypeTable.Controls.Add(textboxes[1], 1, 0);
+                overSpeedTable.Controls.Add(eventTypeTable, 1, 6);
 
                 overSpeedTable.Controls.Add(controls.GetLabel(Language.vuOverSpeed.eventRecordPurpose, AnchorStyles.Left), 0, 7);
                 textboxes[2] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
                 overSpeedTable.Controls.Add(textboxes[2], 1, 7);
 
                 overSpeedTable.Controls.Add(controls.GetLabel(Language.vuOverSpeed.eventBeginEndTime, AnchorStyles.Left), 0, 8);
-                TableLayoutPanel beT = controls.GetTableLayout(2, 1, new float[] { 50, 50 });
-                beT.Margin = new Padding(0);
+                TableLayoutPanel eventTimeTable = controls.GetTableLayout(2, 1, new float[] { 50, 50 });
+                eventTimeTable.Margin = new Padding(0);
                 textboxes[3] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
                 textboxes[4] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
-                beT.Controls.Add(textboxes[3], 0, 0);
-                beT.Controls.Add(textboxes[4], 1, 0);
-                overSpeedTable.Controls.Add(beT, 1, 8);
+                eventTimeTable.Controls.Add(textboxes[3], 0, 0);
+                eventTimeTable.Controls.Add(textboxes[4], 1, 0);
+                overSpeedTable.Controls.Add(eventTimeTable, 1, 8);
 
                 overSpeedTable.Controls.Add(controls.GetLabel(Language.vuOverSpeed.maxAverageSpeed, AnchorStyles.Left), 0, 9);
-                TableLayoutPanel maT = controls.GetTableLayout(2, 1, new float[] { 50, 50 });
-                maT.Margin = new Padding(0);
+                TableLayoutPanel maxAverageSpeedTable = controls.GetTableLayout(2, 1, new float[] { 50, 50 });
+                maxAverageSpeedTable.Margin = new Padding(0);
                 textboxes[5] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
                 textboxes[6] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
-                maT.Controls.Add(textboxes[5], 0, 0);
-                maT.Controls.Add(textboxes[6], 1, 0);
-                overSpeedTable.Controls.Add(maT, 1, 9);
+                maxAverageSpeedTable.Controls.Add(textboxes[5], 0, 0);
+                maxAverageSpeedTable.Controls.Add(textboxes[6], 1, 0);
+                overSpeedTable.Controls.Add(maxAverageSpeedTable, 1, 9);
 
                 overSpeedTable.Controls.Add(controls.GetLabel(" ", AnchorStyles.Left), 0, 10);
 
@@ -162,23 +162,23 @@ namespace SmartCardCleaner.DisplayVU
 
             overSpeedTable.Controls.Add(controls.GetLabel(Language.vuOverSpeed.overSpeedControlInfo, AnchorStyles.Left), 0, 0);
 
-            TableLayoutPanel cT = controls.GetTableLayout(2, 1, new float[] { 50, 50 });
-            cT.Margin = new Padding(0);
-            cT.Controls.Add(controls.GetLabel(Language.vuOverSpeed.lastOverspeedControlTime, AnchorStyles.Left), 0, 0);
-            cT.Controls.Add(controls.GetTextBox(f.TimeReal(parentClass.lastOverSpeedControlTime), AnchorStyles.Left, DockStyle.Fill, true, vuColor), 1, 0);
-            overSpeedTable.Controls.Add(cT, 0, 1);
+            TableLayoutPanel lastControlTimeTable = controls.GetTableLayout(2, 1, new float[] { 50, 50 });
+            lastControlTimeTable.Margin = new Padding(0);
+            lastControlTimeTable.Controls.Add(controls.GetLabel(Language.vuOverSpeed.lastOverspeedControlTime, AnchorStyles.Left), 0, 0);
+            lastControlTimeTable.Controls.Add(controls.GetTextBox(f.TimeReal(parentClass.lastOverSpeedControlTime), AnchorStyles.Left, DockStyle.Fill, true, vuColor), 1, 0);
+            overSpeedTable.Controls.Add(lastControlTimeTable, 0, 1);
 
-            TableLayoutPanel fT = controls.GetTableLayout(2, 1, new float[] { 50, 50 });
-            fT.Margin = new Padding(0);
-            fT.Controls.Add(controls.GetLabel(Language.vuOverSpeed.firstOverspeedSince, AnchorStyles.Left), 0, 0);
-            fT.Controls.Add(controls.GetTextBox(f.TimeReal(parentClass.firstOverSpeedSince), AnchorStyles.Left, DockStyle.Fill, true, vuColor), 1, 0);
-            overSpeedTable.Controls.Add(fT, 0, 2);
+            TableLayoutPanel firstOverSpeedSinceTable = controls.GetTableLayout(2, 1, new float[] { 50, 50 });
+            firstOverSpeedSinceTable.Margin = new Padding(0);
+            firstOverSpeedSinceTable.Controls.Add(controls.GetLabel(Language.vuOverSpeed.firstOverspeedSince, AnchorStyles.Left), 0, 0);
+            firstOverSpeedSinceTable.Controls.Add(controls.GetTextBox(f.TimeReal(parentClass.firstOverSpeedSince), AnchorStyles.Left, DockStyle.Fill, true, vuColor), 1, 0);
+            overSpeedTable.Controls.Add(firstOverSpeedSinceTable, 0, 2);
 
-            TableLayoutPanel nT = controls.GetTableLayout(2, 1, new float[] { 50, 50 });
-            nT.Margin = new Padding(0);
-            nT.Controls.Add(controls.GetLabel(Language.vuOverSpeed.numberOfOverspeedSince, AnchorStyles.Left), 0, 0);
-            nT.Controls.Add(controls.GetTextBox(parentClass.numberOfOverSpeedSince.ToString(), AnchorStyles.Left, DockStyle.Fill, true, vuColor), 1, 0);
-            overSpeedTable.Controls.Add(nT, 0, 3);
+            TableLayoutPanel numberOfOverSpeedSinceTable = controls.GetTableLayout(2, 1, new float[] { 50, 50 });
+            numberOfOverSpeedSinceTable.Margin = new Padding(0);
+            numberOfOverSpeedSinceTable.Controls.Add(controls.GetLabel(Language.vuOverSpeed.numberOfOverspeedSince, AnchorStyles.Left), 0, 0);
+            numberOfOverSpeedSinceTable.Controls.Add(controls.GetTextBox(parentClass.numberOfOverSpeedSince.ToString(), AnchorStyles.Left, DockStyle.Fill, true, vuColor), 1, 0);
+            overSpeedTable.Controls.Add(numberOfOverSpeedSinceTable, 0, 3);
 
             DataGridView overSpeedGrid = new DataGridView();
             overSpeedGrid.Dock = DockStyle.Fill;
