@@ -195,7 +195,7 @@ namespace SmartCardCleaner.DisplayVU
             overSpeedGrid.Columns[2].DefaultCellStyle.WrapMode = DataGridViewTriState.True;
             overSpeedGrid.Columns[3].DefaultCellStyle.WrapMode = DataGridViewTriState.True;
             overSpeedGrid.Columns[4].DefaultCellStyle.WrapMode = DataGridViewTriState.True;
-            string[] diagnostics = new string[5];
+            string[] rowCells = new string[5];
             // overSpeeds is dereferenced without a null check; this screen is only reachable from
             // the button built in the non-null branch of CreateOverSpeedScreen.
             for (int i = 0; i < parentClass.overSpeeds.Length; i++)
@@ -203,20 +203,20 @@ namespace SmartCardCleaner.DisplayVU
                 // Each cell joins its values with newlines, e.g. event type then similar-events
                 // count, which shows as two lines because wrap mode is on and rows auto-size to
                 // all cells.
-                diagnostics[0] = f.EventFaultType(parentClass.overSpeeds[i].eventType) + System.Environment.NewLine; ;
-                diagnostics[0] += parentClass.overSpeeds[i].similarEventsNumber.ToString();
-                diagnostics[1] = f.EventFaultRecordPurpose(parentClass.overSpeeds[i].eventRecordPurpose);
-                diagnostics[2] = f.TimeReal(parentClass.overSpeeds[i].eventBeginTime) + System.Environment.NewLine;
-                diagnostics[2] += f.TimeReal(parentClass.overSpeeds[i].eventEndTime);
-                diagnostics[3] = parentClass.overSpeeds[i].maxSpeedValue.ToString() + System.Environment.NewLine;
-                diagnostics[3] += parentClass.overSpeeds[i].averageSpeedValue.ToString();
-                diagnostics[4] = f.EquipmentType(parentClass.overSpeeds[i].cardNumberDriverSlotBegin.cardType) + System.Environment.NewLine;
-                diagnostics[4] += f.NationNumeric(parentClass.overSpeeds[i].cardNumberDriverSlotBegin.cardIssuingMemberState) + System.Environment.NewLine;
-                diagnostics[4] += f.CardNumber(parentClass.overSpeeds[i].cardNumberDriverSlotBegin.cardNumber, parentClass.overSpeeds[i].cardNumberDriverSlotBegin.cardType);
-                // The same diagnostics array is reused for every row; Rows.Add copies the values
+                rowCells[0] = f.EventFaultType(parentClass.overSpeeds[i].eventType) + System.Environment.NewLine; ;
+                rowCells[0] += parentClass.overSpeeds[i].similarEventsNumber.ToString();
+                rowCells[1] = f.EventFaultRecordPurpose(parentClass.overSpeeds[i].eventRecordPurpose);
+                rowCells[2] = f.TimeReal(parentClass.overSpeeds[i].eventBeginTime) + System.Environment.NewLine;
+                rowCells[2] += f.TimeReal(parentClass.overSpeeds[i].eventEndTime);
+                rowCells[3] = parentClass.overSpeeds[i].maxSpeedValue.ToString() + System.Environment.NewLine;
+                rowCells[3] += parentClass.overSpeeds[i].averageSpeedValue.ToString();
+                rowCells[4] = f.EquipmentType(parentClass.overSpeeds[i].cardNumberDriverSlotBegin.cardType) + System.Environment.NewLine;
+                rowCells[4] += f.NationNumeric(parentClass.overSpeeds[i].cardNumberDriverSlotBegin.cardIssuingMemberState) + System.Environment.NewLine;
+                rowCells[4] += f.CardNumber(parentClass.overSpeeds[i].cardNumberDriverSlotBegin.cardNumber, parentClass.overSpeeds[i].cardNumberDriverSlotBegin.cardType);
+                // The same rowCells array is reused for every row; Rows.Add copies the values
                 // into new cells, so overwriting it on the next pass leaves earlier rows
                 // unchanged.
-                overSpeedGrid.Rows.Add(diagnostics);
+                overSpeedGrid.Rows.Add(rowCells);
             }
             overSpeedGrid.RowsDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             overSpeedGrid.RowsDefaultCellStyle.BackColor = Color.AliceBlue;
