@@ -54,30 +54,30 @@ namespace SmartCardCleaner.DisplayVU
                 overviewTable.Controls.Add(textboxes[0], 1, 0);
 
                 overviewTable.Controls.Add(controls.GetLabel(vehicleRegistrationIdentification, AnchorStyles.Left), 0, 1);
-                    TableLayoutPanel tl1 = controls.GetTableLayout(2, 2, 40, 60);
-                    tl1.Margin = new Padding(0);
-                    tl1.Controls.Add(controls.GetLabel(Nation, AnchorStyles.Right), 0, 0);
-                    tl1.Controls.Add(controls.GetLabel(Number, AnchorStyles.Right), 0, 1);
+                    TableLayoutPanel registrationTable = controls.GetTableLayout(2, 2, 40, 60);
+                    registrationTable.Margin = new Padding(0);
+                    registrationTable.Controls.Add(controls.GetLabel(Nation, AnchorStyles.Right), 0, 0);
+                    registrationTable.Controls.Add(controls.GetLabel(Number, AnchorStyles.Right), 0, 1);
                     textboxes[1] = controls.GetTextBox("", AnchorStyles.None, DockStyle.Fill, true, vuColor);
                     textboxes[2] = controls.GetTextBox("", AnchorStyles.None, DockStyle.Fill, true, vuColor);
-                    tl1.Controls.Add(textboxes[1], 1, 0);
-                    tl1.Controls.Add(textboxes[2], 1, 1);
-                overviewTable.Controls.Add(tl1, 1, 1);
+                    registrationTable.Controls.Add(textboxes[1], 1, 0);
+                    registrationTable.Controls.Add(textboxes[2], 1, 1);
+                overviewTable.Controls.Add(registrationTable, 1, 1);
 
                 overviewTable.Controls.Add(controls.GetLabel(currentDateTime, AnchorStyles.Left), 0, 2);
                 textboxes[3] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
                 overviewTable.Controls.Add(textboxes[3], 1, 2);
 
                 overviewTable.Controls.Add(controls.GetLabel(vuDownloadableTime, AnchorStyles.Left), 0, 3);
-                    TableLayoutPanel tl2 = controls.GetTableLayout(2, 2, 40, 60);
-                    tl2.Margin = new Padding(0);
-                    tl2.Controls.Add(controls.GetLabel(minimum, AnchorStyles.Right), 0, 0);
-                    tl2.Controls.Add(controls.GetLabel(maximum, AnchorStyles.Right), 0, 1);
+                    TableLayoutPanel downloadableTimeTable = controls.GetTableLayout(2, 2, 40, 60);
+                    downloadableTimeTable.Margin = new Padding(0);
+                    downloadableTimeTable.Controls.Add(controls.GetLabel(minimum, AnchorStyles.Right), 0, 0);
+                    downloadableTimeTable.Controls.Add(controls.GetLabel(maximum, AnchorStyles.Right), 0, 1);
                     textboxes[4] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
                     textboxes[5] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
-                    tl2.Controls.Add(textboxes[4], 1, 0);
-                    tl2.Controls.Add(textboxes[5], 1, 1);
-                overviewTable.Controls.Add(tl2, 1, 3);
+                    downloadableTimeTable.Controls.Add(textboxes[4], 1, 0);
+                    downloadableTimeTable.Controls.Add(textboxes[5], 1, 1);
+                overviewTable.Controls.Add(downloadableTimeTable, 1, 3);
 
                 overviewTable.Controls.Add(controls.GetLabel(cardSlotsStatus, AnchorStyles.Left), 0, 4);
                 textboxes[6] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
@@ -90,18 +90,18 @@ namespace SmartCardCleaner.DisplayVU
                 overviewTable.Controls.Add(controls.GetLabel(fullCardNumber, AnchorStyles.Left), 0, 6);
                     // Has two rows declared but holds three label/box pairs. Row 2 is added beyond
                     // that declared count.
-                    TableLayoutPanel tl3 = controls.GetTableLayout(2, 2, 40, 60);
-                    tl3.Margin = new Padding(0);
-                    tl3.Controls.Add(controls.GetLabel(cardType, AnchorStyles.Right), 0, 0);
-                    tl3.Controls.Add(controls.GetLabel(issuingMemberState, AnchorStyles.Right), 0, 1);
-                    tl3.Controls.Add(controls.GetLabel(cardNumber, AnchorStyles.Right), 0, 2);
+                    TableLayoutPanel fullCardNumberTable = controls.GetTableLayout(2, 2, 40, 60);
+                    fullCardNumberTable.Margin = new Padding(0);
+                    fullCardNumberTable.Controls.Add(controls.GetLabel(cardType, AnchorStyles.Right), 0, 0);
+                    fullCardNumberTable.Controls.Add(controls.GetLabel(issuingMemberState, AnchorStyles.Right), 0, 1);
+                    fullCardNumberTable.Controls.Add(controls.GetLabel(cardNumber, AnchorStyles.Right), 0, 2);
                     textboxes[8] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
                     textboxes[9] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
                     textboxes[10] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
-                    tl3.Controls.Add(textboxes[8], 1, 0);
-                    tl3.Controls.Add(textboxes[9], 1, 1);
-                    tl3.Controls.Add(textboxes[10], 1, 2);
-                overviewTable.Controls.Add(tl3, 1, 6);
+                    fullCardNumberTable.Controls.Add(textboxes[8], 1, 0);
+                    fullCardNumberTable.Controls.Add(textboxes[9], 1, 1);
+                    fullCardNumberTable.Controls.Add(textboxes[10], 1, 2);
+                overviewTable.Controls.Add(fullCardNumberTable, 1, 6);
 
                 overviewTable.Controls.Add(controls.GetLabel(companyOrWorkshopName, AnchorStyles.Left), 0, 7);
                 textboxes[11] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);

@@ -75,55 +75,55 @@ namespace SmartCardCleaner.DisplayVU
             cardIWTable.Controls.Add(controls.GetLabel(cardInfo, AnchorStyles.Left), 0, 3);
 
             cardIWTable.Controls.Add(controls.GetLabel(cardTypeIssuingMemberState, AnchorStyles.Left), 0, 4);
-            TableLayoutPanel tl1 = controls.GetTableLayout(2, 1, 50, 50);
-            tl1.Margin = new Padding(0);
+            TableLayoutPanel cardTypeNationTable = controls.GetTableLayout(2, 1, 50, 50);
+            cardTypeNationTable.Margin = new Padding(0);
             textboxes[2] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
             textboxes[3] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
-            tl1.Controls.Add(textboxes[2], 0, 0);
-            tl1.Controls.Add(textboxes[3], 1, 0);
-            cardIWTable.Controls.Add(tl1, 1, 4);
+            cardTypeNationTable.Controls.Add(textboxes[2], 0, 0);
+            cardTypeNationTable.Controls.Add(textboxes[3], 1, 0);
+            cardIWTable.Controls.Add(cardTypeNationTable, 1, 4);
 
             cardIWTable.Controls.Add(controls.GetLabel(cardNumberExpiryDate, AnchorStyles.Left), 0, 6);
-            TableLayoutPanel tl2 = controls.GetTableLayout(2, 1, 50, 50);
-            tl2.Margin = new Padding(0);
+            TableLayoutPanel cardNumberExpiryTable = controls.GetTableLayout(2, 1, 50, 50);
+            cardNumberExpiryTable.Margin = new Padding(0);
             textboxes[4] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
             textboxes[5] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
-            tl2.Controls.Add(textboxes[4], 0, 0);
-            tl2.Controls.Add(textboxes[5], 1, 0);
-            cardIWTable.Controls.Add(tl2, 1, 6);
+            cardNumberExpiryTable.Controls.Add(textboxes[4], 0, 0);
+            cardNumberExpiryTable.Controls.Add(textboxes[5], 1, 0);
+            cardIWTable.Controls.Add(cardNumberExpiryTable, 1, 6);
 
             cardIWTable.Controls.Add(controls.GetLabel(cardInsertionDateOdometer, AnchorStyles.Left), 0, 7);
-            TableLayoutPanel tl3 = controls.GetTableLayout(2, 1, 50, 50);
-            tl3.Margin = new Padding(0);
+            TableLayoutPanel insertionTable = controls.GetTableLayout(2, 1, 50, 50);
+            insertionTable.Margin = new Padding(0);
             textboxes[6] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
             textboxes[7] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
-            tl3.Controls.Add(textboxes[6], 0, 0);
-            tl3.Controls.Add(textboxes[7], 1, 0);
-            cardIWTable.Controls.Add(tl3, 1, 7);
+            insertionTable.Controls.Add(textboxes[6], 0, 0);
+            insertionTable.Controls.Add(textboxes[7], 1, 0);
+            cardIWTable.Controls.Add(insertionTable, 1, 7);
 
             cardIWTable.Controls.Add(controls.GetLabel(cardSlotNumber, AnchorStyles.Left), 0, 8);
             textboxes[8] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
             cardIWTable.Controls.Add(textboxes[8], 1, 8);
 
             cardIWTable.Controls.Add(controls.GetLabel(cardWithdrawalDateOdometer, AnchorStyles.Left), 0, 9);
-            TableLayoutPanel tl4 = controls.GetTableLayout(2, 1, 50, 50);
-            tl4.Margin = new Padding(0);
+            TableLayoutPanel withdrawalTable = controls.GetTableLayout(2, 1, 50, 50);
+            withdrawalTable.Margin = new Padding(0);
             textboxes[9] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
             textboxes[10] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
-            tl4.Controls.Add(textboxes[9], 0, 0);
-            tl4.Controls.Add(textboxes[10], 1, 0);
-            cardIWTable.Controls.Add(tl4, 1, 9);
+            withdrawalTable.Controls.Add(textboxes[9], 0, 0);
+            withdrawalTable.Controls.Add(textboxes[10], 1, 0);
+            cardIWTable.Controls.Add(withdrawalTable, 1, 9);
 
             cardIWTable.Controls.Add(controls.GetLabel(previousVehicleInfo, AnchorStyles.Left), 0, 10);
 
             cardIWTable.Controls.Add(controls.GetLabel(vehicleRegistrationNationNumber, AnchorStyles.Left), 0, 11);
-            TableLayoutPanel tl5 = controls.GetTableLayout(2, 1, 50, 50);
-            tl5.Margin = new Padding(0);
+            TableLayoutPanel registrationTable = controls.GetTableLayout(2, 1, 50, 50);
+            registrationTable.Margin = new Padding(0);
             textboxes[11] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
             textboxes[12] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
-            tl5.Controls.Add(textboxes[11], 0, 0);
-            tl5.Controls.Add(textboxes[12], 1, 0);
-            cardIWTable.Controls.Add(tl5, 1, 11);
+            registrationTable.Controls.Add(textboxes[11], 0, 0);
+            registrationTable.Controls.Add(textboxes[12], 1, 0);
+            cardIWTable.Controls.Add(registrationTable, 1, 11);
 
             cardIWTable.Controls.Add(controls.GetLabel(cardWithdrawalTime, AnchorStyles.Left), 0, 12);
             textboxes[13] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
