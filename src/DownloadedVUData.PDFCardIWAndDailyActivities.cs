@@ -249,7 +249,6 @@ namespace SmartCardCleaner
         /// </summary>
         private void WritePDFDailyActivitiesData(PdfPage pdfPage, XGraphics gfx, VUActivityDailyData_ dailyActivity, int number, int startIndexY)
         {
-            XFont font1 = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default));
             // The result must have at least five entries, one for each column from slot status to
             // time of change. A shorter array throws at the first missing index.
             string[] strA = f.ActivityChangeInfoForVU(dailyActivity.activityChangeInfo);
