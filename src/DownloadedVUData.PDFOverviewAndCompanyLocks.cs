@@ -18,12 +18,12 @@ namespace SmartCardCleaner
         {
             string s = "";
 
-            // Despite the name, this title font is 10 point; every font embeds with WinAnsi
-            // encoding, so characters outside that code page will not print as written.
-            XFont _font_08_r = new XFont("Palatino LinoType", 10, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.WinAnsi, PdfFontEmbedding.Always));
+            // Every font embeds with WinAnsi encoding, so characters outside that code page will
+            // not print as written.
+            XFont _font_10_r = new XFont("Palatino LinoType", 10, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.WinAnsi, PdfFontEmbedding.Always));
             XFont _font_08 = new XFont("Palatino LinoType", 8, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.WinAnsi, PdfFontEmbedding.Always));
             XFont _font_08_0 = new XFont("Palatino LinoType", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.WinAnsi, PdfFontEmbedding.Always));
-            gfx.DrawString(LanguagePDF.pdfOverview.pdfO, _font_08_r, XBrushes.CadetBlue, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
+            gfx.DrawString(LanguagePDF.pdfOverview.pdfO, _font_10_r, XBrushes.CadetBlue, new XRect(startIndexX, startIndexY, pdfPage.Width, pdfPage.Height), XStringFormats.TopLeft);
             startIndexY += 15;
             // The vertical tree line is drawn ahead of its rows with a fixed length of 96, which
             // reaches down to the last top-level tick; adding or removing a top-level row means
