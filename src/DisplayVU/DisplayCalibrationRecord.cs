@@ -174,25 +174,25 @@ namespace SmartCardCleaner.DisplayVU
 
 
                 // Old and new odometer values sit side by side: old in slot 15, new in slot 16.
-                TableLayoutPanel calibrationOOT = controls.GetTableLayout(2, 1, new float[] { 50f, 50f });
-                calibrationOOT.Margin = new Padding(0);
+                TableLayoutPanel odometerOldNewTable = controls.GetTableLayout(2, 1, new float[] { 50f, 50f });
+                odometerOldNewTable.Margin = new Padding(0);
 
                     textboxes[15] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
                     textboxes[16] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
 
-                    calibrationOOT.Controls.Add(textboxes[15], 0, 0);
-                    calibrationOOT.Controls.Add(textboxes[16], 1, 0);
+                    odometerOldNewTable.Controls.Add(textboxes[15], 0, 0);
+                    odometerOldNewTable.Controls.Add(textboxes[16], 1, 0);
 
 
                 // Old and new time values sit side by side: old in slot 17, new in slot 18.
-                TableLayoutPanel calibrationTIM = controls.GetTableLayout(2, 1, new float[] { 50f, 50f });
-                calibrationTIM.Margin = new Padding(0);
+                TableLayoutPanel timeOldNewTable = controls.GetTableLayout(2, 1, new float[] { 50f, 50f });
+                timeOldNewTable.Margin = new Padding(0);
 
                 textboxes[17] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
                 textboxes[18] = controls.GetTextBox("", AnchorStyles.Left, DockStyle.Fill, true, vuColor);
 
-                calibrationTIM.Controls.Add(textboxes[17], 0, 0);
-                calibrationTIM.Controls.Add(textboxes[18], 1, 0);
+                timeOldNewTable.Controls.Add(textboxes[17], 0, 0);
+                timeOldNewTable.Controls.Add(textboxes[18], 1, 0);
 
 
 
@@ -208,8 +208,8 @@ namespace SmartCardCleaner.DisplayVU
                 calibrationTableTemp.Controls.Add(wkl, 1, 3);
                 calibrationTableTemp.Controls.Add(textboxes[13], 1, 4);
                 calibrationTableTemp.Controls.Add(textboxes[14], 1, 5);
-                calibrationTableTemp.Controls.Add(calibrationOOT, 1, 6);
-                calibrationTableTemp.Controls.Add(calibrationTIM, 1, 7);
+                calibrationTableTemp.Controls.Add(odometerOldNewTable, 1, 6);
+                calibrationTableTemp.Controls.Add(timeOldNewTable, 1, 7);
                 calibrationTableTemp.Controls.Add(textboxes[19], 1, 8);
 
                 calibrationInfo.Controls.Add(calibrationTableTemp);
