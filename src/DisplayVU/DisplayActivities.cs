@@ -81,8 +81,8 @@ namespace SmartCardCleaner.DisplayVU
 				subActivityTable = controls.GetTableLayout(2, 1, new float[] { 10, 90 });
 				subActivityTable.Margin = new Padding(0);
 
-				TableLayoutPanel subTable2 = controls.GetTableLayout(1, 4, new float[] { 100 }, new float[] { 25, 25, 25, 25 });
-				subTable2.Margin = new Padding(5, 0, 0, 0);
+				TableLayoutPanel buttonTable = controls.GetTableLayout(1, 4, new float[] { 100 }, new float[] { 25, 25, 25, 25 });
+				buttonTable.Margin = new Padding(5, 0, 0, 0);
 				buttonCardIW = new Button();
 				buttonCardIW.Dock = DockStyle.Fill;
 				buttonCardIW.TextImageRelation = TextImageRelation.ImageAboveText;
@@ -115,12 +115,12 @@ namespace SmartCardCleaner.DisplayVU
 				buttonSpecificConditions.Text = LanguageControls.strings.buttonActivitiesSpecificCondition;
 				buttonSpecificConditions.Image = Properties.Resources.specificCondition;
 				buttonSpecificConditions.Click += new EventHandler(buttonSpecificConditions_Click);
-				subTable2.Controls.Add(buttonCardIW, 0, 0);
-				subTable2.Controls.Add(buttonActivities, 0, 1);
-				subTable2.Controls.Add(buttonPlaces, 0, 2);
-				subTable2.Controls.Add(buttonSpecificConditions, 0, 3);
+				buttonTable.Controls.Add(buttonCardIW, 0, 0);
+				buttonTable.Controls.Add(buttonActivities, 0, 1);
+				buttonTable.Controls.Add(buttonPlaces, 0, 2);
+				buttonTable.Controls.Add(buttonSpecificConditions, 0, 3);
 
-				subActivityTable.Controls.Add(subTable2, 0, 0);
+				subActivityTable.Controls.Add(buttonTable, 0, 0);
 				activityTable.Controls.Add(subActivityTable, 0, 2);
 				// isFirst is never set to false, so this always runs and the first enabled section
 				// is always opened.
