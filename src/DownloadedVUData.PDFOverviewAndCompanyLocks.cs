@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using PdfSharp;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing;
-using sdDataVisualization = System.Windows.Forms.DataVisualization.Charting;
 
 namespace SmartCardCleaner
 {
