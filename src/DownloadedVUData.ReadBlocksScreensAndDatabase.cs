@@ -37,12 +37,12 @@ namespace SmartCardCleaner
             if (numberOfEvents != 0)
             {
                 events = new VUEventData_[numberOfEvents];
-                for (byte fault = 0; fault < numberOfEvents; fault++)
+                for (byte eventNo = 0; eventNo < numberOfEvents; eventNo++)
                 {
-                    events[fault] = new VUEventData_();
+                    events[eventNo] = new VUEventData_();
                     // Event records are 83 bytes, one more than fault records, so the two loops
                     // cannot share a stride.
-                    events[fault].FillEventData(tempVUData.Skip(i + fault * 83).Take(83).ToArray());
+                    events[eventNo].FillEventData(tempVUData.Skip(i + eventNo * 83).Take(83).ToArray());
                 }
                 i += numberOfEvents * 83;
             }
@@ -53,17 +53,17 @@ namespace SmartCardCleaner
             Buffer.BlockCopy(tempVUData, i + 4, firstOverSpeedSince, 0, 4);
             numberOfOverSpeedSince = tempVUData[i + 8];
             i += 9;
-            int numberOfOverSpends = tempVUData[i]; i++;
-            if (numberOfOverSpends != 0)
+            int numberOfOverSpeeds = tempVUData[i]; i++;
+            if (numberOfOverSpeeds != 0)
             {
-                overSpeeds = new VUOverSpeedingEventsData_[numberOfOverSpends];
-                for (byte overSpeed = 0; overSpeed < numberOfOverSpends; overSpeed++)
+                overSpeeds = new VUOverSpeedingEventsData_[numberOfOverSpeeds];
+                for (byte overSpeed = 0; overSpeed < numberOfOverSpeeds; overSpeed++)
                 {
                     overSpeeds[overSpeed] = new VUOverSpeedingEventsData_();
                     // Overspeed records are 31 bytes each.
                     overSpeeds[overSpeed].FillOverSpeedData(tempVUData.Skip(i + overSpeed * 31).Take(31).ToArray());
                 }
-                i += numberOfOverSpends * 31;
+                i += numberOfOverSpeeds * 31;
             }
             int numberOfTimeAdjustments = tempVUData[i]; i++;
             if (numberOfTimeAdjustments != 0)
@@ -90,17 +90,17 @@ namespace SmartCardCleaner
             int i = index + 2;
             i += 7;
             // This count is two bytes, high byte first, for example 0x01 0x2C gives 300.
-            int numberOfActivities = tempVUData[i] * 0x100 + tempVUData[i+1]; i += 2;
+            int numberOfCardIWRecords = tempVUData[i] * 0x100 + tempVUData[i+1]; i += 2;
             // Each entry counted here takes 129 bytes.
-            i += numberOfActivities * 129;
-            int numberOfActivitiyChanges = tempVUData[i] * 0x100 + tempVUData[i + 1]; i += 2;
-            i += numberOfActivitiyChanges * 2;
-            int specificCondition = tempVUData[i]; i++;
-            // The specific condition count is one byte and each entry is 28 bytes, unlike the
+            i += numberOfCardIWRecords * 129;
+            int numberOfActivityChanges = tempVUData[i] * 0x100 + tempVUData[i + 1]; i += 2;
+            i += numberOfActivityChanges * 2;
+            int numberOfPlaces = tempVUData[i]; i++;
+            // The place count is one byte and each entry is 28 bytes, unlike the
             // two-byte counts around it.
-            i += specificCondition * 28;
-            int numberOfVelichle = tempVUData[i] * 0x100 + tempVUData[i + 1]; i += 2;
-            i += numberOfVelichle * 5;
+            i += numberOfPlaces * 28;
+            int numberOfSpecificConditions = tempVUData[i] * 0x100 + tempVUData[i + 1]; i += 2;
+            i += numberOfSpecificConditions * 5;
             // The same 128-byte trailer ends this block.
             i += 128;
             return i;
@@ -258,7 +258,7 @@ namespace SmartCardCleaner
                 // Builds the download time from four bytes, high byte first. For example 00 00 01
                 // 00 gives 256.
                 t += overview.downloadingTime[0] * 0x100U * 0x100U * 0x100U + overview.downloadingTime[1] * 0x100U * 0x100U;
-                t += (uint)overview.downloadingTime[2] * 0x100U + (uint)overview.downloadingTime[3];
+                t += overview.downloadingTime[2] * 0x100U + overview.downloadingTime[3];
                 // A time of all 0xFF bytes is stored as 0.
                 if (t == 0xFFFFFFFF)
                 {
